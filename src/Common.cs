@@ -6,7 +6,6 @@ using System.DirectoryServices;
 using System.Web.Security;
 using Model;
 using System.Web.UI.WebControls;
-using FineUIPro;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using System.Drawing.Imaging;

@@ -1,0 +1,22 @@
+using System.Linq;
+using BLL;
+using Xunit;
+
+namespace BLL.Tests
+{
+    /// <summary>A11: fixed option lists.</summary>
+    public class OptionListTests
+    {
+        [Fact]
+        public void OptionListsHoldTheirFixedItems()
+        {
+            var yesNo = DropListService.IsTrueOrFalseDrpList();
+            Assert.Equal(new[] { "True", "False" }, yesNo.Select(x => x.Value).ToArray());
+            Assert.Equal(new[] { "A级", "AH级", "B级", "BH级", "C级", "H级" }, DropListService.CQMS_WBSControlPointList().Select(x => x.Id).ToArray());
+            Assert.Null(ReportPrintService.PrintReport());
+            var reports = Common_ReportPrintService.PrintReport();
+            Assert.Equal("1", reports["焊接系统_管道焊接工作记录"]);
+            Assert.Equal("500", reports["焊接系统_热处理委托单（新）"]);
+        }
+    }
+}
