@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # Sets up what the tests and the example need on a machine of this kind: installs the missing
 # Debian packages, starts PostgreSQL (standing in for SQL Server), makes the database sggl anew
-# with the stand-in's operators and Model/SGGLDB.sql.
+# with the stand-in's operators and Model/SGGLDB.sql (with SGGL_KEEP=1 an existing one is kept).
 set -euo pipefail
 export PGOPTIONS="--client-min-messages=warning"
 DB=${SGGL_DB:-sggl}
@@ -15,10 +15,12 @@ if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
   apt-get install -y -qq "${need[@]}" >/dev/null
 fi
-pg_ctlcluster 15 main start 2>/dev/null || true
+pg_ctlcluster 15 main start >/dev/null 2>&1 || true
 for i in $(seq 30); do pg_isready -q -h 127.0.0.1 && break; sleep 1; done
-su postgres -c "psql -q -c \"DROP DATABASE IF EXISTS $DB\"" >/dev/null
-su postgres -c "psql -q -tc \"SELECT 1 FROM pg_roles WHERE rolname='sggl'\"" | grep -q 1 \
-  || su postgres -c "psql -q -c \"CREATE USER sggl PASSWORD 'sggl'\""
-su postgres -c "psql -q -c \"CREATE DATABASE $DB OWNER sggl\""
-PGPASSWORD=sggl psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sggl -d "$DB" -f stubs/SqlServer/operators.sql -f Model/SGGLDB.sql >/dev/null
+if [ "${SGGL_KEEP:-}" != 1 ] || ! su postgres -c "psql -tAc \"SELECT 1 FROM pg_database WHERE datname='$DB'\"" | grep -q 1; then
+  su postgres -c "psql -q -c \"DROP DATABASE IF EXISTS $DB\"" >/dev/null
+  su postgres -c "psql -q -tc \"SELECT 1 FROM pg_roles WHERE rolname='sggl'\"" | grep -q 1 \
+    || su postgres -c "psql -q -c \"CREATE USER sggl PASSWORD 'sggl'\""
+  su postgres -c "psql -q -c \"CREATE DATABASE $DB OWNER sggl\""
+  PGPASSWORD=sggl psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sggl -d "$DB" -f stubs/SqlServer/operators.sql -f Model/SGGLDB.sql >/dev/null
+fi

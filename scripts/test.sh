@@ -3,4 +3,8 @@
 set -euo pipefail
 cd "$(dirname "$0")/.."
 bash scripts/setup.sh
-dotnet test tests/BLL.Tests/BLL.Tests.csproj "$@"
+set +e
+dotnet test tests/BLL.Tests/BLL.Tests.csproj "$@" | tee /tmp/sggl-test.log
+rc=${PIPESTATUS[0]}
+sed -nE 's/.*Failed: +([0-9]+), Passed: +([0-9]+), Skipped: +([0-9]+).*/tests: \2 passed, \1 failed, \3 skipped/p' /tmp/sggl-test.log
+exit $rc
