@@ -9,6 +9,16 @@ namespace Model
     {
         public Table<Sys_User> Sys_User { get { return GetTable<Sys_User>(); } }
         public Table<HJGL_BS_Welder> HJGL_BS_Welder { get { return GetTable<HJGL_BS_Welder>(); } }
+        public Table<Common_LawRegulation> Common_LawRegulation { get { return GetTable<Common_LawRegulation>(); } }
+        public Table<Common_ConstructionStandardList> Common_ConstructionStandardList { get { return GetTable<Common_ConstructionStandardList>(); } }
+        public Table<HJGL_FileControl_CompanyStandards> HJGL_FileControl_CompanyStandards { get { return GetTable<HJGL_FileControl_CompanyStandards>(); } }
+        public Table<HJGL_FileControl_DomesticLawsRegulations> HJGL_FileControl_DomesticLawsRegulations { get { return GetTable<HJGL_FileControl_DomesticLawsRegulations>(); } }
+        public Table<HJGL_FileControl_DomesticStandards> HJGL_FileControl_DomesticStandards { get { return GetTable<HJGL_FileControl_DomesticStandards>(); } }
+        public Table<HJGL_FileControl_ForeignStandards> HJGL_FileControl_ForeignStandards { get { return GetTable<HJGL_FileControl_ForeignStandards>(); } }
+        public Table<HJGL_BS_Standard> HJGL_BS_Standard { get { return GetTable<HJGL_BS_Standard>(); } }
+        public Table<HJGL_BS_TestStandard> HJGL_BS_TestStandard { get { return GetTable<HJGL_BS_TestStandard>(); } }
+        public Table<HJGL_WeldingProcedure_WeldingProcedure> HJGL_WeldingProcedure_WeldingProcedure { get { return GetTable<HJGL_WeldingProcedure_WeldingProcedure>(); } }
+        public Table<AttachFile> AttachFile { get { return GetTable<AttachFile>(); } }
     }
 
     [Table(Name = "Sys_User")]
@@ -30,5 +40,169 @@ namespace Model
         [Column] public string WED_Name { get; set; }
         [Column] public string IdentityCard { get; set; }
         [Column] public DateTime? LimitDate { get; set; }
+    }
+
+    [Table(Name = "Common_LawRegulation")]
+    public partial class Common_LawRegulation
+    {
+        [Column(IsPrimaryKey = true)] public string LawRegulationId { get; set; }
+        [Column] public int? LawRegulationCode { get; set; }
+        [Column] public string LawRegulationName { get; set; }
+        [Column] public DateTime? ApproveDate { get; set; }
+        [Column] public DateTime? AffectiveDate { get; set; }
+        [Column] public DateTime? RevisionDate { get; set; }
+        [Column] public DateTime? ImplementationDate { get; set; }
+        [Column] public string AttentionItem { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public bool? IsModel { get; set; }
+        [Column] public string LawRegulationGrade { get; set; }
+        [Column] public string Type { get; set; }
+    }
+
+    [Table(Name = "Common_ConstructionStandardList")]
+    public partial class Common_ConstructionStandardList
+    {
+        [Column(IsPrimaryKey = true)] public string StandardId { get; set; }
+        [Column] public int? StandardCode { get; set; }
+        [Column] public string StandardGrade { get; set; }
+        [Column] public string StandardNo { get; set; }
+        [Column] public string StandardName { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public bool? IsSelected1 { get; set; }
+        [Column] public bool? IsSelected2 { get; set; }
+        [Column] public bool? IsSelected3 { get; set; }
+        [Column] public bool? IsSelected4 { get; set; }
+        [Column] public bool? IsSelected5 { get; set; }
+        [Column] public bool? IsSelected6 { get; set; }
+        [Column] public bool? IsSelected7 { get; set; }
+        [Column] public bool? IsSelected8 { get; set; }
+        [Column] public bool? IsSelected9 { get; set; }
+        [Column] public bool? IsSelected10 { get; set; }
+        [Column] public bool? IsSelected11 { get; set; }
+        [Column] public bool? IsSelected12 { get; set; }
+        [Column] public bool? IsSelected13 { get; set; }
+        [Column] public bool? IsSelected14 { get; set; }
+        [Column] public bool? IsSelected15 { get; set; }
+        [Column] public bool? IsSelected16 { get; set; }
+        [Column] public bool? IsSelected17 { get; set; }
+        [Column] public bool? IsSelected18 { get; set; }
+        [Column] public bool? IsSelected19 { get; set; }
+        [Column] public bool? IsSelected20 { get; set; }
+        [Column] public bool? IsSelected21 { get; set; }
+        [Column] public bool? IsSelected22 { get; set; }
+        [Column] public bool? IsSelected23 { get; set; }
+        [Column] public bool? IsSelected90 { get; set; }
+        [Column] public bool? IsModel { get; set; }
+        [Column] public string Type { get; set; }
+    }
+
+    [Table(Name = "HJGL_FileControl_CompanyStandards")]
+    public partial class HJGL_FileControl_CompanyStandards
+    {
+        [Column(IsPrimaryKey = true)] public string CompanyStandardsId { get; set; }
+        [Column] public string CompanyStandardsCode { get; set; }
+        [Column] public string CompanyStandardsName { get; set; }
+        [Column] public string Summary { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string Remarks { get; set; }
+    }
+
+    [Table(Name = "HJGL_FileControl_DomesticLawsRegulations")]
+    public partial class HJGL_FileControl_DomesticLawsRegulations
+    {
+        [Column(IsPrimaryKey = true)] public string DomesticLawsRegulationsId { get; set; }
+        [Column] public string DomesticLawsRegulationsCode { get; set; }
+        [Column] public string DomesticLawsRegulationsName { get; set; }
+        [Column] public string Summary { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string Remarks { get; set; }
+    }
+
+    [Table(Name = "HJGL_FileControl_DomesticStandards")]
+    public partial class HJGL_FileControl_DomesticStandards
+    {
+        [Column(IsPrimaryKey = true)] public string DomesticStandardsId { get; set; }
+        [Column] public string DomesticStandardsCode { get; set; }
+        [Column] public string DomesticStandardsName { get; set; }
+        [Column] public string Summary { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string Remarks { get; set; }
+    }
+
+    [Table(Name = "HJGL_FileControl_ForeignStandards")]
+    public partial class HJGL_FileControl_ForeignStandards
+    {
+        [Column(IsPrimaryKey = true)] public string ForeignStandardsId { get; set; }
+        [Column] public string ForeignStandardsCode { get; set; }
+        [Column] public string ForeignStandardsName { get; set; }
+        [Column] public string Summary { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string Remarks { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Standard")]
+    public partial class HJGL_BS_Standard
+    {
+        [Column(IsPrimaryKey = true)] public string StandardId { get; set; }
+        [Column] public string StandardCode { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_TestStandard")]
+    public partial class HJGL_BS_TestStandard
+    {
+        [Column(IsPrimaryKey = true)] public string TestStandardId { get; set; }
+        [Column] public string TestStandardCode { get; set; }
+        [Column] public string TestStandardName { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_WeldingProcedure_WeldingProcedure")]
+    public partial class HJGL_WeldingProcedure_WeldingProcedure
+    {
+        [Column(IsPrimaryKey = true)] public string WeldingProcedureId { get; set; }
+        [Column] public string WeldingProcedureCode { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string STE_ID1 { get; set; }
+        [Column] public string STE_ID2 { get; set; }
+        [Column] public string Specifications { get; set; }
+        [Column] public string WeldingModel { get; set; }
+        [Column] public string WeldingGrade { get; set; }
+        [Column] public string WeldingSpecifications { get; set; }
+        [Column] public string WeldingPosition { get; set; }
+        [Column] public string WeldingMethodId { get; set; }
+        [Column] public decimal? MinImpactDia { get; set; }
+        [Column] public decimal? MaxImpactDia { get; set; }
+        [Column] public decimal? MinImpactThickness { get; set; }
+        [Column] public decimal? MaxImpactThickness { get; set; }
+        [Column] public decimal? NoMinImpactThickness { get; set; }
+        [Column] public decimal? NoMaxImpactThickness { get; set; }
+        [Column] public bool? IsHotTreatment { get; set; }
+        [Column] public string StandardId { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public string JointType { get; set; }
+        [Column] public string Motorization { get; set; }
+        [Column] public string ProtectiveGas { get; set; }
+        [Column] public string Stretching { get; set; }
+        [Column] public string Bend { get; set; }
+        [Column] public string ToAttack { get; set; }
+        [Column] public string Others { get; set; }
+    }
+
+    [Table(Name = "AttachFile")]
+    public partial class AttachFile
+    {
+        [Column(IsPrimaryKey = true)] public string AttachFileId { get; set; }
+        [Column] public string ToKeyId { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string MenuId { get; set; }
     }
 }
