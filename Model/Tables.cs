@@ -9,6 +9,12 @@ namespace Model
     {
         public Table<Sys_User> Sys_User { get { return GetTable<Sys_User>(); } }
         public Table<HJGL_BS_Welder> HJGL_BS_Welder { get { return GetTable<HJGL_BS_Welder>(); } }
+        public Table<Project_Welder> Project_Welder { get { return GetTable<Project_Welder>(); } }
+        public Table<Weld_UsingPlan> Weld_UsingPlan { get { return GetTable<Weld_UsingPlan>(); } }
+        public Table<HJGL_BS_NDTType> HJGL_BS_NDTType { get { return GetTable<HJGL_BS_NDTType>(); } }
+        public Table<HJGL_BO_WeldReportMain> HJGL_BO_WeldReportMain { get { return GetTable<HJGL_BO_WeldReportMain>(); } }
+        public Table<HJGL_PW_IsoInfo> HJGL_PW_IsoInfo { get { return GetTable<HJGL_PW_IsoInfo>(); } }
+        public Table<HJGL_PW_JointInfo> HJGL_PW_JointInfo { get { return GetTable<HJGL_PW_JointInfo>(); } }
     }
 
     [Table(Name = "Sys_User")]
@@ -30,5 +36,198 @@ namespace Model
         [Column] public string WED_Name { get; set; }
         [Column] public string IdentityCard { get; set; }
         [Column] public DateTime? LimitDate { get; set; }
+        [Column] public string WED_Unit { get; set; }
+        [Column] public string EDU_ID { get; set; }
+        [Column] public string WED_Sex { get; set; }
+        [Column] public DateTime? RecordDate { get; set; }
+        [Column] public DateTime? WED_Birthday { get; set; }
+        [Column] public string WED_WorkCode { get; set; }
+        [Column] public string WED_Class { get; set; }
+        [Column] public bool? WED_IfOnGuard { get; set; }
+        [Column] public string WED_Remark { get; set; }
+        [Column] public decimal? ThicknessMin { get; set; }
+        [Column] public decimal? ThicknessMax { get; set; }
+        [Column] public decimal? SizesMax { get; set; }
+        [Column] public decimal? SizesMin { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public bool? IsFaceTrain { get; set; }
+        [Column] public string MyFinger { get; set; }
+        [Column] public string SignatureUrl { get; set; }
+        [Column] public decimal? MaxHanTiao { get; set; }
+        [Column] public decimal? MaxWeldingWire { get; set; }
+        [Column] public bool? IsOAM { get; set; }
+    }
+
+    [Table(Name = "Project_Welder")]
+    public partial class Project_Welder
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectId { get; set; }
+        [Column(IsPrimaryKey = true)] public string WED_ID { get; set; }
+        [Column] public bool? IsSelected { get; set; }
+        [Column] public bool? IsApprove { get; set; }
+    }
+
+    [Table(Name = "Weld_UsingPlan")]
+    public partial class Weld_UsingPlan
+    {
+        [Column(IsPrimaryKey = true)] public string UsingPlanId { get; set; }
+        [Column] public string UsingManOne { get; set; }
+        [Column] public string UsingManTwo { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_NDTType")]
+    public partial class HJGL_BS_NDTType
+    {
+        [Column(IsPrimaryKey = true)] public string NDT_ID { get; set; }
+        [Column] public string NDT_Code { get; set; }
+        [Column] public string NDT_Name { get; set; }
+        [Column] public string SysType { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_WeldReportMain")]
+    public partial class HJGL_BO_WeldReportMain
+    {
+        [Column(IsPrimaryKey = true)] public string DReportID { get; set; }
+        [Column] public DateTime JOT_WeldDate { get; set; }
+    }
+
+    [Table(Name = "HJGL_PW_IsoInfo")]
+    public partial class HJGL_PW_IsoInfo
+    {
+        [Column(IsPrimaryKey = true)] public string ISO_ID { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string BSU_ID { get; set; }
+        [Column] public string SER_ID { get; set; }
+        [Column] public string BAW_ID { get; set; }
+        [Column] public string ISO_IsoNo { get; set; }
+        [Column] public decimal? ISO_TotalDin { get; set; }
+        [Column] public string ISO_Paint { get; set; }
+        [Column] public string ISO_Insulator { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string ISO_Executive { get; set; }
+        [Column] public decimal? ISO_Dia { get; set; }
+        [Column] public string ISO_Sch { get; set; }
+        [Column] public string ISO_Modifier { get; set; }
+        [Column] public DateTime? ISO_ModifyDate { get; set; }
+        [Column] public string ISO_Creator { get; set; }
+        [Column] public DateTime? ISO_CreateDate { get; set; }
+        [Column] public decimal? ISO_DesignPress { get; set; }
+        [Column] public decimal? ISO_DesignTemperature { get; set; }
+        [Column] public decimal? ISO_TestPress { get; set; }
+        [Column] public decimal? ISO_TestTemperature { get; set; }
+        [Column] public string ISC_ID { get; set; }
+        [Column] public string ISO_Remark { get; set; }
+        [Column] public string MaterialStandardId { get; set; }
+        [Column] public string PressureTestPackageNo { get; set; }
+        [Column] public decimal? OperatingPressure { get; set; }
+        [Column] public decimal? OperatingTemperature { get; set; }
+        [Column] public string PipeLineClass { get; set; }
+        [Column] public decimal? PipeLineLength { get; set; }
+        [Column] public string LeakageTest { get; set; }
+        [Column] public string TestCategoryNum { get; set; }
+        [Column] public string IsHot { get; set; }
+        [Column] public string IsHotType { get; set; }
+        [Column] public string Joty_B_Rate { get; set; }
+        [Column] public string Joty_C_Rate { get; set; }
+        [Column] public string Joty_D_Rate { get; set; }
+        [Column] public string Joty_B_Level { get; set; }
+        [Column] public string Joty_C_Level { get; set; }
+        [Column] public string Joty_D_Level { get; set; }
+        [Column] public string Specification { get; set; }
+    }
+
+    [Table(Name = "HJGL_PW_JointInfo")]
+    public partial class HJGL_PW_JointInfo
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string JOT_JointNo { get; set; }
+        [Column] public string DReportID { get; set; }
+        [Column] public string ISO_ID { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string STE_ID2 { get; set; }
+        [Column] public string JOT_CellWelder { get; set; }
+        [Column] public string JOT_FloorWelder { get; set; }
+        [Column] public string WLO_Code { get; set; }
+        [Column] public decimal? JOT_DoneDin { get; set; }
+        [Column] public bool? IS_Compute { get; set; }
+        [Column] public string JOT_Component1 { get; set; }
+        [Column] public string JOT_Component2 { get; set; }
+        [Column] public string JOT_WeldMat { get; set; }
+        [Column] public string JOT_JointStatus { get; set; }
+        [Column] public decimal? JOT_Dia { get; set; }
+        [Column] public decimal? JOT_Size { get; set; }
+        [Column] public string JOT_Sch { get; set; }
+        [Column] public string JOT_FactSch { get; set; }
+        [Column] public string JOT_JointFlag { get; set; }
+        [Column] public string JOT_TrustFlag { get; set; }
+        [Column] public string JOT_JointDesc { get; set; }
+        [Column] public string JOT_WeldSilk { get; set; }
+        [Column] public string JOTY_ID { get; set; }
+        [Column] public string JOT_CheckFlag { get; set; }
+        [Column] public string JOT_RepairFlag { get; set; }
+        [Column] public string WME_ID { get; set; }
+        [Column] public string JST_ID { get; set; }
+        [Column] public string IS_Proess { get; set; }
+        [Column] public string ProessTypes { get; set; }
+        [Column] public decimal? JOT_PrepareTemp { get; set; }
+        [Column] public decimal? JOT_CellTemp { get; set; }
+        [Column] public decimal? JOT_LastTemp { get; set; }
+        [Column] public string JOT_JointAttribute { get; set; }
+        [Column] public string JOT_Remark { get; set; }
+        [Column] public string JOT_Location { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string NDTR_ID { get; set; }
+        [Column] public bool? IsSpecial { get; set; }
+        [Column] public string JOT_QualifiedLevel { get; set; }
+        [Column] public decimal? WeldL { get; set; }
+        [Column] public string JOT_Electricity { get; set; }
+        [Column] public string JOT_Voltage { get; set; }
+        [Column] public string PressureTestPackageNo { get; set; }
+        [Column] public string HotProessRemark { get; set; }
+        [Column] public string PointType { get; set; }
+        [Column] public string RT_TrustCode { get; set; }
+        [Column] public DateTime? RT_TrustDate { get; set; }
+        [Column] public string RT_States { get; set; }
+        [Column] public string PT_TrustCode { get; set; }
+        [Column] public DateTime? PT_TrustDate { get; set; }
+        [Column] public string PT_States { get; set; }
+        [Column] public string MT_TrustCode { get; set; }
+        [Column] public DateTime? MT_TrustDate { get; set; }
+        [Column] public string MT_States { get; set; }
+        [Column] public string UT_TrustCode { get; set; }
+        [Column] public DateTime? UT_TrustDate { get; set; }
+        [Column] public string UT_States { get; set; }
+        [Column] public string PAUT_TrustCode { get; set; }
+        [Column] public DateTime? PAUT_TrustDate { get; set; }
+        [Column] public string PAUT_States { get; set; }
+        [Column] public int? RT_FilmNum { get; set; }
+        [Column] public int? R_Material { get; set; }
+        [Column] public DateTime? RTFeedbackDate { get; set; }
+        [Column] public int? RT1_RepairFilmNum { get; set; }
+        [Column] public string RT1_RepairFilm { get; set; }
+        [Column] public int? RT2_RepairFilmNum { get; set; }
+        [Column] public string RT2_RepairFilm { get; set; }
+        [Column] public int? RT3_RepairFilmNum { get; set; }
+        [Column] public string RT3_RepairFilm { get; set; }
+        [Column] public bool? PTIsRepair1 { get; set; }
+        [Column] public bool? PTIsRepair2 { get; set; }
+        [Column] public bool? PTIsRepair3 { get; set; }
+        [Column] public bool? MTIsRepair1 { get; set; }
+        [Column] public bool? MTIsRepair2 { get; set; }
+        [Column] public bool? MTIsRepair3 { get; set; }
+        [Column] public bool? UTIsRepair1 { get; set; }
+        [Column] public bool? UTIsRepair2 { get; set; }
+        [Column] public bool? UTIsRepair3 { get; set; }
+        [Column] public bool? PAUTIsRepair1 { get; set; }
+        [Column] public bool? PAUTIsRepair2 { get; set; }
+        [Column] public bool? PAUTIsRepair3 { get; set; }
+        [Column] public DateTime? HotProessTrustDate { get; set; }
+        [Column] public bool? HotProessResultOK { get; set; }
+        [Column] public DateTime? HotResultDate { get; set; }
+        [Column] public DateTime? HardTrustDate { get; set; }
+        [Column] public bool? HardTestResultOK { get; set; }
+        [Column] public DateTime? HardResultDate { get; set; }
     }
 }
