@@ -35,6 +35,20 @@ CREATE TABLE hjgl_bs_welder (
     "maxhantiao" numeric(18,4),
     "maxweldingwire" numeric(18,4),
     "isoam" boolean,
+    "se_equipmentid" varchar(4000),
+    "np_nondestructivepersonid" varchar(4000),
+    "wed_usertype" varchar(4000),
+    "wed_totaldin" numeric(18,4),
+    "wed_totaljoint" integer,
+    "wed_extenddin" numeric(18,4),
+    "wed_extendjoint" integer,
+    "wed_repairjoint" integer,
+    "wed_totalfilm" integer,
+    "wed_passfilm" integer,
+    "wed_extendtotalfilm" integer,
+    "wed_extendpassfilm" integer,
+    "education" varchar(4000),
+    "wed_states" varchar(4000),
     PRIMARY KEY ("wed_id")
 );
 CREATE TABLE hjgl_bs_weldmaterial (
@@ -270,6 +284,26 @@ CREATE TABLE weld_usingplan (
     "usingplanid" varchar(4000) NOT NULL,
     "usingmanone" varchar(4000),
     "usingmantwo" varchar(4000),
+    "weldid" varchar(4000),
+    "projectid" varchar(4000),
+    "useposition" varchar(4000),
+    "teamgroupid" varchar(4000),
+    "ste_id" varchar(4000),
+    "ste_name" varchar(4000),
+    "amount" numeric(18,4),
+    "usingunit" varchar(4000),
+    "inputdate" timestamp,
+    "orderdate" timestamp,
+    "ordertime" varchar(4000),
+    "canceldate" timestamp,
+    "iscancel" boolean,
+    "cancelresult" varchar(4000),
+    "issubmit" boolean,
+    "inputman" varchar(4000),
+    "issteelstru" boolean,
+    "finishman" varchar(4000),
+    "isfinish" boolean,
+    "isneedconfirm" boolean,
     PRIMARY KEY ("usingplanid")
 );
 CREATE TABLE hjgl_bs_ndttype (
@@ -419,3 +453,158 @@ CREATE TABLE hjgl_pw_jointinfo (
     "hardresultdate" timestamp,
     PRIMARY KEY ("jot_id")
 );
+CREATE TABLE base_project (
+    "projectid" varchar(4000) NOT NULL,
+    "projectcode" varchar(4000),
+    "projectname" varchar(4000),
+    "shortname" varchar(4000),
+    "startdate" timestamp,
+    "enddate" timestamp,
+    "projectprincipal" varchar(4000),
+    "projectmanager" varchar(4000),
+    "technicalprincipal" varchar(4000),
+    "secureprincipal" varchar(4000),
+    "remark" varchar(4000),
+    "watchunit" varchar(4000),
+    "subunit" varchar(4000),
+    "isclosed" boolean,
+    "testengineeringcode" varchar(4000),
+    "projectsoft" varchar(4000),
+    "checkunitid" varchar(4000),
+    "teststandardid" varchar(4000),
+    "createmanid" varchar(4000),
+    "powerisextracted" boolean,
+    PRIMARY KEY ("projectid")
+);
+CREATE TABLE project_user (
+    "projectuserid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "userid" varchar(4000),
+    PRIMARY KEY ("projectuserid")
+);
+CREATE TABLE base_unit (
+    "unitid" varchar(4000) NOT NULL,
+    "unitcode" varchar(4000),
+    "unitname" varchar(4000),
+    "projectrange" varchar(4000),
+    "corporate" varchar(4000),
+    "address" varchar(4000),
+    "telephone" varchar(4000),
+    "fax" varchar(4000),
+    "email" varchar(4000),
+    "issubunit" boolean,
+    "ismain" boolean,
+    PRIMARY KEY ("unitid")
+);
+CREATE TABLE project_unit (
+    "projectunitid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "unitid" varchar(4000),
+    "unittype" varchar(4000),
+    PRIMARY KEY ("projectunitid")
+);
+CREATE TABLE base_teamgroup (
+    "teamgroupid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "unitid" varchar(4000),
+    "teamgroupcode" varchar(4000),
+    "teamgroupname" varchar(4000),
+    "area" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("teamgroupid")
+);
+CREATE TABLE hjgl_bs_welderqualifiedproject (
+    "welderqualifiedprojectid" varchar(4000) NOT NULL,
+    "wed_id" varchar(4000),
+    "materialtype" varchar(4000),
+    "limitdate" timestamp,
+    "issteelstru" boolean,
+    PRIMARY KEY ("welderqualifiedprojectid")
+);
+CREATE TABLE hjgl_ch_hotproesstrust (
+    "hotproesstrustid" varchar(4000) NOT NULL,
+    "isprint" boolean,
+    PRIMARY KEY ("hotproesstrustid")
+);
+CREATE TABLE hjgl_ch_hardtestreport (
+    "hardtestreportid" varchar(4000) NOT NULL,
+    "printreportdate" timestamp,
+    PRIMARY KEY ("hardtestreportid")
+);
+CREATE TABLE hjgl_ch_trust (
+    "ch_trustid" varchar(4000) NOT NULL,
+    "ch_printdate" timestamp,
+    PRIMARY KEY ("ch_trustid")
+);
+CREATE TABLE weld_weldtype (
+    "weldtypeid" varchar(4000) NOT NULL,
+    "weldunit" varchar(4000),
+    PRIMARY KEY ("weldtypeid")
+);
+CREATE TABLE weld_weldinfo (
+    "weldid" varchar(4000) NOT NULL,
+    "weldcode" varchar(4000),
+    "weldname" varchar(4000),
+    "weldspec" varchar(4000),
+    "weldtypeid" varchar(4000),
+    "convertvalue" numeric(18,4),
+    "warnamount" numeric(18,4),
+    "steeltype" varchar(4000),
+    "createman" varchar(4000),
+    "modifyman" varchar(4000),
+    PRIMARY KEY ("weldid")
+);
+CREATE TABLE weld_usingmat (
+    "usingmatid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "usingplanid" varchar(4000),
+    PRIMARY KEY ("usingmatid")
+);
+CREATE TABLE hjgl_bs_control (
+    "controlid" varchar(4000) NOT NULL,
+    "dia" numeric(18,4),
+    "size" numeric(18,4),
+    PRIMARY KEY ("controlid")
+);
+CREATE TABLE project_installation (
+    "installationid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "installationname" varchar(4000),
+    PRIMARY KEY ("installationid")
+);
+CREATE TABLE hjgl_bs_jointtype (
+    "joty_id" varchar(4000) NOT NULL,
+    "joty_name" varchar(4000),
+    "joty_group" varchar(4000),
+    "projectsoft" varchar(4000),
+    PRIMARY KEY ("joty_id")
+);
+CREATE TABLE hjgl_bs_slopetype (
+    "jst_id" varchar(4000) NOT NULL,
+    "jst_code" varchar(4000),
+    PRIMARY KEY ("jst_id")
+);
+CREATE TABLE hjgl_bs_weldmethod (
+    "wme_id" varchar(4000) NOT NULL,
+    "wme_code" varchar(4000),
+    PRIMARY KEY ("wme_id")
+);
+CREATE TABLE hjgl_bo_batch (
+    "batchid" varchar(4000) NOT NULL,
+    "batchisclosed" boolean,
+    PRIMARY KEY ("batchid")
+);
+CREATE TABLE hjgl_bo_batchdetail (
+    "batchdetailid" varchar(4000) NOT NULL,
+    "batchid" varchar(4000),
+    "jot_id" varchar(4000),
+    PRIMARY KEY ("batchdetailid")
+);
+CREATE TABLE hjgl_ch_hotproesstrustitem (
+    "hotproesstrustitemid" varchar(4000) NOT NULL,
+    "hotproesstrustid" varchar(4000),
+    "jot_id" varchar(4000),
+    PRIMARY KEY ("hotproesstrustitemid")
+);
+CREATE VIEW view_useposition AS
+SELECT DISTINCT projectid, useposition FROM weld_usingplan WHERE useposition IS NOT NULL;

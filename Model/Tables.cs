@@ -33,6 +33,27 @@ namespace Model
         public Table<HJGL_BO_WeldReportMain> HJGL_BO_WeldReportMain { get { return GetTable<HJGL_BO_WeldReportMain>(); } }
         public Table<HJGL_PW_IsoInfo> HJGL_PW_IsoInfo { get { return GetTable<HJGL_PW_IsoInfo>(); } }
         public Table<HJGL_PW_JointInfo> HJGL_PW_JointInfo { get { return GetTable<HJGL_PW_JointInfo>(); } }
+        public Table<Base_Project> Base_Project { get { return GetTable<Base_Project>(); } }
+        public Table<Project_User> Project_User { get { return GetTable<Project_User>(); } }
+        public Table<Base_Unit> Base_Unit { get { return GetTable<Base_Unit>(); } }
+        public Table<Project_Unit> Project_Unit { get { return GetTable<Project_Unit>(); } }
+        public Table<Base_TeamGroup> Base_TeamGroup { get { return GetTable<Base_TeamGroup>(); } }
+        public Table<HJGL_BS_WelderQualifiedProject> HJGL_BS_WelderQualifiedProject { get { return GetTable<HJGL_BS_WelderQualifiedProject>(); } }
+        public Table<HJGL_CH_HotProessTrust> HJGL_CH_HotProessTrust { get { return GetTable<HJGL_CH_HotProessTrust>(); } }
+        public Table<HJGL_CH_HardTestReport> HJGL_CH_HardTestReport { get { return GetTable<HJGL_CH_HardTestReport>(); } }
+        public Table<HJGL_CH_Trust> HJGL_CH_Trust { get { return GetTable<HJGL_CH_Trust>(); } }
+        public Table<Weld_WeldType> Weld_WeldType { get { return GetTable<Weld_WeldType>(); } }
+        public Table<Weld_WeldInfo> Weld_WeldInfo { get { return GetTable<Weld_WeldInfo>(); } }
+        public Table<Weld_UsingMat> Weld_UsingMat { get { return GetTable<Weld_UsingMat>(); } }
+        public Table<View_UsePosition> View_UsePosition { get { return GetTable<View_UsePosition>(); } }
+        public Table<HJGL_BS_Control> HJGL_BS_Control { get { return GetTable<HJGL_BS_Control>(); } }
+        public Table<Project_Installation> Project_Installation { get { return GetTable<Project_Installation>(); } }
+        public Table<HJGL_BS_JointType> HJGL_BS_JointType { get { return GetTable<HJGL_BS_JointType>(); } }
+        public Table<HJGL_BS_SlopeType> HJGL_BS_SlopeType { get { return GetTable<HJGL_BS_SlopeType>(); } }
+        public Table<HJGL_BS_WeldMethod> HJGL_BS_WeldMethod { get { return GetTable<HJGL_BS_WeldMethod>(); } }
+        public Table<HJGL_BO_Batch> HJGL_BO_Batch { get { return GetTable<HJGL_BO_Batch>(); } }
+        public Table<HJGL_BO_BatchDetail> HJGL_BO_BatchDetail { get { return GetTable<HJGL_BO_BatchDetail>(); } }
+        public Table<HJGL_CH_HotProessTrustItem> HJGL_CH_HotProessTrustItem { get { return GetTable<HJGL_CH_HotProessTrustItem>(); } }
     }
 
     [Table(Name = "Sys_User")]
@@ -75,6 +96,20 @@ namespace Model
         [Column] public decimal? MaxHanTiao { get; set; }
         [Column] public decimal? MaxWeldingWire { get; set; }
         [Column] public bool? IsOAM { get; set; }
+        [Column] public string SE_EquipmentID { get; set; }
+        [Column] public string NP_NondestructivePersonID { get; set; }
+        [Column] public string WED_UserType { get; set; }
+        [Column] public decimal? WED_TotalDin { get; set; }
+        [Column] public int? WED_TotalJoint { get; set; }
+        [Column] public decimal? WED_ExtendDin { get; set; }
+        [Column] public int? WED_ExtendJoint { get; set; }
+        [Column] public int? WED_RepairJoint { get; set; }
+        [Column] public int? WED_TotalFilm { get; set; }
+        [Column] public int? WED_PassFilm { get; set; }
+        [Column] public int? WED_ExtendTotalFilm { get; set; }
+        [Column] public int? WED_ExtendPassFilm { get; set; }
+        [Column] public string Education { get; set; }
+        [Column] public string WED_States { get; set; }
     }
 
     [Table(Name = "HJGL_BS_WeldMaterial")]
@@ -350,6 +385,26 @@ namespace Model
         [Column(IsPrimaryKey = true)] public string UsingPlanId { get; set; }
         [Column] public string UsingManOne { get; set; }
         [Column] public string UsingManTwo { get; set; }
+        [Column] public string WeldId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UsePosition { get; set; }
+        [Column] public string TeamGroupId { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string STE_Name { get; set; }
+        [Column] public decimal? Amount { get; set; }
+        [Column] public string UsingUnit { get; set; }
+        [Column] public DateTime? InPutDate { get; set; }
+        [Column] public DateTime? OrderDate { get; set; }
+        [Column] public string OrderTime { get; set; }
+        [Column] public DateTime? CancelDate { get; set; }
+        [Column] public bool? IsCancel { get; set; }
+        [Column] public string CancelResult { get; set; }
+        [Column] public bool? IsSubmit { get; set; }
+        [Column] public string InPutMan { get; set; }
+        [Column] public bool? IsSteelStru { get; set; }
+        [Column] public string FinishMan { get; set; }
+        [Column] public bool? IsFinish { get; set; }
+        [Column] public bool? IsNeedConfirm { get; set; }
     }
 
     [Table(Name = "HJGL_BS_NDTType")]
@@ -505,5 +560,205 @@ namespace Model
         [Column] public DateTime? HardTrustDate { get; set; }
         [Column] public bool? HardTestResultOK { get; set; }
         [Column] public DateTime? HardResultDate { get; set; }
+    }
+
+    [Table(Name = "Base_Project")]
+    public partial class Base_Project
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectId { get; set; }
+        [Column] public string ProjectCode { get; set; }
+        [Column] public string ProjectName { get; set; }
+        [Column] public string ShortName { get; set; }
+        [Column] public DateTime? StartDate { get; set; }
+        [Column] public DateTime? EndDate { get; set; }
+        [Column] public string ProjectPrincipal { get; set; }
+        [Column] public string ProjectManager { get; set; }
+        [Column] public string TechnicalPrincipal { get; set; }
+        [Column] public string SecurePrincipal { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public string WatchUnit { get; set; }
+        [Column] public string SubUnit { get; set; }
+        [Column] public bool? IsClosed { get; set; }
+        [Column] public string TestEngineeringCode { get; set; }
+        [Column] public string ProjectSoft { get; set; }
+        [Column] public string CheckUnitId { get; set; }
+        [Column] public string TestStandardId { get; set; }
+        [Column] public string CreateManId { get; set; }
+        [Column] public bool? PowerIsExtracted { get; set; }
+    }
+
+    [Table(Name = "Project_User")]
+    public partial class Project_User
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectUserId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UserId { get; set; }
+    }
+
+    [Table(Name = "Base_Unit")]
+    public partial class Base_Unit
+    {
+        [Column(IsPrimaryKey = true)] public string UnitId { get; set; }
+        [Column] public string UnitCode { get; set; }
+        [Column] public string UnitName { get; set; }
+        [Column] public string ProjectRange { get; set; }
+        [Column] public string Corporate { get; set; }
+        [Column] public string Address { get; set; }
+        [Column] public string Telephone { get; set; }
+        [Column] public string Fax { get; set; }
+        [Column] public string Email { get; set; }
+        [Column] public bool? IsSubUnit { get; set; }
+        [Column] public bool? IsMain { get; set; }
+    }
+
+    [Table(Name = "Project_Unit")]
+    public partial class Project_Unit
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectUnitId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UnitId { get; set; }
+        [Column] public string UnitType { get; set; }
+    }
+
+    [Table(Name = "Base_TeamGroup")]
+    public partial class Base_TeamGroup
+    {
+        [Column(IsPrimaryKey = true)] public string TeamGroupId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UnitId { get; set; }
+        [Column] public string TeamGroupCode { get; set; }
+        [Column] public string TeamGroupName { get; set; }
+        [Column] public string Area { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_WelderQualifiedProject")]
+    public partial class HJGL_BS_WelderQualifiedProject
+    {
+        [Column(IsPrimaryKey = true)] public string WelderQualifiedProjectId { get; set; }
+        [Column] public string WED_ID { get; set; }
+        [Column] public string MaterialType { get; set; }
+        [Column] public DateTime? LimitDate { get; set; }
+        [Column] public bool? IsSteelStru { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HotProessTrust")]
+    public partial class HJGL_CH_HotProessTrust
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustId { get; set; }
+        [Column] public bool? IsPrint { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HardTestReport")]
+    public partial class HJGL_CH_HardTestReport
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestReportId { get; set; }
+        [Column] public DateTime? PrintReportDate { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_Trust")]
+    public partial class HJGL_CH_Trust
+    {
+        [Column(IsPrimaryKey = true)] public string CH_TrustID { get; set; }
+        [Column] public DateTime? CH_PrintDate { get; set; }
+    }
+
+    [Table(Name = "Weld_WeldType")]
+    public partial class Weld_WeldType
+    {
+        [Column(IsPrimaryKey = true)] public string WeldTypeId { get; set; }
+        [Column] public string WeldUnit { get; set; }
+    }
+
+    [Table(Name = "Weld_WeldInfo")]
+    public partial class Weld_WeldInfo
+    {
+        [Column(IsPrimaryKey = true)] public string WeldId { get; set; }
+        [Column] public string WeldCode { get; set; }
+        [Column] public string WeldName { get; set; }
+        [Column] public string WeldSpec { get; set; }
+        [Column] public string WeldTypeId { get; set; }
+        [Column] public decimal? ConvertValue { get; set; }
+        [Column] public decimal? WarnAmount { get; set; }
+        [Column] public string SteelType { get; set; }
+        [Column] public string CreateMan { get; set; }
+        [Column] public string ModifyMan { get; set; }
+    }
+
+    [Table(Name = "Weld_UsingMat")]
+    public partial class Weld_UsingMat
+    {
+        [Column(IsPrimaryKey = true)] public string UsingMatId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UsingPlanId { get; set; }
+    }
+
+    [Table(Name = "View_UsePosition")]
+    public partial class View_UsePosition
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectId { get; set; }
+        [Column(IsPrimaryKey = true)] public string UsePosition { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Control")]
+    public partial class HJGL_BS_Control
+    {
+        [Column(IsPrimaryKey = true)] public string ControlId { get; set; }
+        [Column] public decimal? Dia { get; set; }
+        [Column] public decimal? Size { get; set; }
+    }
+
+    [Table(Name = "Project_Installation")]
+    public partial class Project_Installation
+    {
+        [Column(IsPrimaryKey = true)] public string InstallationId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationName { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_JointType")]
+    public partial class HJGL_BS_JointType
+    {
+        [Column(IsPrimaryKey = true)] public string JOTY_ID { get; set; }
+        [Column] public string JOTY_Name { get; set; }
+        [Column] public string JOTY_Group { get; set; }
+        [Column] public string ProjectSoft { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_SlopeType")]
+    public partial class HJGL_BS_SlopeType
+    {
+        [Column(IsPrimaryKey = true)] public string JST_ID { get; set; }
+        [Column] public string JST_Code { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_WeldMethod")]
+    public partial class HJGL_BS_WeldMethod
+    {
+        [Column(IsPrimaryKey = true)] public string WME_ID { get; set; }
+        [Column] public string WME_Code { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_Batch")]
+    public partial class HJGL_BO_Batch
+    {
+        [Column(IsPrimaryKey = true)] public string BatchId { get; set; }
+        [Column] public bool? BatchIsClosed { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_BatchDetail")]
+    public partial class HJGL_BO_BatchDetail
+    {
+        [Column(IsPrimaryKey = true)] public string BatchDetailId { get; set; }
+        [Column] public string BatchId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HotProessTrustItem")]
+    public partial class HJGL_CH_HotProessTrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustItemId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string JOT_ID { get; set; }
     }
 }
