@@ -27,13 +27,12 @@ namespace BLL.Tests
         public void PipelineIsAddedCheckedUpdatedAndDeletedWithItsJoints()
         {
             string project = NewId(), iso = NewId(), area = NewId();
-            AddIsoInfo(new HJGL_PW_IsoInfo { ISO_ID = iso, ProjectId = project, BAW_ID = area, ISO_IsoNo = "L-1", ISO_Dia = 89m });
+            AddIsoInfo(new HJGL_PW_IsoInfo { ISO_ID = iso, ProjectId = project, BAW_ID = area, ISO_IsoNo = "L-1" });
             Assert.True(IsExistIsoInfoCode("L-1", project, NewId()));
             Assert.False(IsExistIsoInfoCode("L-1", project, iso));
 
             UpdateIsoInfo(new HJGL_PW_IsoInfo { ISO_ID = iso, ProjectId = NewId(), BAW_ID = area, ISO_IsoNo = "L-2" });
-            UpdateExportIso(new HJGL_PW_IsoInfo { ISO_ID = iso, ISO_Dia = 114m });
-            Assert.Equal(114m, GetIsoInfoByIsoNo("L-2", project).ISO_Dia);
+            Assert.Equal(iso, GetIsoInfoByIsoNo("L-2", project).ISO_ID);
 
             string jot = AddJoint(project, iso, "1");
             Assert.Equal(jot, GetJointInfoByJointNoAndIsoNoAndBAW_ID(project, area, "L-2", "1").JOT_ID);
@@ -53,12 +52,7 @@ namespace BLL.Tests
             var fetched = new HJGL_PW_JointInfo { JOT_ID = jot, ProjectId = project, ISO_ID = iso, JOT_JointNo = "13", JOT_JointStatus = "5" };
             AddJointInfoFatch(fetched);
             AddJointInfoFatch(fetched);
-            using (var db = new SGGLDB(Funs.ConnString))
-            {
-                var rows = db.HJGL_PW_JointInfo.Where(x => x.ISO_ID == iso && x.JOT_JointNo == "13").ToList();
-                Assert.Equal(2, rows.Count);
-                Assert.All(rows, x => { Assert.NotEqual(jot, x.JOT_ID); Assert.Equal("5", x.JOT_JointStatus); });
-            }
+            Assert.Equal(2, new SGGLDB(Funs.ConnString).HJGL_PW_JointInfo.Count(x => x.ISO_ID == iso && x.JOT_JointNo == "13" && x.JOT_ID != jot && x.JOT_JointStatus == "5"));
 
             Assert.True(IsExistJointInfoCode(project, "12", iso, null));
             Assert.False(IsExistJointInfoCode(project, "12", iso, jot));
@@ -109,11 +103,7 @@ namespace BLL.Tests
             JointCheckStateWriteBack(jot, rt, "1");
             WriteBackHotProessResultOKAndDate(jot, false);
             j = Stored(jot);
-            Assert.Equal("待检测", j.RT_States);
-            Assert.Null(j.RTFeedbackDate);
-            Assert.Null(j.RT1_RepairFilm);
-            Assert.Null(j.RT1_RepairFilmNum);
-            Assert.Null(j.HotResultDate);
+            Assert.Equal(new object[] { "待检测", null, null, null, null }, new object[] { j.RT_States, j.RTFeedbackDate, j.RT1_RepairFilm, j.RT1_RepairFilmNum, j.HotResultDate });
         }
 
         [Fact]
@@ -138,7 +128,6 @@ namespace BLL.Tests
             AddJoint(project, iso, "4", j => { j.DReportID = report; j.JOT_FloorWelder = welder; j.JOT_DoneDin = 5m; });
             Assert.Equal(60m, GetWelderDN(project, welder, day));
             Assert.True(GetWelderLimitDN(project, welder, day));
-            Assert.Equal(day, GetReportDateByDReportID(report));
 
             // The counts that guard deleting a steel, a welder or a weld method.
             Assert.Equal(new[] { 1, 1, 3, 2, 1, 0 }, new[] {

@@ -29,10 +29,7 @@ namespace BLL.Tests
             Assert.Equal(w.WED_ID, GetWelderByIdentityCard(card).WED_ID);
 
             // A code or card held by another welder clashes; the welder's own row does not.
-            Assert.True(IsExistWEDCode(w.WED_Code, null));
-            Assert.False(IsExistWEDCode(w.WED_Code, w.WED_ID));
-            Assert.True(IsExistIdentityCard(card, NewId()));
-            Assert.False(IsExistIdentityCard(card, w.WED_ID));
+            Assert.Equal(new[] { true, false, true, false }, new[] { IsExistWEDCode(w.WED_Code, null), IsExistWEDCode(w.WED_Code, w.WED_ID), IsExistIdentityCard(card, NewId()), IsExistIdentityCard(card, w.WED_ID) });
 
             UpdateBSWelder(new HJGL_BS_Welder { WED_ID = w.WED_ID, WED_Code = w.WED_Code, WED_Name = "改名", IdentityCard = card, WED_IfOnGuard = false, SizesMax = 60m });
             Assert.Null(GetWelderByIdentityCard(card));
