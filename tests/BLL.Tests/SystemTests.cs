@@ -71,14 +71,15 @@ namespace BLL.Tests
             Assert.False(CommonService.GetAllButtonPowerList(null, User(null), menu, "增加"));
             Assert.True(CommonService.GetAllButtonPowerList(null, User(Admin), menu, "删除"));
 
-            Assert.True(CommonService.GetAllButtonPowerList1(null, user, menu, "增加"));
-            Assert.False(CommonService.GetAllButtonPowerList1(open, user, menu, "增加"));
-            Assert.True(CommonService.GetAllButtonPowerList1(open, user, menu, "删除"));
-            Assert.True(CommonService.GetAllButtonPowerList1(open, user, menu, "保存"));
-            Assert.False(CommonService.GetAllButtonPowerList1(open, User(Id()), menu, "删除"));
-            Assert.True(CommonService.GetAllButtonPowerList1(open, User(Admin), menu, "打印"));
-            Assert.False(CommonService.GetAllButtonPowerList1(closed, User(Admin), menu, "删除"));
-            Assert.True(CommonService.GetAllButtonPowerList1(closed, Id(), menu, "选择"));
+            Func<string, string, string, bool> can = (p, u, b) => CommonService.GetAllButtonPowerList1(p, u, menu, b);
+            Assert.True(can(null, user, "增加"));
+            Assert.False(can(open, user, "增加"));
+            Assert.True(can(open, user, "删除"));
+            Assert.True(can(open, user, "保存"));
+            Assert.False(can(open, User(Id()), "删除"));
+            Assert.True(can(open, User(Admin), "打印"));
+            Assert.False(can(closed, User(Admin), "删除"));
+            Assert.True(can(closed, Id(), "选择"));
         }
 
         [Fact]
@@ -92,13 +93,14 @@ namespace BLL.Tests
             Save(new Project_RolePower { RolePowerId = Id(), RoleId = projectRole, ProjectId = project, MenuId = m2 });
             Save(new Project_UserPower { UserPowerId = Id(), UserId = user, ProjectId = project, MenuId = m3 });
 
-            Assert.Equal(new[] { m2, m1 }, CommonService.GetMenu(null, user, module).Select(x => x.MenuId));
+            Func<string, string, string[]> menus = (p, u) => CommonService.GetMenu(p, u, module).Select(x => x.MenuId).ToArray();
+            Assert.Equal(new[] { m2, m1 }, menus(null, user));
             Assert.Equal(new[] { m2, m1 }, CommonService.GetMenuByRoleRower(user, module).Select(x => x.MenuId));
-            Assert.Equal(new[] { m3 }, CommonService.GetMenu(project, user, module).Select(x => x.MenuId));
+            Assert.Equal(new[] { m3 }, menus(project, user));
             Save(new Project_User { ProjectUserId = Id(), ProjectId = project, UserId = user, RoleId = projectRole });
-            Assert.Equal(new[] { m2, m3 }, CommonService.GetMenu(project, user, module).Select(x => x.MenuId));
-            Assert.Equal(new[] { m2, m1, m3 }, CommonService.GetMenu(project, User(Admin), module).Select(x => x.MenuId));
-            Assert.Empty(CommonService.GetMenu(null, Id(), module));
+            Assert.Equal(new[] { m2, m3 }, menus(project, user));
+            Assert.Equal(new[] { m2, m1, m3 }, menus(project, User(Admin)));
+            Assert.Empty(menus(null, Id()));
         }
 
         [Fact]
