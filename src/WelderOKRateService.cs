@@ -26,10 +26,13 @@ namespace BLL
         public static void AddWelderOKRate(Model.Sp_WelderOKRate welderOKRate)
         {
             Model.SGGLDB db = Funs.DB;
-            // Only UnitId is copied, so RateId, Years, Months and all counts are left at their
+            // Only the key, UnitId, Years and Months are copied, so all counts are left at their
             // defaults on insert. The counts and rates are filled in later by UpdateWelderOKRate.
             Model.Sp_WelderOKRate newWelderOKRate = new Model.Sp_WelderOKRate();
+            newWelderOKRate.RateId = welderOKRate.RateId;
             newWelderOKRate.UnitId = welderOKRate.UnitId;
+            newWelderOKRate.Years = welderOKRate.Years;
+            newWelderOKRate.Months = welderOKRate.Months;
             db.Sp_WelderOKRate.InsertOnSubmit(newWelderOKRate);
             db.SubmitChanges();
         }
