@@ -37,84 +37,6 @@ CREATE TABLE hjgl_bs_welder (
     "isoam" boolean,
     PRIMARY KEY ("wed_id")
 );
-CREATE TABLE hjgl_bs_weldmaterial (
-    "wmt_id" varchar(4000) NOT NULL,
-    "wmt_matcode" varchar(4000),
-    "wmt_matname" varchar(4000),
-    "wmt_mattype" varchar(4000),
-    "wmt_remark" varchar(4000),
-    PRIMARY KEY ("wmt_id")
-);
-CREATE TABLE hjgl_bs_equipment (
-    "equipmentid" varchar(4000) NOT NULL,
-    "equipmentcode" varchar(4000),
-    "equipmentname" varchar(4000),
-    "remarks" varchar(4000),
-    "focalsize" varchar(4000),
-    "filmmodel" varchar(4000),
-    "intensifyingway" varchar(4000),
-    "lineenergy" varchar(4000),
-    PRIMARY KEY ("equipmentid")
-);
-CREATE TABLE hjgl_bs_steel (
-    "ste_id" varchar(4000) NOT NULL,
-    "ste_code" varchar(4000),
-    "ste_name" varchar(4000),
-    "ste_steeltype" varchar(4000),
-    "ste_remark" varchar(4000),
-    "materialtype" varchar(4000),
-    "materialgroup" varchar(4000),
-    "hardquastandard" varchar(4000),
-    "isuse" boolean,
-    PRIMARY KEY ("ste_id")
-);
-CREATE TABLE hjgl_bs_materialcompare (
-    "materialcompareid" varchar(4000) NOT NULL,
-    "ste_id" varchar(4000),
-    "wme_id" varchar(4000),
-    "wmt_id1" varchar(4000),
-    "wmt_id2" varchar(4000),
-    "remark" varchar(4000),
-    PRIMARY KEY ("materialcompareid")
-);
-CREATE TABLE hjgl_bs_materialgroup (
-    "materialgroupid" varchar(4000) NOT NULL,
-    "materialgroupcode" varchar(4000),
-    "materialgroup" varchar(4000),
-    "materialclassid" varchar(4000),
-    "remark" varchar(4000),
-    PRIMARY KEY ("materialgroupid")
-);
-CREATE TABLE hjgl_bs_materialstandard (
-    "materialstandardid" varchar(4000) NOT NULL,
-    "materialstandardcode" varchar(4000),
-    "materialstandardname" varchar(4000),
-    "remark" varchar(4000),
-    PRIMARY KEY ("materialstandardid")
-);
-CREATE TABLE hjgl_bs_service (
-    "ser_id" varchar(4000) NOT NULL,
-    "ser_code" varchar(4000),
-    "ser_name" varchar(4000),
-    "ser_abbreviate" varchar(4000),
-    "ser_remark" varchar(4000),
-    PRIMARY KEY ("ser_id")
-);
-CREATE TABLE hjgl_bs_weldcontrol (
-    "weldcontrolid" varchar(4000) NOT NULL,
-    "execstandardid" varchar(4000),
-    "isc_id" varchar(4000),
-    "jotyid" varchar(4000),
-    "joty_rate" varchar(4000),
-    "joty_level" varchar(4000),
-    "jotyid_c" varchar(4000),
-    "joty_c_rate" varchar(4000),
-    "joty_c_level" varchar(4000),
-    "jotyid_d" varchar(4000),
-    "joty_d_rate" varchar(4000),
-    "joty_d_level" varchar(4000),
-    PRIMARY KEY ("weldcontrolid")
-);
 CREATE TABLE common_lawregulation (
     "lawregulationid" varchar(4000) NOT NULL,
     "lawregulationcode" integer,
@@ -259,6 +181,84 @@ CREATE TABLE attachfile (
     "menuid" varchar(4000),
     PRIMARY KEY ("attachfileid")
 );
+CREATE TABLE hjgl_bs_weldmaterial (
+    "wmt_id" varchar(4000) NOT NULL,
+    "wmt_matcode" varchar(4000),
+    "wmt_matname" varchar(4000),
+    "wmt_mattype" varchar(4000),
+    "wmt_remark" varchar(4000),
+    PRIMARY KEY ("wmt_id")
+);
+CREATE TABLE hjgl_bs_equipment (
+    "equipmentid" varchar(4000) NOT NULL,
+    "equipmentcode" varchar(4000),
+    "equipmentname" varchar(4000),
+    "remarks" varchar(4000),
+    "focalsize" varchar(4000),
+    "filmmodel" varchar(4000),
+    "intensifyingway" varchar(4000),
+    "lineenergy" varchar(4000),
+    PRIMARY KEY ("equipmentid")
+);
+CREATE TABLE hjgl_bs_steel (
+    "ste_id" varchar(4000) NOT NULL,
+    "ste_code" varchar(4000),
+    "ste_name" varchar(4000),
+    "ste_steeltype" varchar(4000),
+    "ste_remark" varchar(4000),
+    "materialtype" varchar(4000),
+    "materialgroup" varchar(4000),
+    "hardquastandard" varchar(4000),
+    "isuse" boolean,
+    PRIMARY KEY ("ste_id")
+);
+CREATE TABLE hjgl_bs_materialcompare (
+    "materialcompareid" varchar(4000) NOT NULL,
+    "ste_id" varchar(4000),
+    "wme_id" varchar(4000),
+    "wmt_id1" varchar(4000),
+    "wmt_id2" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("materialcompareid")
+);
+CREATE TABLE hjgl_bs_materialgroup (
+    "materialgroupid" varchar(4000) NOT NULL,
+    "materialgroupcode" varchar(4000),
+    "materialgroup" varchar(4000),
+    "materialclassid" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("materialgroupid")
+);
+CREATE TABLE hjgl_bs_materialstandard (
+    "materialstandardid" varchar(4000) NOT NULL,
+    "materialstandardcode" varchar(4000),
+    "materialstandardname" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("materialstandardid")
+);
+CREATE TABLE hjgl_bs_service (
+    "ser_id" varchar(4000) NOT NULL,
+    "ser_code" varchar(4000),
+    "ser_name" varchar(4000),
+    "ser_abbreviate" varchar(4000),
+    "ser_remark" varchar(4000),
+    PRIMARY KEY ("ser_id")
+);
+CREATE TABLE hjgl_bs_weldcontrol (
+    "weldcontrolid" varchar(4000) NOT NULL,
+    "execstandardid" varchar(4000),
+    "isc_id" varchar(4000),
+    "jotyid" varchar(4000),
+    "joty_rate" varchar(4000),
+    "joty_level" varchar(4000),
+    "jotyid_c" varchar(4000),
+    "joty_c_rate" varchar(4000),
+    "joty_c_level" varchar(4000),
+    "jotyid_d" varchar(4000),
+    "joty_d_rate" varchar(4000),
+    "joty_d_level" varchar(4000),
+    PRIMARY KEY ("weldcontrolid")
+);
 CREATE TABLE project_welder (
     "projectid" varchar(4000) NOT NULL,
     "wed_id" varchar(4000) NOT NULL,
@@ -282,6 +282,13 @@ CREATE TABLE hjgl_bs_ndttype (
 CREATE TABLE hjgl_bo_weldreportmain (
     "dreportid" varchar(4000) NOT NULL,
     "jot_welddate" timestamp NOT NULL,
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "bsu_id" varchar(4000),
+    "jot_dailyreportno" varchar(4000),
+    "cht_tabler" varchar(4000),
+    "cht_tabledate" timestamp,
+    "jot_remark" varchar(4000),
     PRIMARY KEY ("dreportid")
 );
 CREATE TABLE hjgl_pw_isoinfo (
@@ -418,4 +425,96 @@ CREATE TABLE hjgl_pw_jointinfo (
     "hardtestresultok" boolean,
     "hardresultdate" timestamp,
     PRIMARY KEY ("jot_id")
+);
+CREATE TABLE hjgl_bo_preweldreportmain (
+    "jot_id" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    PRIMARY KEY ("jot_id")
+);
+CREATE TABLE hjgl_bs_jointtype (
+    "joty_id" varchar(4000) NOT NULL,
+    "joty_group" varchar(4000),
+    PRIMARY KEY ("joty_id")
+);
+CREATE TABLE hjgl_bs_weldmethod (
+    "wme_id" varchar(4000) NOT NULL,
+    "wme_name" varchar(4000),
+    PRIMARY KEY ("wme_id")
+);
+CREATE TABLE project_installation (
+    "installationid" varchar(4000) NOT NULL,
+    "installationname" varchar(4000),
+    PRIMARY KEY ("installationid")
+);
+CREATE TABLE hjgl_bo_batch (
+    "batchid" varchar(4000) NOT NULL,
+    "batchcode" varchar(4000),
+    "batchcondition" varchar(4000),
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "ndtr_id" varchar(4000),
+    "joty_id" varchar(4000),
+    "isc_id" varchar(4000),
+    "ste_id" varchar(4000),
+    "execstandardid" varchar(4000),
+    "isspecial" boolean,
+    "wed_id" varchar(4000),
+    "iso_id" varchar(4000),
+    "ser_id" varchar(4000),
+    "testpackage" varchar(4000),
+    "batchstartdate" timestamp,
+    "batchisclosed" boolean,
+    "batchclosedate" timestamp,
+    "askcompletedate" timestamp,
+    "submitaskdate" timestamp,
+    "isprint" boolean,
+    "isprintrttestingresult" boolean,
+    "reportfeedback" varchar(4000),
+    PRIMARY KEY ("batchid")
+);
+CREATE TABLE hjgl_ch_trustitem (
+    "ch_trustitemid" varchar(4000) NOT NULL,
+    "batchdetailid" varchar(4000),
+    "shootman" varchar(4000),
+    "shootdate" timestamp,
+    "equipmentid" varchar(4000),
+    "states" varchar(4000),
+    "feedbackman" varchar(4000),
+    "feedbackdate" timestamp,
+    "reportnoticedate" timestamp,
+    "record_printer" varchar(4000),
+    "record_printdate" timestamp,
+    "unablecheck" boolean,
+    "unablecheckreason" varchar(4000),
+    PRIMARY KEY ("ch_trustitemid")
+);
+CREATE TABLE hjgl_tp_testpackage (
+    "ptp_id" varchar(4000) NOT NULL,
+    "ptp_testpackageno" varchar(4000),
+    "ptp_testpackagename" varchar(4000),
+    "ptp_testservice" varchar(4000),
+    "ptp_testambienttemp" varchar(4000),
+    "ptp_testmediumtemp" varchar(4000),
+    "ptp_operationmedium" varchar(4000),
+    "ptp_purgingmedium" varchar(4000),
+    "ptp_cleaningmedium" varchar(4000),
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "pressuretest" varchar(4000),
+    "isolationremoval" varchar(4000),
+    "openvalve" varchar(4000),
+    "waterspecification" varchar(4000),
+    "installationspecification" varchar(4000),
+    "workrecord" varchar(4000),
+    "ndtconform" varchar(4000),
+    "hotconform" varchar(4000),
+    "installationcorrectness" varchar(4000),
+    "isolationopening" varchar(4000),
+    "cover" varchar(4000),
+    "constructionplanask" varchar(4000),
+    "meetrequirements" varchar(4000),
+    "stainlesstestwater" varchar(4000),
+    "componentreinspection" varchar(4000),
+    "markclearly" varchar(4000),
+    PRIMARY KEY ("ptp_id")
 );

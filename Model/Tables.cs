@@ -9,14 +9,6 @@ namespace Model
     {
         public Table<Sys_User> Sys_User { get { return GetTable<Sys_User>(); } }
         public Table<HJGL_BS_Welder> HJGL_BS_Welder { get { return GetTable<HJGL_BS_Welder>(); } }
-        public Table<HJGL_BS_WeldMaterial> HJGL_BS_WeldMaterial { get { return GetTable<HJGL_BS_WeldMaterial>(); } }
-        public Table<HJGL_BS_Equipment> HJGL_BS_Equipment { get { return GetTable<HJGL_BS_Equipment>(); } }
-        public Table<HJGL_BS_Steel> HJGL_BS_Steel { get { return GetTable<HJGL_BS_Steel>(); } }
-        public Table<HJGL_BS_MaterialCompare> HJGL_BS_MaterialCompare { get { return GetTable<HJGL_BS_MaterialCompare>(); } }
-        public Table<HJGL_BS_MaterialGroup> HJGL_BS_MaterialGroup { get { return GetTable<HJGL_BS_MaterialGroup>(); } }
-        public Table<HJGL_BS_MaterialStandard> HJGL_BS_MaterialStandard { get { return GetTable<HJGL_BS_MaterialStandard>(); } }
-        public Table<HJGL_BS_Service> HJGL_BS_Service { get { return GetTable<HJGL_BS_Service>(); } }
-        public Table<HJGL_BS_WeldControl> HJGL_BS_WeldControl { get { return GetTable<HJGL_BS_WeldControl>(); } }
         public Table<Common_LawRegulation> Common_LawRegulation { get { return GetTable<Common_LawRegulation>(); } }
         public Table<Common_ConstructionStandardList> Common_ConstructionStandardList { get { return GetTable<Common_ConstructionStandardList>(); } }
         public Table<HJGL_FileControl_CompanyStandards> HJGL_FileControl_CompanyStandards { get { return GetTable<HJGL_FileControl_CompanyStandards>(); } }
@@ -27,12 +19,27 @@ namespace Model
         public Table<HJGL_BS_TestStandard> HJGL_BS_TestStandard { get { return GetTable<HJGL_BS_TestStandard>(); } }
         public Table<HJGL_WeldingProcedure_WeldingProcedure> HJGL_WeldingProcedure_WeldingProcedure { get { return GetTable<HJGL_WeldingProcedure_WeldingProcedure>(); } }
         public Table<AttachFile> AttachFile { get { return GetTable<AttachFile>(); } }
+        public Table<HJGL_BS_WeldMaterial> HJGL_BS_WeldMaterial { get { return GetTable<HJGL_BS_WeldMaterial>(); } }
+        public Table<HJGL_BS_Equipment> HJGL_BS_Equipment { get { return GetTable<HJGL_BS_Equipment>(); } }
+        public Table<HJGL_BS_Steel> HJGL_BS_Steel { get { return GetTable<HJGL_BS_Steel>(); } }
+        public Table<HJGL_BS_MaterialCompare> HJGL_BS_MaterialCompare { get { return GetTable<HJGL_BS_MaterialCompare>(); } }
+        public Table<HJGL_BS_MaterialGroup> HJGL_BS_MaterialGroup { get { return GetTable<HJGL_BS_MaterialGroup>(); } }
+        public Table<HJGL_BS_MaterialStandard> HJGL_BS_MaterialStandard { get { return GetTable<HJGL_BS_MaterialStandard>(); } }
+        public Table<HJGL_BS_Service> HJGL_BS_Service { get { return GetTable<HJGL_BS_Service>(); } }
+        public Table<HJGL_BS_WeldControl> HJGL_BS_WeldControl { get { return GetTable<HJGL_BS_WeldControl>(); } }
         public Table<Project_Welder> Project_Welder { get { return GetTable<Project_Welder>(); } }
         public Table<Weld_UsingPlan> Weld_UsingPlan { get { return GetTable<Weld_UsingPlan>(); } }
         public Table<HJGL_BS_NDTType> HJGL_BS_NDTType { get { return GetTable<HJGL_BS_NDTType>(); } }
         public Table<HJGL_BO_WeldReportMain> HJGL_BO_WeldReportMain { get { return GetTable<HJGL_BO_WeldReportMain>(); } }
         public Table<HJGL_PW_IsoInfo> HJGL_PW_IsoInfo { get { return GetTable<HJGL_PW_IsoInfo>(); } }
         public Table<HJGL_PW_JointInfo> HJGL_PW_JointInfo { get { return GetTable<HJGL_PW_JointInfo>(); } }
+        public Table<HJGL_BO_PreWeldReportMain> HJGL_BO_PreWeldReportMain { get { return GetTable<HJGL_BO_PreWeldReportMain>(); } }
+        public Table<HJGL_BS_JointType> HJGL_BS_JointType { get { return GetTable<HJGL_BS_JointType>(); } }
+        public Table<HJGL_BS_WeldMethod> HJGL_BS_WeldMethod { get { return GetTable<HJGL_BS_WeldMethod>(); } }
+        public Table<Project_Installation> Project_Installation { get { return GetTable<Project_Installation>(); } }
+        public Table<HJGL_BO_Batch> HJGL_BO_Batch { get { return GetTable<HJGL_BO_Batch>(); } }
+        public Table<HJGL_CH_TrustItem> HJGL_CH_TrustItem { get { return GetTable<HJGL_CH_TrustItem>(); } }
+        public Table<HJGL_TP_TestPackage> HJGL_TP_TestPackage { get { return GetTable<HJGL_TP_TestPackage>(); } }
     }
 
     [Table(Name = "Sys_User")]
@@ -75,100 +82,6 @@ namespace Model
         [Column] public decimal? MaxHanTiao { get; set; }
         [Column] public decimal? MaxWeldingWire { get; set; }
         [Column] public bool? IsOAM { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_WeldMaterial")]
-    public partial class HJGL_BS_WeldMaterial
-    {
-        [Column(IsPrimaryKey = true)] public string WMT_ID { get; set; }
-        [Column] public string WMT_MatCode { get; set; }
-        [Column] public string WMT_MatName { get; set; }
-        [Column] public string WMT_MatType { get; set; }
-        [Column] public string WMT_Remark { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_Equipment")]
-    public partial class HJGL_BS_Equipment
-    {
-        [Column(IsPrimaryKey = true)] public string EquipmentId { get; set; }
-        [Column] public string EquipmentCode { get; set; }
-        [Column] public string EquipmentName { get; set; }
-        [Column] public string Remarks { get; set; }
-        [Column] public string FocalSize { get; set; }
-        [Column] public string FilmModel { get; set; }
-        [Column] public string IntensifyingWay { get; set; }
-        [Column] public string LineEnergy { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_Steel")]
-    public partial class HJGL_BS_Steel
-    {
-        [Column(IsPrimaryKey = true)] public string STE_ID { get; set; }
-        [Column] public string STE_Code { get; set; }
-        [Column] public string STE_Name { get; set; }
-        [Column] public string STE_SteelType { get; set; }
-        [Column] public string STE_Remark { get; set; }
-        [Column] public string MaterialType { get; set; }
-        [Column] public string MaterialGroup { get; set; }
-        [Column] public string HardQuaStandard { get; set; }
-        [Column] public bool? IsUse { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_MaterialCompare")]
-    public partial class HJGL_BS_MaterialCompare
-    {
-        [Column(IsPrimaryKey = true)] public string MaterialCompareId { get; set; }
-        [Column] public string STE_ID { get; set; }
-        [Column] public string WME_ID { get; set; }
-        [Column] public string WMT_ID1 { get; set; }
-        [Column] public string WMT_ID2 { get; set; }
-        [Column] public string Remark { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_MaterialGroup")]
-    public partial class HJGL_BS_MaterialGroup
-    {
-        [Column(IsPrimaryKey = true)] public string MaterialGroupId { get; set; }
-        [Column] public string MaterialGroupCode { get; set; }
-        [Column] public string MaterialGroup { get; set; }
-        [Column] public string MaterialClassId { get; set; }
-        [Column] public string Remark { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_MaterialStandard")]
-    public partial class HJGL_BS_MaterialStandard
-    {
-        [Column(IsPrimaryKey = true)] public string MaterialStandardId { get; set; }
-        [Column] public string MaterialStandardCode { get; set; }
-        [Column] public string MaterialStandardName { get; set; }
-        [Column] public string Remark { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_Service")]
-    public partial class HJGL_BS_Service
-    {
-        [Column(IsPrimaryKey = true)] public string SER_ID { get; set; }
-        [Column] public string SER_Code { get; set; }
-        [Column] public string SER_Name { get; set; }
-        [Column] public string SER_Abbreviate { get; set; }
-        [Column] public string SER_Remark { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_WeldControl")]
-    public partial class HJGL_BS_WeldControl
-    {
-        [Column(IsPrimaryKey = true)] public string WeldControlId { get; set; }
-        [Column] public string ExecStandardId { get; set; }
-        [Column] public string ISC_ID { get; set; }
-        [Column] public string JotyId { get; set; }
-        [Column] public string Joty_Rate { get; set; }
-        [Column] public string Joty_Level { get; set; }
-        [Column] public string JotyId_C { get; set; }
-        [Column] public string Joty_C_Rate { get; set; }
-        [Column] public string Joty_C_Level { get; set; }
-        [Column] public string JotyId_D { get; set; }
-        [Column] public string Joty_D_Rate { get; set; }
-        [Column] public string Joty_D_Level { get; set; }
     }
 
     [Table(Name = "Common_LawRegulation")]
@@ -335,6 +248,100 @@ namespace Model
         [Column] public string MenuId { get; set; }
     }
 
+    [Table(Name = "HJGL_BS_WeldMaterial")]
+    public partial class HJGL_BS_WeldMaterial
+    {
+        [Column(IsPrimaryKey = true)] public string WMT_ID { get; set; }
+        [Column] public string WMT_MatCode { get; set; }
+        [Column] public string WMT_MatName { get; set; }
+        [Column] public string WMT_MatType { get; set; }
+        [Column] public string WMT_Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Equipment")]
+    public partial class HJGL_BS_Equipment
+    {
+        [Column(IsPrimaryKey = true)] public string EquipmentId { get; set; }
+        [Column] public string EquipmentCode { get; set; }
+        [Column] public string EquipmentName { get; set; }
+        [Column] public string Remarks { get; set; }
+        [Column] public string FocalSize { get; set; }
+        [Column] public string FilmModel { get; set; }
+        [Column] public string IntensifyingWay { get; set; }
+        [Column] public string LineEnergy { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Steel")]
+    public partial class HJGL_BS_Steel
+    {
+        [Column(IsPrimaryKey = true)] public string STE_ID { get; set; }
+        [Column] public string STE_Code { get; set; }
+        [Column] public string STE_Name { get; set; }
+        [Column] public string STE_SteelType { get; set; }
+        [Column] public string STE_Remark { get; set; }
+        [Column] public string MaterialType { get; set; }
+        [Column] public string MaterialGroup { get; set; }
+        [Column] public string HardQuaStandard { get; set; }
+        [Column] public bool? IsUse { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_MaterialCompare")]
+    public partial class HJGL_BS_MaterialCompare
+    {
+        [Column(IsPrimaryKey = true)] public string MaterialCompareId { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string WME_ID { get; set; }
+        [Column] public string WMT_ID1 { get; set; }
+        [Column] public string WMT_ID2 { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_MaterialGroup")]
+    public partial class HJGL_BS_MaterialGroup
+    {
+        [Column(IsPrimaryKey = true)] public string MaterialGroupId { get; set; }
+        [Column] public string MaterialGroupCode { get; set; }
+        [Column] public string MaterialGroup { get; set; }
+        [Column] public string MaterialClassId { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_MaterialStandard")]
+    public partial class HJGL_BS_MaterialStandard
+    {
+        [Column(IsPrimaryKey = true)] public string MaterialStandardId { get; set; }
+        [Column] public string MaterialStandardCode { get; set; }
+        [Column] public string MaterialStandardName { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Service")]
+    public partial class HJGL_BS_Service
+    {
+        [Column(IsPrimaryKey = true)] public string SER_ID { get; set; }
+        [Column] public string SER_Code { get; set; }
+        [Column] public string SER_Name { get; set; }
+        [Column] public string SER_Abbreviate { get; set; }
+        [Column] public string SER_Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_WeldControl")]
+    public partial class HJGL_BS_WeldControl
+    {
+        [Column(IsPrimaryKey = true)] public string WeldControlId { get; set; }
+        [Column] public string ExecStandardId { get; set; }
+        [Column] public string ISC_ID { get; set; }
+        [Column] public string JotyId { get; set; }
+        [Column] public string Joty_Rate { get; set; }
+        [Column] public string Joty_Level { get; set; }
+        [Column] public string JotyId_C { get; set; }
+        [Column] public string Joty_C_Rate { get; set; }
+        [Column] public string Joty_C_Level { get; set; }
+        [Column] public string JotyId_D { get; set; }
+        [Column] public string Joty_D_Rate { get; set; }
+        [Column] public string Joty_D_Level { get; set; }
+    }
+
     [Table(Name = "Project_Welder")]
     public partial class Project_Welder
     {
@@ -366,6 +373,13 @@ namespace Model
     {
         [Column(IsPrimaryKey = true)] public string DReportID { get; set; }
         [Column] public DateTime JOT_WeldDate { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string BSU_ID { get; set; }
+        [Column] public string JOT_DailyReportNo { get; set; }
+        [Column] public string CHT_Tabler { get; set; }
+        [Column] public DateTime? CHT_TableDate { get; set; }
+        [Column] public string JOT_Remark { get; set; }
     }
 
     [Table(Name = "HJGL_PW_IsoInfo")]
@@ -505,5 +519,111 @@ namespace Model
         [Column] public DateTime? HardTrustDate { get; set; }
         [Column] public bool? HardTestResultOK { get; set; }
         [Column] public DateTime? HardResultDate { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_PreWeldReportMain")]
+    public partial class HJGL_BO_PreWeldReportMain
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string ProjectId { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_JointType")]
+    public partial class HJGL_BS_JointType
+    {
+        [Column(IsPrimaryKey = true)] public string JOTY_ID { get; set; }
+        [Column] public string JOTY_Group { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_WeldMethod")]
+    public partial class HJGL_BS_WeldMethod
+    {
+        [Column(IsPrimaryKey = true)] public string WME_ID { get; set; }
+        [Column] public string WME_Name { get; set; }
+    }
+
+    [Table(Name = "Project_Installation")]
+    public partial class Project_Installation
+    {
+        [Column(IsPrimaryKey = true)] public string InstallationId { get; set; }
+        [Column] public string InstallationName { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_Batch")]
+    public partial class HJGL_BO_Batch
+    {
+        [Column(IsPrimaryKey = true)] public string BatchId { get; set; }
+        [Column] public string BatchCode { get; set; }
+        [Column] public string BatchCondition { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string NDTR_ID { get; set; }
+        [Column] public string JOTY_ID { get; set; }
+        [Column] public string ISC_ID { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string ExecStandardId { get; set; }
+        [Column] public bool? IsSpecial { get; set; }
+        [Column] public string WED_ID { get; set; }
+        [Column] public string ISO_ID { get; set; }
+        [Column] public string SER_ID { get; set; }
+        [Column] public string TestPackage { get; set; }
+        [Column] public DateTime? BatchStartDate { get; set; }
+        [Column] public bool? BatchIsClosed { get; set; }
+        [Column] public DateTime? BatchCloseDate { get; set; }
+        [Column] public DateTime? AskCompleteDate { get; set; }
+        [Column] public DateTime? SubmitAskDate { get; set; }
+        [Column] public bool? IsPrint { get; set; }
+        [Column] public bool? IsPrintRTTestingResult { get; set; }
+        [Column] public string ReportFeedback { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_TrustItem")]
+    public partial class HJGL_CH_TrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string CH_TrustItemID { get; set; }
+        [Column] public string BatchDetailId { get; set; }
+        [Column] public string ShootMan { get; set; }
+        [Column] public DateTime? ShootDate { get; set; }
+        [Column] public string EquipmentId { get; set; }
+        [Column] public string States { get; set; }
+        [Column] public string FeedbackMan { get; set; }
+        [Column] public DateTime? FeedbackDate { get; set; }
+        [Column] public DateTime? ReportNoticeDate { get; set; }
+        [Column] public string Record_Printer { get; set; }
+        [Column] public DateTime? Record_PrintDate { get; set; }
+        [Column] public bool? UnableCheck { get; set; }
+        [Column] public string UnableCheckReason { get; set; }
+    }
+
+    [Table(Name = "HJGL_TP_TestPackage")]
+    public partial class HJGL_TP_TestPackage
+    {
+        [Column(IsPrimaryKey = true)] public string PTP_ID { get; set; }
+        [Column] public string PTP_TestPackageNo { get; set; }
+        [Column] public string PTP_TestPackageName { get; set; }
+        [Column] public string PTP_TestService { get; set; }
+        [Column] public string PTP_TestAmbientTemp { get; set; }
+        [Column] public string PTP_TestMediumTemp { get; set; }
+        [Column] public string PTP_OperationMedium { get; set; }
+        [Column] public string PTP_PurgingMedium { get; set; }
+        [Column] public string PTP_CleaningMedium { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string PressureTest { get; set; }
+        [Column] public string IsolationRemoval { get; set; }
+        [Column] public string OpenValve { get; set; }
+        [Column] public string WaterSpecification { get; set; }
+        [Column] public string InstallationSpecification { get; set; }
+        [Column] public string WorkRecord { get; set; }
+        [Column] public string NDTConform { get; set; }
+        [Column] public string HotConform { get; set; }
+        [Column] public string InstallationCorrectness { get; set; }
+        [Column] public string IsolationOpening { get; set; }
+        [Column] public string Cover { get; set; }
+        [Column] public string ConstructionPlanAsk { get; set; }
+        [Column] public string MeetRequirements { get; set; }
+        [Column] public string StainlessTestWater { get; set; }
+        [Column] public string ComponentReinspection { get; set; }
+        [Column] public string MarkClearly { get; set; }
     }
 }
