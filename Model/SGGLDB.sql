@@ -303,6 +303,13 @@ CREATE TABLE hjgl_bs_ndttype (
 CREATE TABLE hjgl_bo_weldreportmain (
     "dreportid" varchar(4000) NOT NULL,
     "jot_welddate" timestamp NOT NULL,
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "bsu_id" varchar(4000),
+    "jot_dailyreportno" varchar(4000),
+    "cht_tabler" varchar(4000),
+    "cht_tabledate" timestamp,
+    "jot_remark" varchar(4000),
     PRIMARY KEY ("dreportid")
 );
 CREATE TABLE hjgl_pw_isoinfo (
@@ -586,6 +593,17 @@ CREATE TABLE hjgl_ch_trustitem (
     "ch_trustitemid" varchar(4000) NOT NULL,
     "ch_trustid" varchar(4000),
     "record_printdate" timestamp,
+    "batchdetailid" varchar(4000),
+    "shootman" varchar(4000),
+    "shootdate" timestamp,
+    "equipmentid" varchar(4000),
+    "states" varchar(4000),
+    "feedbackman" varchar(4000),
+    "feedbackdate" timestamp,
+    "reportnoticedate" timestamp,
+    "record_printer" varchar(4000),
+    "unablecheck" boolean,
+    "unablecheckreason" varchar(4000),
     PRIMARY KEY ("ch_trustitemid")
 );
 CREATE TABLE hjgl_match_material (
@@ -727,6 +745,82 @@ CREATE TABLE sp_welderokratestatistics (
     "okrate" numeric(18,4),
     "remark" varchar(4000),
     PRIMARY KEY ("rateid")
+);
+CREATE TABLE hjgl_bo_preweldreportmain (
+    "jot_id" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    PRIMARY KEY ("jot_id")
+);
+CREATE TABLE hjgl_bs_jointtype (
+    "joty_id" varchar(4000) NOT NULL,
+    "joty_group" varchar(4000),
+    PRIMARY KEY ("joty_id")
+);
+CREATE TABLE hjgl_bs_weldmethod (
+    "wme_id" varchar(4000) NOT NULL,
+    "wme_name" varchar(4000),
+    PRIMARY KEY ("wme_id")
+);
+CREATE TABLE project_installation (
+    "installationid" varchar(4000) NOT NULL,
+    "installationname" varchar(4000),
+    PRIMARY KEY ("installationid")
+);
+CREATE TABLE hjgl_bo_batch (
+    "batchid" varchar(4000) NOT NULL,
+    "batchcode" varchar(4000),
+    "batchcondition" varchar(4000),
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "ndtr_id" varchar(4000),
+    "joty_id" varchar(4000),
+    "isc_id" varchar(4000),
+    "ste_id" varchar(4000),
+    "execstandardid" varchar(4000),
+    "isspecial" boolean,
+    "wed_id" varchar(4000),
+    "iso_id" varchar(4000),
+    "ser_id" varchar(4000),
+    "testpackage" varchar(4000),
+    "batchstartdate" timestamp,
+    "batchisclosed" boolean,
+    "batchclosedate" timestamp,
+    "askcompletedate" timestamp,
+    "submitaskdate" timestamp,
+    "isprint" boolean,
+    "isprintrttestingresult" boolean,
+    "reportfeedback" varchar(4000),
+    PRIMARY KEY ("batchid")
+);
+CREATE TABLE hjgl_tp_testpackage (
+    "ptp_id" varchar(4000) NOT NULL,
+    "ptp_testpackageno" varchar(4000),
+    "ptp_testpackagename" varchar(4000),
+    "ptp_testservice" varchar(4000),
+    "ptp_testambienttemp" varchar(4000),
+    "ptp_testmediumtemp" varchar(4000),
+    "ptp_operationmedium" varchar(4000),
+    "ptp_purgingmedium" varchar(4000),
+    "ptp_cleaningmedium" varchar(4000),
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "pressuretest" varchar(4000),
+    "isolationremoval" varchar(4000),
+    "openvalve" varchar(4000),
+    "waterspecification" varchar(4000),
+    "installationspecification" varchar(4000),
+    "workrecord" varchar(4000),
+    "ndtconform" varchar(4000),
+    "hotconform" varchar(4000),
+    "installationcorrectness" varchar(4000),
+    "isolationopening" varchar(4000),
+    "cover" varchar(4000),
+    "constructionplanask" varchar(4000),
+    "meetrequirements" varchar(4000),
+    "stainlesstestwater" varchar(4000),
+    "componentreinspection" varchar(4000),
+    "markclearly" varchar(4000),
+    PRIMARY KEY ("ptp_id")
 );
 CREATE VIEW hjgl_view_matchpipematerial AS
 SELECT p.pipematerialid, p.projectid, p.materialid, i.iso_isono, p.needcount, p.usedcount,

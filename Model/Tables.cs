@@ -63,6 +63,12 @@ namespace Model
         public Table<WeldRecordIn> WeldRecordIn { get { return GetTable<WeldRecordIn>(); } }
         public Table<Sp_WelderOKRate> Sp_WelderOKRate { get { return GetTable<Sp_WelderOKRate>(); } }
         public Table<Sp_WelderOKRateStatistics> Sp_WelderOKRateStatistics { get { return GetTable<Sp_WelderOKRateStatistics>(); } }
+        public Table<HJGL_BO_PreWeldReportMain> HJGL_BO_PreWeldReportMain { get { return GetTable<HJGL_BO_PreWeldReportMain>(); } }
+        public Table<HJGL_BS_JointType> HJGL_BS_JointType { get { return GetTable<HJGL_BS_JointType>(); } }
+        public Table<HJGL_BS_WeldMethod> HJGL_BS_WeldMethod { get { return GetTable<HJGL_BS_WeldMethod>(); } }
+        public Table<Project_Installation> Project_Installation { get { return GetTable<Project_Installation>(); } }
+        public Table<HJGL_BO_Batch> HJGL_BO_Batch { get { return GetTable<HJGL_BO_Batch>(); } }
+        public Table<HJGL_TP_TestPackage> HJGL_TP_TestPackage { get { return GetTable<HJGL_TP_TestPackage>(); } }
     }
 
     [Table(Name = "Sys_User")]
@@ -417,6 +423,13 @@ namespace Model
     {
         [Column(IsPrimaryKey = true)] public string DReportID { get; set; }
         [Column] public DateTime JOT_WeldDate { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string BSU_ID { get; set; }
+        [Column] public string JOT_DailyReportNo { get; set; }
+        [Column] public string CHT_Tabler { get; set; }
+        [Column] public DateTime? CHT_TableDate { get; set; }
+        [Column] public string JOT_Remark { get; set; }
     }
 
     [Table(Name = "HJGL_PW_IsoInfo")]
@@ -742,6 +755,17 @@ namespace Model
         [Column(IsPrimaryKey = true)] public string CH_TrustItemID { get; set; }
         [Column] public string CH_TrustID { get; set; }
         [Column] public DateTime? Record_PrintDate { get; set; }
+        [Column] public string BatchDetailId { get; set; }
+        [Column] public string ShootMan { get; set; }
+        [Column] public DateTime? ShootDate { get; set; }
+        [Column] public string EquipmentId { get; set; }
+        [Column] public string States { get; set; }
+        [Column] public string FeedbackMan { get; set; }
+        [Column] public DateTime? FeedbackDate { get; set; }
+        [Column] public DateTime? ReportNoticeDate { get; set; }
+        [Column] public string Record_Printer { get; set; }
+        [Column] public bool? UnableCheck { get; set; }
+        [Column] public string UnableCheckReason { get; set; }
     }
 
     [Table(Name = "HJGL_Match_Material")]
@@ -914,5 +938,93 @@ namespace Model
         [Column] public int? RMaterialFilmNum { get; set; }
         [Column] public decimal? OKRate { get; set; }
         [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_PreWeldReportMain")]
+    public partial class HJGL_BO_PreWeldReportMain
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string ProjectId { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_JointType")]
+    public partial class HJGL_BS_JointType
+    {
+        [Column(IsPrimaryKey = true)] public string JOTY_ID { get; set; }
+        [Column] public string JOTY_Group { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_WeldMethod")]
+    public partial class HJGL_BS_WeldMethod
+    {
+        [Column(IsPrimaryKey = true)] public string WME_ID { get; set; }
+        [Column] public string WME_Name { get; set; }
+    }
+
+    [Table(Name = "Project_Installation")]
+    public partial class Project_Installation
+    {
+        [Column(IsPrimaryKey = true)] public string InstallationId { get; set; }
+        [Column] public string InstallationName { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_Batch")]
+    public partial class HJGL_BO_Batch
+    {
+        [Column(IsPrimaryKey = true)] public string BatchId { get; set; }
+        [Column] public string BatchCode { get; set; }
+        [Column] public string BatchCondition { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string NDTR_ID { get; set; }
+        [Column] public string JOTY_ID { get; set; }
+        [Column] public string ISC_ID { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string ExecStandardId { get; set; }
+        [Column] public bool? IsSpecial { get; set; }
+        [Column] public string WED_ID { get; set; }
+        [Column] public string ISO_ID { get; set; }
+        [Column] public string SER_ID { get; set; }
+        [Column] public string TestPackage { get; set; }
+        [Column] public DateTime? BatchStartDate { get; set; }
+        [Column] public bool? BatchIsClosed { get; set; }
+        [Column] public DateTime? BatchCloseDate { get; set; }
+        [Column] public DateTime? AskCompleteDate { get; set; }
+        [Column] public DateTime? SubmitAskDate { get; set; }
+        [Column] public bool? IsPrint { get; set; }
+        [Column] public bool? IsPrintRTTestingResult { get; set; }
+        [Column] public string ReportFeedback { get; set; }
+    }
+
+    [Table(Name = "HJGL_TP_TestPackage")]
+    public partial class HJGL_TP_TestPackage
+    {
+        [Column(IsPrimaryKey = true)] public string PTP_ID { get; set; }
+        [Column] public string PTP_TestPackageNo { get; set; }
+        [Column] public string PTP_TestPackageName { get; set; }
+        [Column] public string PTP_TestService { get; set; }
+        [Column] public string PTP_TestAmbientTemp { get; set; }
+        [Column] public string PTP_TestMediumTemp { get; set; }
+        [Column] public string PTP_OperationMedium { get; set; }
+        [Column] public string PTP_PurgingMedium { get; set; }
+        [Column] public string PTP_CleaningMedium { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string PressureTest { get; set; }
+        [Column] public string IsolationRemoval { get; set; }
+        [Column] public string OpenValve { get; set; }
+        [Column] public string WaterSpecification { get; set; }
+        [Column] public string InstallationSpecification { get; set; }
+        [Column] public string WorkRecord { get; set; }
+        [Column] public string NDTConform { get; set; }
+        [Column] public string HotConform { get; set; }
+        [Column] public string InstallationCorrectness { get; set; }
+        [Column] public string IsolationOpening { get; set; }
+        [Column] public string Cover { get; set; }
+        [Column] public string ConstructionPlanAsk { get; set; }
+        [Column] public string MeetRequirements { get; set; }
+        [Column] public string StainlessTestWater { get; set; }
+        [Column] public string ComponentReinspection { get; set; }
+        [Column] public string MarkClearly { get; set; }
     }
 }
