@@ -419,3 +419,159 @@ CREATE TABLE hjgl_pw_jointinfo (
     "hardresultdate" timestamp,
     PRIMARY KEY ("jot_id")
 );
+CREATE TABLE hjgl_ch_hotproesstrust (
+    "hotproesstrustid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "hotproesstrustcode" varchar(4000),
+    "projectname" varchar(4000),
+    "constructionno" varchar(4000),
+    "trustunitid" varchar(4000),
+    "trstmanid" varchar(4000),
+    "createdate" timestamp,
+    "trusttype" varchar(4000),
+    "isprint" boolean,
+    PRIMARY KEY ("hotproesstrustid")
+);
+CREATE TABLE hjgl_ch_hotproesstrustitem (
+    "hotproesstrustitemid" varchar(4000) NOT NULL,
+    "hotproesstrustid" varchar(4000),
+    "jot_id" varchar(4000),
+    "proesstypes" varchar(4000),
+    "trustdate" timestamp,
+    "iscomplete" boolean,
+    "remark" varchar(4000),
+    "trustitemid" varchar(4000),
+    "hardtestresultid" varchar(4000),
+    "hardrepairmark" varchar(4000),
+    PRIMARY KEY ("hotproesstrustitemid")
+);
+CREATE TABLE hjgl_ch_hotproessresult (
+    "hotproessresultid" varchar(4000) NOT NULL,
+    "hotproesstrustid" varchar(4000),
+    "proesstypes" varchar(4000),
+    "jot_id" varchar(4000),
+    "hotproesscurveno" varchar(4000),
+    "isok" boolean,
+    "resultdate" timestamp,
+    "isneedhardtest" boolean,
+    "remark" varchar(4000),
+    PRIMARY KEY ("hotproessresultid")
+);
+CREATE TABLE hjgl_hotproess (
+    "hotproessid" varchar(4000) NOT NULL,
+    "hotproessno" varchar(4000),
+    "proessdate" timestamp,
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "unitid" varchar(4000),
+    "tabler" varchar(4000),
+    "remark" varchar(4000),
+    "proessmethod" varchar(4000),
+    "proessequipment" varchar(4000),
+    "ndtmethod" varchar(4000),
+    "ndtrate" varchar(4000),
+    "standards" varchar(4000),
+    "inspectionnum" varchar(4000),
+    "checknum" varchar(4000),
+    "testweldnum" varchar(4000),
+    "sendee" varchar(4000),
+    "checkunitid" varchar(4000),
+    "hotproesstrustid" varchar(4000),
+    PRIMARY KEY ("hotproessid")
+);
+CREATE TABLE hjgl_hotproessitem (
+    "hotproessitemid" varchar(4000) NOT NULL,
+    "hotproessid" varchar(4000),
+    "jot_id" varchar(4000),
+    "pointcount" varchar(4000),
+    "requiredt" varchar(4000),
+    "actualt" varchar(4000),
+    "proesstypes" varchar(4000),
+    "requesttime" varchar(4000),
+    "actualtime" varchar(4000),
+    "recordchartno" varchar(4000),
+    "hardnessreportno" varchar(4000),
+    "hotproesstrustid" varchar(4000),
+    "hotproessdate" timestamp,
+    "sortindex" integer,
+    "remark" varchar(4000),
+    PRIMARY KEY ("hotproessitemid")
+);
+CREATE TABLE hjgl_ch_hardtestreport (
+    "hardtestreportid" varchar(4000) NOT NULL,
+    "hardtestreportcode" varchar(4000),
+    "projectid" varchar(4000),
+    "iso_id" varchar(4000),
+    "trustunitid" varchar(4000),
+    "testdate" timestamp,
+    "instrumenttype" varchar(4000),
+    "equipmentid" varchar(4000),
+    "teststandard" varchar(4000),
+    "auditman" varchar(4000),
+    "testman" varchar(4000),
+    "hothardcode" varchar(4000),
+    "contractunit" varchar(4000),
+    "hotproessstate" varchar(4000),
+    "surfaceappearance" varchar(4000),
+    "testmethod" varchar(4000),
+    "materialstandard" varchar(4000),
+    "testrate" varchar(4000),
+    "testcount" varchar(4000),
+    "ste_id" varchar(4000),
+    "filetype" varchar(4000),
+    "isprinttrust" boolean,
+    "isprintreport" boolean,
+    "printtrustdate" timestamp,
+    "printreportdate" timestamp,
+    "trustname" varchar(4000),
+    "reportname" varchar(4000),
+    "execstandard" varchar(4000),
+    PRIMARY KEY ("hardtestreportid")
+);
+CREATE TABLE hjgl_ch_hardtestreportitem (
+    "hardtestreportitemid" varchar(4000) NOT NULL,
+    "hardtestreportid" varchar(4000),
+    "jot_id" varchar(4000),
+    "testpart" varchar(4000),
+    "hardnessvalue" varchar(4000),
+    "remark" varchar(4000),
+    "sortindex" integer,
+    "hotproesstrustid" varchar(4000),
+    "flag" varchar(4000),
+    "newflag" varchar(4000),
+    "isshow" boolean,
+    "checkdate" timestamp,
+    PRIMARY KEY ("hardtestreportitemid")
+);
+CREATE TABLE hjgl_ch_hardtestresult (
+    "hardtestresultid" varchar(4000) NOT NULL,
+    "hardtestreportid" varchar(4000),
+    "jot_id" varchar(4000),
+    "isok" boolean,
+    "resultdate" timestamp,
+    "cannotcheck" boolean,
+    "remark" varchar(4000),
+    PRIMARY KEY ("hardtestresultid")
+);
+CREATE VIEW hjgl_view_ch_hotproesstrustitem AS
+SELECT i.hotproesstrustitemid, i.hotproesstrustid, t.projectid, i.jot_id, iso.iso_isono,
+       j.jot_jointno || COALESCE(i.hardrepairmark, '') AS jot_jointno, j.jot_jointdesc, s.ste_code,
+       i.trustdate, i.hardtestresultid, i.hardrepairmark
+FROM hjgl_ch_hotproesstrustitem i
+JOIN hjgl_ch_hotproesstrust t ON t.hotproesstrustid = i.hotproesstrustid
+LEFT JOIN hjgl_pw_jointinfo j ON j.jot_id = i.jot_id
+LEFT JOIN hjgl_pw_isoinfo iso ON iso.iso_id = j.iso_id
+LEFT JOIN hjgl_bs_steel s ON s.ste_id = j.ste_id;
+CREATE VIEW pv_ch_hotproesstrustitem AS
+SELECT i.hotproesstrustitemid, i.proesstypes FROM hjgl_ch_hotproesstrustitem i;
+CREATE VIEW hjgl_view_jointinfo AS
+SELECT j.jot_id, j.jot_jointdesc, s.ste_name AS ste_name1
+FROM hjgl_pw_jointinfo j LEFT JOIN hjgl_bs_steel s ON s.ste_id = j.ste_id;
+CREATE VIEW hjgl_view_jointinfoandisoinfo AS
+SELECT j.jot_id, i.iso_isono, j.jot_jointno
+FROM hjgl_pw_jointinfo j JOIN hjgl_pw_isoinfo i ON i.iso_id = j.iso_id;
+CREATE VIEW view_hotproessitem AS
+SELECT h.hotproessitemid, h.hotproessid, h.jot_id FROM hjgl_hotproessitem h;
+CREATE VIEW hjgl_view_ch_hardtestreportitem AS
+SELECT i.hardtestreportitemid, i.hardtestreportid, r.projectid, i.jot_id
+FROM hjgl_ch_hardtestreportitem i JOIN hjgl_ch_hardtestreport r ON r.hardtestreportid = i.hardtestreportid;

@@ -33,6 +33,20 @@ namespace Model
         public Table<HJGL_BO_WeldReportMain> HJGL_BO_WeldReportMain { get { return GetTable<HJGL_BO_WeldReportMain>(); } }
         public Table<HJGL_PW_IsoInfo> HJGL_PW_IsoInfo { get { return GetTable<HJGL_PW_IsoInfo>(); } }
         public Table<HJGL_PW_JointInfo> HJGL_PW_JointInfo { get { return GetTable<HJGL_PW_JointInfo>(); } }
+        public Table<HJGL_CH_HotProessTrust> HJGL_CH_HotProessTrust { get { return GetTable<HJGL_CH_HotProessTrust>(); } }
+        public Table<HJGL_CH_HotProessTrustItem> HJGL_CH_HotProessTrustItem { get { return GetTable<HJGL_CH_HotProessTrustItem>(); } }
+        public Table<HJGL_View_CH_HotProessTrustItem> HJGL_View_CH_HotProessTrustItem { get { return GetTable<HJGL_View_CH_HotProessTrustItem>(); } }
+        public Table<PV_CH_HotProessTrustItem> PV_CH_HotProessTrustItem { get { return GetTable<PV_CH_HotProessTrustItem>(); } }
+        public Table<HJGL_View_JointInfo> HJGL_View_JointInfo { get { return GetTable<HJGL_View_JointInfo>(); } }
+        public Table<HJGL_View_JointInfoAndIsoInfo> HJGL_View_JointInfoAndIsoInfo { get { return GetTable<HJGL_View_JointInfoAndIsoInfo>(); } }
+        public Table<HJGL_CH_HotProessResult> HJGL_CH_HotProessResult { get { return GetTable<HJGL_CH_HotProessResult>(); } }
+        public Table<HJGL_HotProess> HJGL_HotProess { get { return GetTable<HJGL_HotProess>(); } }
+        public Table<HJGL_HotProessItem> HJGL_HotProessItem { get { return GetTable<HJGL_HotProessItem>(); } }
+        public Table<View_HotProessItem> View_HotProessItem { get { return GetTable<View_HotProessItem>(); } }
+        public Table<HJGL_CH_HardTestReport> HJGL_CH_HardTestReport { get { return GetTable<HJGL_CH_HardTestReport>(); } }
+        public Table<HJGL_CH_HardTestReportItem> HJGL_CH_HardTestReportItem { get { return GetTable<HJGL_CH_HardTestReportItem>(); } }
+        public Table<HJGL_View_CH_HardTestReportItem> HJGL_View_CH_HardTestReportItem { get { return GetTable<HJGL_View_CH_HardTestReportItem>(); } }
+        public Table<HJGL_CH_HardTestResult> HJGL_CH_HardTestResult { get { return GetTable<HJGL_CH_HardTestResult>(); } }
     }
 
     [Table(Name = "Sys_User")]
@@ -505,5 +519,211 @@ namespace Model
         [Column] public DateTime? HardTrustDate { get; set; }
         [Column] public bool? HardTestResultOK { get; set; }
         [Column] public DateTime? HardResultDate { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HotProessTrust")]
+    public partial class HJGL_CH_HotProessTrust
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string HotProessTrustCode { get; set; }
+        [Column] public string ProjectName { get; set; }
+        [Column] public string ConstructionNo { get; set; }
+        [Column] public string TrustUnitId { get; set; }
+        [Column] public string TrstManId { get; set; }
+        [Column] public DateTime? CreateDate { get; set; }
+        [Column] public string TrustType { get; set; }
+        [Column] public bool? IsPrint { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HotProessTrustItem")]
+    public partial class HJGL_CH_HotProessTrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustItemId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string ProessTypes { get; set; }
+        [Column] public DateTime? TrustDate { get; set; }
+        [Column] public bool? IsComplete { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public string TrustItemID { get; set; }
+        [Column] public string HardTestResultId { get; set; }
+        [Column] public string HardRepairMark { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_CH_HotProessTrustItem")]
+    public partial class HJGL_View_CH_HotProessTrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustItemId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string ISO_IsoNo { get; set; }
+        [Column] public string JOT_JointNo { get; set; }
+        [Column] public string JOT_JointDesc { get; set; }
+        [Column] public string STE_Code { get; set; }
+        [Column] public DateTime? TrustDate { get; set; }
+        [Column] public string HardTestResultId { get; set; }
+        [Column] public string HardRepairMark { get; set; }
+    }
+
+    [Table(Name = "PV_CH_HotProessTrustItem")]
+    public partial class PV_CH_HotProessTrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustItemId { get; set; }
+        [Column] public string ProessTypes { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_JointInfo")]
+    public partial class HJGL_View_JointInfo
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string JOT_JointDesc { get; set; }
+        [Column] public string STE_Name1 { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_JointInfoAndIsoInfo")]
+    public partial class HJGL_View_JointInfoAndIsoInfo
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string ISO_IsoNo { get; set; }
+        [Column] public string JOT_JointNo { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HotProessResult")]
+    public partial class HJGL_CH_HotProessResult
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessResultId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string ProessTypes { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string HotProessCurveNo { get; set; }
+        [Column] public bool? IsOK { get; set; }
+        [Column] public DateTime? ResultDate { get; set; }
+        [Column] public bool? IsNeedHardTest { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_HotProess")]
+    public partial class HJGL_HotProess
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessId { get; set; }
+        [Column] public string HotProessNo { get; set; }
+        [Column] public DateTime? ProessDate { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string UnitId { get; set; }
+        [Column] public string Tabler { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public string ProessMethod { get; set; }
+        [Column] public string ProessEquipment { get; set; }
+        [Column] public string NDTMethod { get; set; }
+        [Column] public string NDTRate { get; set; }
+        [Column] public string Standards { get; set; }
+        [Column] public string InspectionNum { get; set; }
+        [Column] public string CheckNum { get; set; }
+        [Column] public string TestWeldNum { get; set; }
+        [Column] public string Sendee { get; set; }
+        [Column] public string CheckUnitId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+    }
+
+    [Table(Name = "HJGL_HotProessItem")]
+    public partial class HJGL_HotProessItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessItemId { get; set; }
+        [Column] public string HotProessId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string PointCount { get; set; }
+        [Column] public string RequiredT { get; set; }
+        [Column] public string ActualT { get; set; }
+        [Column] public string ProessTypes { get; set; }
+        [Column] public string RequestTime { get; set; }
+        [Column] public string ActualTime { get; set; }
+        [Column] public string RecordChartNo { get; set; }
+        [Column] public string HardnessReportNo { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public DateTime? HotProessDate { get; set; }
+        [Column] public int? SortIndex { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "View_HotProessItem")]
+    public partial class View_HotProessItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessItemId { get; set; }
+        [Column] public string HotProessId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HardTestReport")]
+    public partial class HJGL_CH_HardTestReport
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestReportId { get; set; }
+        [Column] public string HardTestReportCode { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string ISO_ID { get; set; }
+        [Column] public string TrustUnitId { get; set; }
+        [Column] public DateTime? TestDate { get; set; }
+        [Column] public string InstrumentType { get; set; }
+        [Column] public string EquipmentId { get; set; }
+        [Column] public string TestStandard { get; set; }
+        [Column] public string AuditMan { get; set; }
+        [Column] public string TestMan { get; set; }
+        [Column] public string HotHardCode { get; set; }
+        [Column] public string ContractUnit { get; set; }
+        [Column] public string HotProessState { get; set; }
+        [Column] public string SurfaceAppearance { get; set; }
+        [Column] public string TestMethod { get; set; }
+        [Column] public string MaterialStandard { get; set; }
+        [Column] public string TestRate { get; set; }
+        [Column] public string TestCount { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string FileType { get; set; }
+        [Column] public bool? IsPrintTrust { get; set; }
+        [Column] public bool? IsPrintReport { get; set; }
+        [Column] public DateTime? PrintTrustDate { get; set; }
+        [Column] public DateTime? PrintReportDate { get; set; }
+        [Column] public string TrustName { get; set; }
+        [Column] public string ReportName { get; set; }
+        [Column] public string ExecStandard { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HardTestReportItem")]
+    public partial class HJGL_CH_HardTestReportItem
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestReportItemId { get; set; }
+        [Column] public string HardTestReportId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string TestPart { get; set; }
+        [Column] public string HardNessValue { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public int? SortIndex { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string Flag { get; set; }
+        [Column] public string NewFlag { get; set; }
+        [Column] public bool? IsShow { get; set; }
+        [Column] public DateTime? CheckDate { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_CH_HardTestReportItem")]
+    public partial class HJGL_View_CH_HardTestReportItem
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestReportItemId { get; set; }
+        [Column] public string HardTestReportId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HardTestResult")]
+    public partial class HJGL_CH_HardTestResult
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestResultId { get; set; }
+        [Column] public string HardTestReportId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public bool? IsOK { get; set; }
+        [Column] public DateTime? ResultDate { get; set; }
+        [Column] public bool? CannotCheck { get; set; }
+        [Column] public string Remark { get; set; }
     }
 }
