@@ -1,14 +1,15 @@
 #!/usr/bin/env bash
 # Sets up what the tests and the example need on a machine of this kind: installs the missing
 # Debian packages, starts PostgreSQL (standing in for SQL Server), makes the database sggl anew
-# with the stand-in's operators and Model/SGGLDB.sql.
+# with the stand-in's operators and Model/SGGLDB.sql, and sets up the outside hosts' stand-ins
+# (scripts/hosts.sh).
 set -euo pipefail
 export PGOPTIONS="--client-min-messages=warning"
 DB=${SGGL_DB:-sggl}
 cd "$(dirname "$0")/.."
 export DEBIAN_FRONTEND=noninteractive
 need=()
-for p in mono-complete postgresql; do
+for p in mono-complete postgresql slapd ldap-utils python3-aiosmtpd libopencv-dev g++; do
   dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
 done
 if [ ${#need[@]} -gt 0 ]; then
@@ -22,3 +23,4 @@ su postgres -c "psql -q -tc \"SELECT 1 FROM pg_roles WHERE rolname='sggl'\"" | g
   || su postgres -c "psql -q -c \"CREATE USER sggl PASSWORD 'sggl'\""
 su postgres -c "psql -q -c \"CREATE DATABASE $DB OWNER sggl\""
 PGPASSWORD=sggl psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sggl -d "$DB" -f stubs/SqlServer/operators.sql -f Model/SGGLDB.sql >/dev/null
+bash scripts/hosts.sh

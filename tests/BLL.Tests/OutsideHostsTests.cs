@@ -1,0 +1,178 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using BLL;
+using BLL.Common;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace BLL.Tests
+{
+    /// <summary>H1-H7: Excel, mail, directory, face pictures, native calls, invoke by name, on the stand-ins that scripts/hosts.sh starts and builds.</summary>
+    public class OutsideHostsTests
+    {
+        private static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "sggl-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void DataSetGoesToXlsxAndBack()
+        {
+            var table = new DataTable("焊口");
+            table.Columns.Add("Name", typeof(string));
+            table.Columns.Add("Qty", typeof(int));
+            table.Columns.Add("Day", typeof(DateTime));
+            table.Rows.Add("张三", 12, new DateTime(2024, 5, 6));
+            var ds = new DataSet();
+            ds.Tables.Add(table);
+            string xlsx = Path.Combine(NewDir(), "out.xlsx");
+
+            Assert.Equal(xlsx, NPOIHelper.DataSetToExcel(ds, xlsx));
+
+            string msg;
+            DataTable titled = NPOIHelper.ExcelToDataSet(xlsx, out msg, true).Tables["焊口"];
+            Assert.Equal("", msg);
+            Assert.Equal(new[] { "Name", "Qty", "Day" }, titled.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+            Assert.Equal(new object[] { "张三", "12", new DateTime(2024, 5, 6).ToString() }, titled.Rows[0].ItemArray);
+
+            DataTable byLetter = NPOIHelper.ExcelToDataSet(xlsx, out msg).Tables[0];
+            Assert.Equal(2, byLetter.Rows.Count);
+            Assert.Equal("Name", byLetter.Rows[0]["A"]);
+            Assert.Equal("12", byLetter.Rows[1]["B"]);
+
+            DataTable first = NPOIHelper.FirstTitleExcelToDataTable(xlsx);
+            Assert.Equal("张三", first.Rows[0]["Name"]);
+            Assert.Equal("12", first.Rows[0]["Qty"]);
+        }
+
+        [Fact]
+        public void XlsIsReadWithNumbersAndDates()
+        {
+            string xls = Path.Combine(NewDir(), "in.xls");
+            var book = new HSSFWorkbook();
+            var sheet = book.CreateSheet("Sheet1");
+            var head = sheet.CreateRow(0);
+            head.CreateCell(0).SetCellValue("Name");
+            head.CreateCell(1).SetCellValue("Qty");
+            head.CreateCell(2).SetCellValue("Day");
+            var row = sheet.CreateRow(1);
+            row.CreateCell(0).SetCellValue("李四");
+            row.CreateCell(1).SetCellValue(3.5);
+            var date = row.CreateCell(2);
+            date.SetCellValue(new DateTime(2024, 5, 6));
+            var style = book.CreateCellStyle();
+            style.DataFormat = 14;
+            date.CellStyle = style;
+            using (var fs = File.Create(xls)) book.Write(fs);
+
+            DataTable plain = NPOIHelper.ExcelToDataTable(xls);
+            Assert.Equal(5, plain.Columns.Count);
+            Assert.Equal(new object[] { "李四", "3.5" }, plain.Rows[1].ItemArray.Take(2).ToArray());
+
+            string msg;
+            DataTable byLetter = NPOIHelper.ExcelToDataSet(xls, out msg).Tables["Sheet1"];
+            Assert.Equal("3.5", byLetter.Rows[1]["B"]);
+            Assert.Equal(new DateTime(2024, 5, 6).ToString(), byLetter.Rows[1]["C"]);
+            Assert.Equal(new DateTime(2024, 5, 6).ToString(), NPOIHelper.ExcelToDataSet(xls, out msg, true).Tables[0].Rows[0]["Day"]);
+
+            DataTable first = NPOIHelper.FirstTitleExcelToDataTable(xls);
+            Assert.Equal("3.5", first.Rows[0]["Qty"]);
+            Assert.Null(NPOIHelper.FirstTitleExcelToDataTable(Path.Combine(Path.GetDirectoryName(xls), "missing.xls")));
+        }
+
+        [Fact]
+        public void MailWithTwoReceiversAndAnAttachmentArrives()
+        {
+            string subject = "weld report " + Guid.NewGuid().ToString("N");
+            string attachment = Path.Combine(NewDir(), "report.txt");
+            File.WriteAllText(attachment, "joint 17 passed");
+
+            Assert.True(SendEmailService.SendEmail("qa@sggl.test", "a@sggl.test;Bob <b@sggl.test>;", subject, "see the report", attachment, "pw"));
+
+            // aiosmtpd's maildir (scripts/hosts.sh)
+            string mail = Directory.GetFiles("/tmp/sggl-hosts/mail/new").Select(File.ReadAllText).Single(m => m.Contains(subject));
+            Assert.Contains("X-RcptTo: a@sggl.test, b@sggl.test", mail);
+            Assert.Contains("From: qa@sggl.test", mail);
+            Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("see the report")), mail);
+            Assert.Contains("report.txt", mail);
+            Assert.Contains(Convert.ToBase64String(Encoding.UTF8.GetBytes("joint 17 passed")), mail);
+
+            Assert.False(SendEmailService.SendEmail("qa@nowhere.invalid", "a@sggl.test", subject, "x", null, "pw"));
+        }
+
+        private static string Draw(string dir, string name, bool circle, int seed)
+        {
+            var random = new Random(seed);
+            string path = Path.Combine(dir, name + ".png");
+            using (var bitmap = new Bitmap(64, 64))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                g.Clear(Color.White);
+                if (circle)
+                    g.FillEllipse(Brushes.Black, 12, 12, 40, 40);
+                else
+                    for (int x = 0; x < 64; x += 8) g.FillRectangle(Brushes.Black, x, 0, 4, 64);
+                for (int i = 0; i < 40; i++) bitmap.SetPixel(random.Next(64), random.Next(64), Color.Gray);
+                bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            }
+            return path;
+        }
+
+        [Fact]
+        public void FacePicturesAreTrainedAndRecognised()
+        {
+            // The stand-in keeps its model beside itself: start from an empty one.
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LibOpenCV.model.yml"));
+            string dir = NewDir();
+            Assert.Equal(1, libOpenCV.DoTrainImage(Draw(dir, "round", true, 1), "张三"));
+            Assert.Equal(1, libOpenCV.DoTrainImage(Draw(dir, "stripes", false, 2), "李四"));
+
+            foreach (var picture in new[] { Tuple.Create("round2", true, "张三"), Tuple.Create("stripes2", false, "李四") })
+            {
+                string label = null;
+                double distance = -1;
+                CheckCallBack back = (l, d) => { label = l; distance = d; };
+                libOpenCV.DoCheckImage(Draw(dir, picture.Item1, picture.Item2, 3), back);
+                Assert.Equal(picture.Item3, label);
+                Assert.True(distance >= 0);
+            }
+        }
+
+        [Fact]
+        public void MatcherComparesItsTwoStrings()
+        {
+            Assert.Equal(1, RefComm.process("110101199001011234", "110101199001011234"));
+            Assert.Equal(0, RefComm.process("110101199001011234", "110101199001011235"));
+        }
+
+        [UnmanagedFunctionPointer(CallingConvention.StdCall)]
+        private delegate int Process(string a, string b);
+
+        [Fact]
+        public void NativeFunctionIsCalledByName()
+        {
+            var lib = new DllInvoke(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMatchdll.so"));
+            var process = (Process)lib.Invoke("process", typeof(Process));
+            Assert.Equal(1, process("A1", "A1"));
+            Assert.Equal(0, process("A1", "A2"));
+            GC.KeepAlive(lib);
+        }
+
+        [Fact]
+        public void PublicMethodIsInvokedByName()
+        {
+            // Found by its name, the method is called with no arguments: one that takes some refuses them.
+            Assert.Throws<TargetParameterCountException>(() => MethodRefelect.InvokeMethod(null, "BLL", "Funs", "GetNewIntOrZero"));
+            MethodRefelect.InvokeMethod(null, "BLL", "Funs", "NoSuchMethod");
+            MethodRefelect.InvokeMethod(null, "BLL", "Funs", "");
+        }
+    }
+}
