@@ -6,6 +6,7 @@ CREATE TABLE sys_user (
     "usercode" varchar(4000),
     "password" varchar(4000),
     "ispost" boolean,
+    "roleid" varchar(4000),
     PRIMARY KEY ("userid")
 );
 CREATE TABLE hjgl_bs_welder (
@@ -14,5 +15,556 @@ CREATE TABLE hjgl_bs_welder (
     "wed_name" varchar(4000),
     "identitycard" varchar(4000),
     "limitdate" timestamp,
+    "wed_unit" varchar(4000),
+    "edu_id" varchar(4000),
+    "wed_sex" varchar(4000),
+    "recorddate" timestamp,
+    "wed_birthday" timestamp,
+    "wed_workcode" varchar(4000),
+    "wed_class" varchar(4000),
+    "wed_ifonguard" boolean,
+    "wed_remark" varchar(4000),
+    "thicknessmin" numeric(18,4),
+    "thicknessmax" numeric(18,4),
+    "sizesmax" numeric(18,4),
+    "sizesmin" numeric(18,4),
+    "projectid" varchar(4000),
+    "attachurl" varchar(4000),
+    "isfacetrain" boolean,
+    "myfinger" varchar(4000),
+    "signatureurl" varchar(4000),
+    "maxhantiao" numeric(18,4),
+    "maxweldingwire" numeric(18,4),
+    "isoam" boolean,
     PRIMARY KEY ("wed_id")
+);
+CREATE TABLE hjgl_bs_weldmaterial (
+    "wmt_id" varchar(4000) NOT NULL,
+    "wmt_matcode" varchar(4000),
+    "wmt_matname" varchar(4000),
+    "wmt_mattype" varchar(4000),
+    "wmt_remark" varchar(4000),
+    PRIMARY KEY ("wmt_id")
+);
+CREATE TABLE hjgl_bs_equipment (
+    "equipmentid" varchar(4000) NOT NULL,
+    "equipmentcode" varchar(4000),
+    "equipmentname" varchar(4000),
+    "remarks" varchar(4000),
+    "focalsize" varchar(4000),
+    "filmmodel" varchar(4000),
+    "intensifyingway" varchar(4000),
+    "lineenergy" varchar(4000),
+    PRIMARY KEY ("equipmentid")
+);
+CREATE TABLE hjgl_bs_steel (
+    "ste_id" varchar(4000) NOT NULL,
+    "ste_code" varchar(4000),
+    "ste_name" varchar(4000),
+    "ste_steeltype" varchar(4000),
+    "ste_remark" varchar(4000),
+    "materialtype" varchar(4000),
+    "materialgroup" varchar(4000),
+    "hardquastandard" varchar(4000),
+    "isuse" boolean,
+    PRIMARY KEY ("ste_id")
+);
+CREATE TABLE hjgl_bs_materialcompare (
+    "materialcompareid" varchar(4000) NOT NULL,
+    "ste_id" varchar(4000),
+    "wme_id" varchar(4000),
+    "wmt_id1" varchar(4000),
+    "wmt_id2" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("materialcompareid")
+);
+CREATE TABLE hjgl_bs_materialgroup (
+    "materialgroupid" varchar(4000) NOT NULL,
+    "materialgroupcode" varchar(4000),
+    "materialgroup" varchar(4000),
+    "materialclassid" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("materialgroupid")
+);
+CREATE TABLE hjgl_bs_materialstandard (
+    "materialstandardid" varchar(4000) NOT NULL,
+    "materialstandardcode" varchar(4000),
+    "materialstandardname" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("materialstandardid")
+);
+CREATE TABLE hjgl_bs_service (
+    "ser_id" varchar(4000) NOT NULL,
+    "ser_code" varchar(4000),
+    "ser_name" varchar(4000),
+    "ser_abbreviate" varchar(4000),
+    "ser_remark" varchar(4000),
+    PRIMARY KEY ("ser_id")
+);
+CREATE TABLE hjgl_bs_weldcontrol (
+    "weldcontrolid" varchar(4000) NOT NULL,
+    "execstandardid" varchar(4000),
+    "isc_id" varchar(4000),
+    "jotyid" varchar(4000),
+    "joty_rate" varchar(4000),
+    "joty_level" varchar(4000),
+    "jotyid_c" varchar(4000),
+    "joty_c_rate" varchar(4000),
+    "joty_c_level" varchar(4000),
+    "jotyid_d" varchar(4000),
+    "joty_d_rate" varchar(4000),
+    "joty_d_level" varchar(4000),
+    PRIMARY KEY ("weldcontrolid")
+);
+CREATE TABLE common_lawregulation (
+    "lawregulationid" varchar(4000) NOT NULL,
+    "lawregulationcode" integer,
+    "lawregulationname" varchar(4000),
+    "approvedate" timestamp,
+    "affectivedate" timestamp,
+    "revisiondate" timestamp,
+    "implementationdate" timestamp,
+    "attentionitem" varchar(4000),
+    "attachurl" varchar(4000),
+    "ismodel" boolean,
+    "lawregulationgrade" varchar(4000),
+    "type" varchar(4000),
+    PRIMARY KEY ("lawregulationid")
+);
+CREATE TABLE common_constructionstandardlist (
+    "standardid" varchar(4000) NOT NULL,
+    "standardcode" integer,
+    "standardgrade" varchar(4000),
+    "standardno" varchar(4000),
+    "standardname" varchar(4000),
+    "attachurl" varchar(4000),
+    "isselected1" boolean,
+    "isselected2" boolean,
+    "isselected3" boolean,
+    "isselected4" boolean,
+    "isselected5" boolean,
+    "isselected6" boolean,
+    "isselected7" boolean,
+    "isselected8" boolean,
+    "isselected9" boolean,
+    "isselected10" boolean,
+    "isselected11" boolean,
+    "isselected12" boolean,
+    "isselected13" boolean,
+    "isselected14" boolean,
+    "isselected15" boolean,
+    "isselected16" boolean,
+    "isselected17" boolean,
+    "isselected18" boolean,
+    "isselected19" boolean,
+    "isselected20" boolean,
+    "isselected21" boolean,
+    "isselected22" boolean,
+    "isselected23" boolean,
+    "isselected90" boolean,
+    "ismodel" boolean,
+    "type" varchar(4000),
+    PRIMARY KEY ("standardid")
+);
+CREATE TABLE hjgl_filecontrol_companystandards (
+    "companystandardsid" varchar(4000) NOT NULL,
+    "companystandardscode" varchar(4000),
+    "companystandardsname" varchar(4000),
+    "summary" varchar(4000),
+    "compiledate" timestamp,
+    "attachurl" varchar(4000),
+    "compileman" varchar(4000),
+    "remarks" varchar(4000),
+    PRIMARY KEY ("companystandardsid")
+);
+CREATE TABLE hjgl_filecontrol_domesticlawsregulations (
+    "domesticlawsregulationsid" varchar(4000) NOT NULL,
+    "domesticlawsregulationscode" varchar(4000),
+    "domesticlawsregulationsname" varchar(4000),
+    "summary" varchar(4000),
+    "compiledate" timestamp,
+    "attachurl" varchar(4000),
+    "compileman" varchar(4000),
+    "remarks" varchar(4000),
+    PRIMARY KEY ("domesticlawsregulationsid")
+);
+CREATE TABLE hjgl_filecontrol_domesticstandards (
+    "domesticstandardsid" varchar(4000) NOT NULL,
+    "domesticstandardscode" varchar(4000),
+    "domesticstandardsname" varchar(4000),
+    "summary" varchar(4000),
+    "compiledate" timestamp,
+    "attachurl" varchar(4000),
+    "compileman" varchar(4000),
+    "remarks" varchar(4000),
+    PRIMARY KEY ("domesticstandardsid")
+);
+CREATE TABLE hjgl_filecontrol_foreignstandards (
+    "foreignstandardsid" varchar(4000) NOT NULL,
+    "foreignstandardscode" varchar(4000),
+    "foreignstandardsname" varchar(4000),
+    "summary" varchar(4000),
+    "compiledate" timestamp,
+    "attachurl" varchar(4000),
+    "compileman" varchar(4000),
+    "remarks" varchar(4000),
+    PRIMARY KEY ("foreignstandardsid")
+);
+CREATE TABLE hjgl_bs_standard (
+    "standardid" varchar(4000) NOT NULL,
+    "standardcode" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("standardid")
+);
+CREATE TABLE hjgl_bs_teststandard (
+    "teststandardid" varchar(4000) NOT NULL,
+    "teststandardcode" varchar(4000),
+    "teststandardname" varchar(4000),
+    "remark" varchar(4000),
+    PRIMARY KEY ("teststandardid")
+);
+CREATE TABLE hjgl_weldingprocedure_weldingprocedure (
+    "weldingprocedureid" varchar(4000) NOT NULL,
+    "weldingprocedurecode" varchar(4000),
+    "compiledate" timestamp,
+    "ste_id1" varchar(4000),
+    "ste_id2" varchar(4000),
+    "specifications" varchar(4000),
+    "weldingmodel" varchar(4000),
+    "weldinggrade" varchar(4000),
+    "weldingspecifications" varchar(4000),
+    "weldingposition" varchar(4000),
+    "weldingmethodid" varchar(4000),
+    "minimpactdia" numeric(18,4),
+    "maximpactdia" numeric(18,4),
+    "minimpactthickness" numeric(18,4),
+    "maximpactthickness" numeric(18,4),
+    "nominimpactthickness" numeric(18,4),
+    "nomaximpactthickness" numeric(18,4),
+    "ishottreatment" boolean,
+    "standardid" varchar(4000),
+    "remark" varchar(4000),
+    "jointtype" varchar(4000),
+    "motorization" varchar(4000),
+    "protectivegas" varchar(4000),
+    "stretching" varchar(4000),
+    "bend" varchar(4000),
+    "toattack" varchar(4000),
+    "others" varchar(4000),
+    PRIMARY KEY ("weldingprocedureid")
+);
+CREATE TABLE attachfile (
+    "attachfileid" varchar(4000) NOT NULL,
+    "tokeyid" varchar(4000),
+    "attachurl" varchar(4000),
+    "menuid" varchar(4000),
+    PRIMARY KEY ("attachfileid")
+);
+CREATE TABLE project_welder (
+    "projectid" varchar(4000) NOT NULL,
+    "wed_id" varchar(4000) NOT NULL,
+    "isselected" boolean,
+    "isapprove" boolean,
+    PRIMARY KEY ("projectid", "wed_id")
+);
+CREATE TABLE weld_usingplan (
+    "usingplanid" varchar(4000) NOT NULL,
+    "usingmanone" varchar(4000),
+    "usingmantwo" varchar(4000),
+    PRIMARY KEY ("usingplanid")
+);
+CREATE TABLE hjgl_bs_ndttype (
+    "ndt_id" varchar(4000) NOT NULL,
+    "ndt_code" varchar(4000),
+    "ndt_name" varchar(4000),
+    "systype" varchar(4000),
+    PRIMARY KEY ("ndt_id")
+);
+CREATE TABLE hjgl_bo_weldreportmain (
+    "dreportid" varchar(4000) NOT NULL,
+    "jot_welddate" timestamp NOT NULL,
+    PRIMARY KEY ("dreportid")
+);
+CREATE TABLE hjgl_pw_isoinfo (
+    "iso_id" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "bsu_id" varchar(4000),
+    "ser_id" varchar(4000),
+    "baw_id" varchar(4000),
+    "iso_isono" varchar(4000),
+    "iso_totaldin" numeric(18,4),
+    "iso_paint" varchar(4000),
+    "iso_insulator" varchar(4000),
+    "ste_id" varchar(4000),
+    "iso_executive" varchar(4000),
+    "iso_dia" numeric(18,4),
+    "iso_sch" varchar(4000),
+    "iso_modifier" varchar(4000),
+    "iso_modifydate" timestamp,
+    "iso_creator" varchar(4000),
+    "iso_createdate" timestamp,
+    "iso_designpress" numeric(18,4),
+    "iso_designtemperature" numeric(18,4),
+    "iso_testpress" numeric(18,4),
+    "iso_testtemperature" numeric(18,4),
+    "isc_id" varchar(4000),
+    "iso_remark" varchar(4000),
+    "materialstandardid" varchar(4000),
+    "pressuretestpackageno" varchar(4000),
+    "operatingpressure" numeric(18,4),
+    "operatingtemperature" numeric(18,4),
+    "pipelineclass" varchar(4000),
+    "pipelinelength" numeric(18,4),
+    "leakagetest" varchar(4000),
+    "testcategorynum" varchar(4000),
+    "ishot" varchar(4000),
+    "ishottype" varchar(4000),
+    "joty_b_rate" varchar(4000),
+    "joty_c_rate" varchar(4000),
+    "joty_d_rate" varchar(4000),
+    "joty_b_level" varchar(4000),
+    "joty_c_level" varchar(4000),
+    "joty_d_level" varchar(4000),
+    "specification" varchar(4000),
+    PRIMARY KEY ("iso_id")
+);
+CREATE TABLE hjgl_pw_jointinfo (
+    "jot_id" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "jot_jointno" varchar(4000),
+    "dreportid" varchar(4000),
+    "iso_id" varchar(4000),
+    "ste_id" varchar(4000),
+    "ste_id2" varchar(4000),
+    "jot_cellwelder" varchar(4000),
+    "jot_floorwelder" varchar(4000),
+    "wlo_code" varchar(4000),
+    "jot_donedin" numeric(18,4),
+    "is_compute" boolean,
+    "jot_component1" varchar(4000),
+    "jot_component2" varchar(4000),
+    "jot_weldmat" varchar(4000),
+    "jot_jointstatus" varchar(4000),
+    "jot_dia" numeric(18,4),
+    "jot_size" numeric(18,4),
+    "jot_sch" varchar(4000),
+    "jot_factsch" varchar(4000),
+    "jot_jointflag" varchar(4000),
+    "jot_trustflag" varchar(4000),
+    "jot_jointdesc" varchar(4000),
+    "jot_weldsilk" varchar(4000),
+    "joty_id" varchar(4000),
+    "jot_checkflag" varchar(4000),
+    "jot_repairflag" varchar(4000),
+    "wme_id" varchar(4000),
+    "jst_id" varchar(4000),
+    "is_proess" varchar(4000),
+    "proesstypes" varchar(4000),
+    "jot_preparetemp" numeric(18,4),
+    "jot_celltemp" numeric(18,4),
+    "jot_lasttemp" numeric(18,4),
+    "jot_jointattribute" varchar(4000),
+    "jot_remark" varchar(4000),
+    "jot_location" varchar(4000),
+    "installationid" varchar(4000),
+    "ndtr_id" varchar(4000),
+    "isspecial" boolean,
+    "jot_qualifiedlevel" varchar(4000),
+    "weldl" numeric(18,4),
+    "jot_electricity" varchar(4000),
+    "jot_voltage" varchar(4000),
+    "pressuretestpackageno" varchar(4000),
+    "hotproessremark" varchar(4000),
+    "pointtype" varchar(4000),
+    "rt_trustcode" varchar(4000),
+    "rt_trustdate" timestamp,
+    "rt_states" varchar(4000),
+    "pt_trustcode" varchar(4000),
+    "pt_trustdate" timestamp,
+    "pt_states" varchar(4000),
+    "mt_trustcode" varchar(4000),
+    "mt_trustdate" timestamp,
+    "mt_states" varchar(4000),
+    "ut_trustcode" varchar(4000),
+    "ut_trustdate" timestamp,
+    "ut_states" varchar(4000),
+    "paut_trustcode" varchar(4000),
+    "paut_trustdate" timestamp,
+    "paut_states" varchar(4000),
+    "rt_filmnum" integer,
+    "r_material" integer,
+    "rtfeedbackdate" timestamp,
+    "rt1_repairfilmnum" integer,
+    "rt1_repairfilm" varchar(4000),
+    "rt2_repairfilmnum" integer,
+    "rt2_repairfilm" varchar(4000),
+    "rt3_repairfilmnum" integer,
+    "rt3_repairfilm" varchar(4000),
+    "ptisrepair1" boolean,
+    "ptisrepair2" boolean,
+    "ptisrepair3" boolean,
+    "mtisrepair1" boolean,
+    "mtisrepair2" boolean,
+    "mtisrepair3" boolean,
+    "utisrepair1" boolean,
+    "utisrepair2" boolean,
+    "utisrepair3" boolean,
+    "pautisrepair1" boolean,
+    "pautisrepair2" boolean,
+    "pautisrepair3" boolean,
+    "hotproesstrustdate" timestamp,
+    "hotproessresultok" boolean,
+    "hotresultdate" timestamp,
+    "hardtrustdate" timestamp,
+    "hardtestresultok" boolean,
+    "hardresultdate" timestamp,
+    PRIMARY KEY ("jot_id")
+);
+CREATE TABLE sys_system (
+    "systemid" varchar(4000) NOT NULL,
+    "systemname" varchar(4000),
+    "ismoreproject" boolean,
+    "isenable" boolean,
+    "sorindex" integer,
+    PRIMARY KEY ("systemid")
+);
+CREATE TABLE sys_menu (
+    "menuid" varchar(4000) NOT NULL,
+    "menumodule" varchar(4000),
+    "sortindex" integer,
+    PRIMARY KEY ("menuid")
+);
+CREATE TABLE buttontomenu (
+    "buttontomenuid" varchar(4000) NOT NULL,
+    "menuid" varchar(4000),
+    "buttonname" varchar(4000),
+    PRIMARY KEY ("buttontomenuid")
+);
+CREATE TABLE sys_buttonpower (
+    "buttonpowerid" varchar(4000) NOT NULL,
+    "roleid" varchar(4000),
+    "menuid" varchar(4000),
+    "buttontomenuid" varchar(4000),
+    PRIMARY KEY ("buttonpowerid")
+);
+CREATE TABLE sys_rolepower (
+    "rolepowerid" varchar(4000) NOT NULL,
+    "roleid" varchar(4000),
+    "menuid" varchar(4000),
+    PRIMARY KEY ("rolepowerid")
+);
+CREATE TABLE project_user (
+    "projectuserid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "userid" varchar(4000),
+    "roleid" varchar(4000),
+    PRIMARY KEY ("projectuserid")
+);
+CREATE TABLE project_rolepower (
+    "rolepowerid" varchar(4000) NOT NULL,
+    "roleid" varchar(4000),
+    "projectid" varchar(4000),
+    "menuid" varchar(4000),
+    PRIMARY KEY ("rolepowerid")
+);
+CREATE TABLE project_rolebuttonpower (
+    "buttonpowerid" varchar(4000) NOT NULL,
+    "roleid" varchar(4000),
+    "projectid" varchar(4000),
+    "menuid" varchar(4000),
+    "buttontomenuid" varchar(4000),
+    PRIMARY KEY ("buttonpowerid")
+);
+CREATE TABLE project_userpower (
+    "userpowerid" varchar(4000) NOT NULL,
+    "userid" varchar(4000),
+    "projectid" varchar(4000),
+    "menuid" varchar(4000),
+    PRIMARY KEY ("userpowerid")
+);
+CREATE TABLE project_userbuttonpower (
+    "buttonpowerid" varchar(4000) NOT NULL,
+    "userid" varchar(4000),
+    "projectid" varchar(4000),
+    "menuid" varchar(4000),
+    "buttontomenuid" varchar(4000),
+    PRIMARY KEY ("buttonpowerid")
+);
+CREATE TABLE base_project (
+    "projectid" varchar(4000) NOT NULL,
+    "projectcode" varchar(4000),
+    "projectname" varchar(4000),
+    "shortname" varchar(4000),
+    "startdate" timestamp,
+    "enddate" timestamp,
+    "projectprincipal" varchar(4000),
+    "technicalprincipal" varchar(4000),
+    "secureprincipal" varchar(4000),
+    "projectmanager" varchar(4000),
+    "remark" varchar(4000),
+    "isclosed" boolean,
+    "testengineeringcode" varchar(4000),
+    "createmanid" varchar(4000),
+    "projectsoft" varchar(4000),
+    "checkunitid" varchar(4000),
+    "watchunit" varchar(4000),
+    "teststandardid" varchar(4000),
+    "equipmentname" varchar(4000),
+    "tagnum" varchar(4000),
+    "productnum" varchar(4000),
+    "bodymaterial" varchar(4000),
+    PRIMARY KEY ("projectid")
+);
+CREATE TABLE common_reportserver (
+    "reportserverid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    PRIMARY KEY ("reportserverid")
+);
+CREATE TABLE project_sys_set (
+    "setid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    PRIMARY KEY ("setid")
+);
+CREATE TABLE project_unit (
+    "projectunitid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    PRIMARY KEY ("projectunitid")
+);
+CREATE TABLE base_unit (
+    "unitid" varchar(4000) NOT NULL,
+    "unitname" varchar(4000),
+    PRIMARY KEY ("unitid")
+);
+CREATE TABLE project_workarea (
+    "workareaid" varchar(4000) NOT NULL,
+    "workareacode" varchar(4000),
+    "unitid" varchar(4000),
+    "installationid" varchar(4000),
+    "projectid" varchar(4000),
+    "def" varchar(4000),
+    "workareaname" varchar(4000),
+    "supervisorunitid" varchar(4000),
+    PRIMARY KEY ("workareaid")
+);
+CREATE TABLE audiflow (
+    "audiflowid" varchar(4000) NOT NULL,
+    "audiflowstep" integer,
+    "auditflowname" varchar(4000),
+    "flowmodule" varchar(4000),
+    "nextauditflow" integer,
+    "roleid" varchar(4000),
+    "isflowend" boolean,
+    PRIMARY KEY ("audiflowid")
+);
+CREATE TABLE hjgl_ch_trust (
+    "ch_trustid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "ch_ndtmethod" varchar(4000),
+    PRIMARY KEY ("ch_trustid")
+);
+CREATE TABLE hjgl_ch_trustitem (
+    "ch_trustitemid" varchar(4000) NOT NULL,
+    "ch_trustid" varchar(4000),
+    "record_printdate" timestamp,
+    PRIMARY KEY ("ch_trustitemid")
 );

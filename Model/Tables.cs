@@ -9,6 +9,49 @@ namespace Model
     {
         public Table<Sys_User> Sys_User { get { return GetTable<Sys_User>(); } }
         public Table<HJGL_BS_Welder> HJGL_BS_Welder { get { return GetTable<HJGL_BS_Welder>(); } }
+        public Table<HJGL_BS_WeldMaterial> HJGL_BS_WeldMaterial { get { return GetTable<HJGL_BS_WeldMaterial>(); } }
+        public Table<HJGL_BS_Equipment> HJGL_BS_Equipment { get { return GetTable<HJGL_BS_Equipment>(); } }
+        public Table<HJGL_BS_Steel> HJGL_BS_Steel { get { return GetTable<HJGL_BS_Steel>(); } }
+        public Table<HJGL_BS_MaterialCompare> HJGL_BS_MaterialCompare { get { return GetTable<HJGL_BS_MaterialCompare>(); } }
+        public Table<HJGL_BS_MaterialGroup> HJGL_BS_MaterialGroup { get { return GetTable<HJGL_BS_MaterialGroup>(); } }
+        public Table<HJGL_BS_MaterialStandard> HJGL_BS_MaterialStandard { get { return GetTable<HJGL_BS_MaterialStandard>(); } }
+        public Table<HJGL_BS_Service> HJGL_BS_Service { get { return GetTable<HJGL_BS_Service>(); } }
+        public Table<HJGL_BS_WeldControl> HJGL_BS_WeldControl { get { return GetTable<HJGL_BS_WeldControl>(); } }
+        public Table<Common_LawRegulation> Common_LawRegulation { get { return GetTable<Common_LawRegulation>(); } }
+        public Table<Common_ConstructionStandardList> Common_ConstructionStandardList { get { return GetTable<Common_ConstructionStandardList>(); } }
+        public Table<HJGL_FileControl_CompanyStandards> HJGL_FileControl_CompanyStandards { get { return GetTable<HJGL_FileControl_CompanyStandards>(); } }
+        public Table<HJGL_FileControl_DomesticLawsRegulations> HJGL_FileControl_DomesticLawsRegulations { get { return GetTable<HJGL_FileControl_DomesticLawsRegulations>(); } }
+        public Table<HJGL_FileControl_DomesticStandards> HJGL_FileControl_DomesticStandards { get { return GetTable<HJGL_FileControl_DomesticStandards>(); } }
+        public Table<HJGL_FileControl_ForeignStandards> HJGL_FileControl_ForeignStandards { get { return GetTable<HJGL_FileControl_ForeignStandards>(); } }
+        public Table<HJGL_BS_Standard> HJGL_BS_Standard { get { return GetTable<HJGL_BS_Standard>(); } }
+        public Table<HJGL_BS_TestStandard> HJGL_BS_TestStandard { get { return GetTable<HJGL_BS_TestStandard>(); } }
+        public Table<HJGL_WeldingProcedure_WeldingProcedure> HJGL_WeldingProcedure_WeldingProcedure { get { return GetTable<HJGL_WeldingProcedure_WeldingProcedure>(); } }
+        public Table<AttachFile> AttachFile { get { return GetTable<AttachFile>(); } }
+        public Table<Project_Welder> Project_Welder { get { return GetTable<Project_Welder>(); } }
+        public Table<Weld_UsingPlan> Weld_UsingPlan { get { return GetTable<Weld_UsingPlan>(); } }
+        public Table<HJGL_BS_NDTType> HJGL_BS_NDTType { get { return GetTable<HJGL_BS_NDTType>(); } }
+        public Table<HJGL_BO_WeldReportMain> HJGL_BO_WeldReportMain { get { return GetTable<HJGL_BO_WeldReportMain>(); } }
+        public Table<HJGL_PW_IsoInfo> HJGL_PW_IsoInfo { get { return GetTable<HJGL_PW_IsoInfo>(); } }
+        public Table<HJGL_PW_JointInfo> HJGL_PW_JointInfo { get { return GetTable<HJGL_PW_JointInfo>(); } }
+        public Table<Sys_System> Sys_System { get { return GetTable<Sys_System>(); } }
+        public Table<Sys_Menu> Sys_Menu { get { return GetTable<Sys_Menu>(); } }
+        public Table<ButtonToMenu> ButtonToMenu { get { return GetTable<ButtonToMenu>(); } }
+        public Table<Sys_ButtonPower> Sys_ButtonPower { get { return GetTable<Sys_ButtonPower>(); } }
+        public Table<Sys_RolePower> Sys_RolePower { get { return GetTable<Sys_RolePower>(); } }
+        public Table<Project_User> Project_User { get { return GetTable<Project_User>(); } }
+        public Table<Project_RolePower> Project_RolePower { get { return GetTable<Project_RolePower>(); } }
+        public Table<Project_RoleButtonPower> Project_RoleButtonPower { get { return GetTable<Project_RoleButtonPower>(); } }
+        public Table<Project_UserPower> Project_UserPower { get { return GetTable<Project_UserPower>(); } }
+        public Table<Project_UserButtonPower> Project_UserButtonPower { get { return GetTable<Project_UserButtonPower>(); } }
+        public Table<Base_Project> Base_Project { get { return GetTable<Base_Project>(); } }
+        public Table<Common_ReportServer> Common_ReportServer { get { return GetTable<Common_ReportServer>(); } }
+        public Table<Project_Sys_Set> Project_Sys_Set { get { return GetTable<Project_Sys_Set>(); } }
+        public Table<Project_Unit> Project_Unit { get { return GetTable<Project_Unit>(); } }
+        public Table<Base_Unit> Base_Unit { get { return GetTable<Base_Unit>(); } }
+        public Table<Project_WorkArea> Project_WorkArea { get { return GetTable<Project_WorkArea>(); } }
+        public Table<AudiFlow> AudiFlow { get { return GetTable<AudiFlow>(); } }
+        public Table<HJGL_CH_Trust> HJGL_CH_Trust { get { return GetTable<HJGL_CH_Trust>(); } }
+        public Table<HJGL_CH_TrustItem> HJGL_CH_TrustItem { get { return GetTable<HJGL_CH_TrustItem>(); } }
     }
 
     [Table(Name = "Sys_User")]
@@ -20,6 +63,7 @@ namespace Model
         [Column] public string UserCode { get; set; }
         [Column] public string Password { get; set; }
         [Column] public bool? IsPost { get; set; }
+        [Column] public string RoleId { get; set; }
     }
 
     [Table(Name = "HJGL_BS_Welder")]
@@ -30,5 +74,642 @@ namespace Model
         [Column] public string WED_Name { get; set; }
         [Column] public string IdentityCard { get; set; }
         [Column] public DateTime? LimitDate { get; set; }
+        [Column] public string WED_Unit { get; set; }
+        [Column] public string EDU_ID { get; set; }
+        [Column] public string WED_Sex { get; set; }
+        [Column] public DateTime? RecordDate { get; set; }
+        [Column] public DateTime? WED_Birthday { get; set; }
+        [Column] public string WED_WorkCode { get; set; }
+        [Column] public string WED_Class { get; set; }
+        [Column] public bool? WED_IfOnGuard { get; set; }
+        [Column] public string WED_Remark { get; set; }
+        [Column] public decimal? ThicknessMin { get; set; }
+        [Column] public decimal? ThicknessMax { get; set; }
+        [Column] public decimal? SizesMax { get; set; }
+        [Column] public decimal? SizesMin { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public bool? IsFaceTrain { get; set; }
+        [Column] public string MyFinger { get; set; }
+        [Column] public string SignatureUrl { get; set; }
+        [Column] public decimal? MaxHanTiao { get; set; }
+        [Column] public decimal? MaxWeldingWire { get; set; }
+        [Column] public bool? IsOAM { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_WeldMaterial")]
+    public partial class HJGL_BS_WeldMaterial
+    {
+        [Column(IsPrimaryKey = true)] public string WMT_ID { get; set; }
+        [Column] public string WMT_MatCode { get; set; }
+        [Column] public string WMT_MatName { get; set; }
+        [Column] public string WMT_MatType { get; set; }
+        [Column] public string WMT_Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Equipment")]
+    public partial class HJGL_BS_Equipment
+    {
+        [Column(IsPrimaryKey = true)] public string EquipmentId { get; set; }
+        [Column] public string EquipmentCode { get; set; }
+        [Column] public string EquipmentName { get; set; }
+        [Column] public string Remarks { get; set; }
+        [Column] public string FocalSize { get; set; }
+        [Column] public string FilmModel { get; set; }
+        [Column] public string IntensifyingWay { get; set; }
+        [Column] public string LineEnergy { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Steel")]
+    public partial class HJGL_BS_Steel
+    {
+        [Column(IsPrimaryKey = true)] public string STE_ID { get; set; }
+        [Column] public string STE_Code { get; set; }
+        [Column] public string STE_Name { get; set; }
+        [Column] public string STE_SteelType { get; set; }
+        [Column] public string STE_Remark { get; set; }
+        [Column] public string MaterialType { get; set; }
+        [Column] public string MaterialGroup { get; set; }
+        [Column] public string HardQuaStandard { get; set; }
+        [Column] public bool? IsUse { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_MaterialCompare")]
+    public partial class HJGL_BS_MaterialCompare
+    {
+        [Column(IsPrimaryKey = true)] public string MaterialCompareId { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string WME_ID { get; set; }
+        [Column] public string WMT_ID1 { get; set; }
+        [Column] public string WMT_ID2 { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_MaterialGroup")]
+    public partial class HJGL_BS_MaterialGroup
+    {
+        [Column(IsPrimaryKey = true)] public string MaterialGroupId { get; set; }
+        [Column] public string MaterialGroupCode { get; set; }
+        [Column] public string MaterialGroup { get; set; }
+        [Column] public string MaterialClassId { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_MaterialStandard")]
+    public partial class HJGL_BS_MaterialStandard
+    {
+        [Column(IsPrimaryKey = true)] public string MaterialStandardId { get; set; }
+        [Column] public string MaterialStandardCode { get; set; }
+        [Column] public string MaterialStandardName { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Service")]
+    public partial class HJGL_BS_Service
+    {
+        [Column(IsPrimaryKey = true)] public string SER_ID { get; set; }
+        [Column] public string SER_Code { get; set; }
+        [Column] public string SER_Name { get; set; }
+        [Column] public string SER_Abbreviate { get; set; }
+        [Column] public string SER_Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_WeldControl")]
+    public partial class HJGL_BS_WeldControl
+    {
+        [Column(IsPrimaryKey = true)] public string WeldControlId { get; set; }
+        [Column] public string ExecStandardId { get; set; }
+        [Column] public string ISC_ID { get; set; }
+        [Column] public string JotyId { get; set; }
+        [Column] public string Joty_Rate { get; set; }
+        [Column] public string Joty_Level { get; set; }
+        [Column] public string JotyId_C { get; set; }
+        [Column] public string Joty_C_Rate { get; set; }
+        [Column] public string Joty_C_Level { get; set; }
+        [Column] public string JotyId_D { get; set; }
+        [Column] public string Joty_D_Rate { get; set; }
+        [Column] public string Joty_D_Level { get; set; }
+    }
+
+    [Table(Name = "Common_LawRegulation")]
+    public partial class Common_LawRegulation
+    {
+        [Column(IsPrimaryKey = true)] public string LawRegulationId { get; set; }
+        [Column] public int? LawRegulationCode { get; set; }
+        [Column] public string LawRegulationName { get; set; }
+        [Column] public DateTime? ApproveDate { get; set; }
+        [Column] public DateTime? AffectiveDate { get; set; }
+        [Column] public DateTime? RevisionDate { get; set; }
+        [Column] public DateTime? ImplementationDate { get; set; }
+        [Column] public string AttentionItem { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public bool? IsModel { get; set; }
+        [Column] public string LawRegulationGrade { get; set; }
+        [Column] public string Type { get; set; }
+    }
+
+    [Table(Name = "Common_ConstructionStandardList")]
+    public partial class Common_ConstructionStandardList
+    {
+        [Column(IsPrimaryKey = true)] public string StandardId { get; set; }
+        [Column] public int? StandardCode { get; set; }
+        [Column] public string StandardGrade { get; set; }
+        [Column] public string StandardNo { get; set; }
+        [Column] public string StandardName { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public bool? IsSelected1 { get; set; }
+        [Column] public bool? IsSelected2 { get; set; }
+        [Column] public bool? IsSelected3 { get; set; }
+        [Column] public bool? IsSelected4 { get; set; }
+        [Column] public bool? IsSelected5 { get; set; }
+        [Column] public bool? IsSelected6 { get; set; }
+        [Column] public bool? IsSelected7 { get; set; }
+        [Column] public bool? IsSelected8 { get; set; }
+        [Column] public bool? IsSelected9 { get; set; }
+        [Column] public bool? IsSelected10 { get; set; }
+        [Column] public bool? IsSelected11 { get; set; }
+        [Column] public bool? IsSelected12 { get; set; }
+        [Column] public bool? IsSelected13 { get; set; }
+        [Column] public bool? IsSelected14 { get; set; }
+        [Column] public bool? IsSelected15 { get; set; }
+        [Column] public bool? IsSelected16 { get; set; }
+        [Column] public bool? IsSelected17 { get; set; }
+        [Column] public bool? IsSelected18 { get; set; }
+        [Column] public bool? IsSelected19 { get; set; }
+        [Column] public bool? IsSelected20 { get; set; }
+        [Column] public bool? IsSelected21 { get; set; }
+        [Column] public bool? IsSelected22 { get; set; }
+        [Column] public bool? IsSelected23 { get; set; }
+        [Column] public bool? IsSelected90 { get; set; }
+        [Column] public bool? IsModel { get; set; }
+        [Column] public string Type { get; set; }
+    }
+
+    [Table(Name = "HJGL_FileControl_CompanyStandards")]
+    public partial class HJGL_FileControl_CompanyStandards
+    {
+        [Column(IsPrimaryKey = true)] public string CompanyStandardsId { get; set; }
+        [Column] public string CompanyStandardsCode { get; set; }
+        [Column] public string CompanyStandardsName { get; set; }
+        [Column] public string Summary { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string Remarks { get; set; }
+    }
+
+    [Table(Name = "HJGL_FileControl_DomesticLawsRegulations")]
+    public partial class HJGL_FileControl_DomesticLawsRegulations
+    {
+        [Column(IsPrimaryKey = true)] public string DomesticLawsRegulationsId { get; set; }
+        [Column] public string DomesticLawsRegulationsCode { get; set; }
+        [Column] public string DomesticLawsRegulationsName { get; set; }
+        [Column] public string Summary { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string Remarks { get; set; }
+    }
+
+    [Table(Name = "HJGL_FileControl_DomesticStandards")]
+    public partial class HJGL_FileControl_DomesticStandards
+    {
+        [Column(IsPrimaryKey = true)] public string DomesticStandardsId { get; set; }
+        [Column] public string DomesticStandardsCode { get; set; }
+        [Column] public string DomesticStandardsName { get; set; }
+        [Column] public string Summary { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string Remarks { get; set; }
+    }
+
+    [Table(Name = "HJGL_FileControl_ForeignStandards")]
+    public partial class HJGL_FileControl_ForeignStandards
+    {
+        [Column(IsPrimaryKey = true)] public string ForeignStandardsId { get; set; }
+        [Column] public string ForeignStandardsCode { get; set; }
+        [Column] public string ForeignStandardsName { get; set; }
+        [Column] public string Summary { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string Remarks { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_Standard")]
+    public partial class HJGL_BS_Standard
+    {
+        [Column(IsPrimaryKey = true)] public string StandardId { get; set; }
+        [Column] public string StandardCode { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_TestStandard")]
+    public partial class HJGL_BS_TestStandard
+    {
+        [Column(IsPrimaryKey = true)] public string TestStandardId { get; set; }
+        [Column] public string TestStandardCode { get; set; }
+        [Column] public string TestStandardName { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_WeldingProcedure_WeldingProcedure")]
+    public partial class HJGL_WeldingProcedure_WeldingProcedure
+    {
+        [Column(IsPrimaryKey = true)] public string WeldingProcedureId { get; set; }
+        [Column] public string WeldingProcedureCode { get; set; }
+        [Column] public DateTime? CompileDate { get; set; }
+        [Column] public string STE_ID1 { get; set; }
+        [Column] public string STE_ID2 { get; set; }
+        [Column] public string Specifications { get; set; }
+        [Column] public string WeldingModel { get; set; }
+        [Column] public string WeldingGrade { get; set; }
+        [Column] public string WeldingSpecifications { get; set; }
+        [Column] public string WeldingPosition { get; set; }
+        [Column] public string WeldingMethodId { get; set; }
+        [Column] public decimal? MinImpactDia { get; set; }
+        [Column] public decimal? MaxImpactDia { get; set; }
+        [Column] public decimal? MinImpactThickness { get; set; }
+        [Column] public decimal? MaxImpactThickness { get; set; }
+        [Column] public decimal? NoMinImpactThickness { get; set; }
+        [Column] public decimal? NoMaxImpactThickness { get; set; }
+        [Column] public bool? IsHotTreatment { get; set; }
+        [Column] public string StandardId { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public string JointType { get; set; }
+        [Column] public string Motorization { get; set; }
+        [Column] public string ProtectiveGas { get; set; }
+        [Column] public string Stretching { get; set; }
+        [Column] public string Bend { get; set; }
+        [Column] public string ToAttack { get; set; }
+        [Column] public string Others { get; set; }
+    }
+
+    [Table(Name = "AttachFile")]
+    public partial class AttachFile
+    {
+        [Column(IsPrimaryKey = true)] public string AttachFileId { get; set; }
+        [Column] public string ToKeyId { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string MenuId { get; set; }
+    }
+
+    [Table(Name = "Project_Welder")]
+    public partial class Project_Welder
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectId { get; set; }
+        [Column(IsPrimaryKey = true)] public string WED_ID { get; set; }
+        [Column] public bool? IsSelected { get; set; }
+        [Column] public bool? IsApprove { get; set; }
+    }
+
+    [Table(Name = "Weld_UsingPlan")]
+    public partial class Weld_UsingPlan
+    {
+        [Column(IsPrimaryKey = true)] public string UsingPlanId { get; set; }
+        [Column] public string UsingManOne { get; set; }
+        [Column] public string UsingManTwo { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_NDTType")]
+    public partial class HJGL_BS_NDTType
+    {
+        [Column(IsPrimaryKey = true)] public string NDT_ID { get; set; }
+        [Column] public string NDT_Code { get; set; }
+        [Column] public string NDT_Name { get; set; }
+        [Column] public string SysType { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_WeldReportMain")]
+    public partial class HJGL_BO_WeldReportMain
+    {
+        [Column(IsPrimaryKey = true)] public string DReportID { get; set; }
+        [Column] public DateTime JOT_WeldDate { get; set; }
+    }
+
+    [Table(Name = "HJGL_PW_IsoInfo")]
+    public partial class HJGL_PW_IsoInfo
+    {
+        [Column(IsPrimaryKey = true)] public string ISO_ID { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string BSU_ID { get; set; }
+        [Column] public string SER_ID { get; set; }
+        [Column] public string BAW_ID { get; set; }
+        [Column] public string ISO_IsoNo { get; set; }
+        [Column] public decimal? ISO_TotalDin { get; set; }
+        [Column] public string ISO_Paint { get; set; }
+        [Column] public string ISO_Insulator { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string ISO_Executive { get; set; }
+        [Column] public decimal? ISO_Dia { get; set; }
+        [Column] public string ISO_Sch { get; set; }
+        [Column] public string ISO_Modifier { get; set; }
+        [Column] public DateTime? ISO_ModifyDate { get; set; }
+        [Column] public string ISO_Creator { get; set; }
+        [Column] public DateTime? ISO_CreateDate { get; set; }
+        [Column] public decimal? ISO_DesignPress { get; set; }
+        [Column] public decimal? ISO_DesignTemperature { get; set; }
+        [Column] public decimal? ISO_TestPress { get; set; }
+        [Column] public decimal? ISO_TestTemperature { get; set; }
+        [Column] public string ISC_ID { get; set; }
+        [Column] public string ISO_Remark { get; set; }
+        [Column] public string MaterialStandardId { get; set; }
+        [Column] public string PressureTestPackageNo { get; set; }
+        [Column] public decimal? OperatingPressure { get; set; }
+        [Column] public decimal? OperatingTemperature { get; set; }
+        [Column] public string PipeLineClass { get; set; }
+        [Column] public decimal? PipeLineLength { get; set; }
+        [Column] public string LeakageTest { get; set; }
+        [Column] public string TestCategoryNum { get; set; }
+        [Column] public string IsHot { get; set; }
+        [Column] public string IsHotType { get; set; }
+        [Column] public string Joty_B_Rate { get; set; }
+        [Column] public string Joty_C_Rate { get; set; }
+        [Column] public string Joty_D_Rate { get; set; }
+        [Column] public string Joty_B_Level { get; set; }
+        [Column] public string Joty_C_Level { get; set; }
+        [Column] public string Joty_D_Level { get; set; }
+        [Column] public string Specification { get; set; }
+    }
+
+    [Table(Name = "HJGL_PW_JointInfo")]
+    public partial class HJGL_PW_JointInfo
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string JOT_JointNo { get; set; }
+        [Column] public string DReportID { get; set; }
+        [Column] public string ISO_ID { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string STE_ID2 { get; set; }
+        [Column] public string JOT_CellWelder { get; set; }
+        [Column] public string JOT_FloorWelder { get; set; }
+        [Column] public string WLO_Code { get; set; }
+        [Column] public decimal? JOT_DoneDin { get; set; }
+        [Column] public bool? IS_Compute { get; set; }
+        [Column] public string JOT_Component1 { get; set; }
+        [Column] public string JOT_Component2 { get; set; }
+        [Column] public string JOT_WeldMat { get; set; }
+        [Column] public string JOT_JointStatus { get; set; }
+        [Column] public decimal? JOT_Dia { get; set; }
+        [Column] public decimal? JOT_Size { get; set; }
+        [Column] public string JOT_Sch { get; set; }
+        [Column] public string JOT_FactSch { get; set; }
+        [Column] public string JOT_JointFlag { get; set; }
+        [Column] public string JOT_TrustFlag { get; set; }
+        [Column] public string JOT_JointDesc { get; set; }
+        [Column] public string JOT_WeldSilk { get; set; }
+        [Column] public string JOTY_ID { get; set; }
+        [Column] public string JOT_CheckFlag { get; set; }
+        [Column] public string JOT_RepairFlag { get; set; }
+        [Column] public string WME_ID { get; set; }
+        [Column] public string JST_ID { get; set; }
+        [Column] public string IS_Proess { get; set; }
+        [Column] public string ProessTypes { get; set; }
+        [Column] public decimal? JOT_PrepareTemp { get; set; }
+        [Column] public decimal? JOT_CellTemp { get; set; }
+        [Column] public decimal? JOT_LastTemp { get; set; }
+        [Column] public string JOT_JointAttribute { get; set; }
+        [Column] public string JOT_Remark { get; set; }
+        [Column] public string JOT_Location { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string NDTR_ID { get; set; }
+        [Column] public bool? IsSpecial { get; set; }
+        [Column] public string JOT_QualifiedLevel { get; set; }
+        [Column] public decimal? WeldL { get; set; }
+        [Column] public string JOT_Electricity { get; set; }
+        [Column] public string JOT_Voltage { get; set; }
+        [Column] public string PressureTestPackageNo { get; set; }
+        [Column] public string HotProessRemark { get; set; }
+        [Column] public string PointType { get; set; }
+        [Column] public string RT_TrustCode { get; set; }
+        [Column] public DateTime? RT_TrustDate { get; set; }
+        [Column] public string RT_States { get; set; }
+        [Column] public string PT_TrustCode { get; set; }
+        [Column] public DateTime? PT_TrustDate { get; set; }
+        [Column] public string PT_States { get; set; }
+        [Column] public string MT_TrustCode { get; set; }
+        [Column] public DateTime? MT_TrustDate { get; set; }
+        [Column] public string MT_States { get; set; }
+        [Column] public string UT_TrustCode { get; set; }
+        [Column] public DateTime? UT_TrustDate { get; set; }
+        [Column] public string UT_States { get; set; }
+        [Column] public string PAUT_TrustCode { get; set; }
+        [Column] public DateTime? PAUT_TrustDate { get; set; }
+        [Column] public string PAUT_States { get; set; }
+        [Column] public int? RT_FilmNum { get; set; }
+        [Column] public int? R_Material { get; set; }
+        [Column] public DateTime? RTFeedbackDate { get; set; }
+        [Column] public int? RT1_RepairFilmNum { get; set; }
+        [Column] public string RT1_RepairFilm { get; set; }
+        [Column] public int? RT2_RepairFilmNum { get; set; }
+        [Column] public string RT2_RepairFilm { get; set; }
+        [Column] public int? RT3_RepairFilmNum { get; set; }
+        [Column] public string RT3_RepairFilm { get; set; }
+        [Column] public bool? PTIsRepair1 { get; set; }
+        [Column] public bool? PTIsRepair2 { get; set; }
+        [Column] public bool? PTIsRepair3 { get; set; }
+        [Column] public bool? MTIsRepair1 { get; set; }
+        [Column] public bool? MTIsRepair2 { get; set; }
+        [Column] public bool? MTIsRepair3 { get; set; }
+        [Column] public bool? UTIsRepair1 { get; set; }
+        [Column] public bool? UTIsRepair2 { get; set; }
+        [Column] public bool? UTIsRepair3 { get; set; }
+        [Column] public bool? PAUTIsRepair1 { get; set; }
+        [Column] public bool? PAUTIsRepair2 { get; set; }
+        [Column] public bool? PAUTIsRepair3 { get; set; }
+        [Column] public DateTime? HotProessTrustDate { get; set; }
+        [Column] public bool? HotProessResultOK { get; set; }
+        [Column] public DateTime? HotResultDate { get; set; }
+        [Column] public DateTime? HardTrustDate { get; set; }
+        [Column] public bool? HardTestResultOK { get; set; }
+        [Column] public DateTime? HardResultDate { get; set; }
+    }
+
+    [Table(Name = "Sys_System")]
+    public partial class Sys_System
+    {
+        [Column(IsPrimaryKey = true)] public string SystemId { get; set; }
+        [Column] public string SystemName { get; set; }
+        [Column] public bool? IsMoreProject { get; set; }
+        [Column] public bool? IsEnable { get; set; }
+        [Column] public int? SorIndex { get; set; }
+    }
+
+    [Table(Name = "Sys_Menu")]
+    public partial class Sys_Menu
+    {
+        [Column(IsPrimaryKey = true)] public string MenuId { get; set; }
+        [Column] public string MenuModule { get; set; }
+        [Column] public int? SortIndex { get; set; }
+    }
+
+    [Table(Name = "ButtonToMenu")]
+    public partial class ButtonToMenu
+    {
+        [Column(IsPrimaryKey = true)] public string ButtonToMenuId { get; set; }
+        [Column] public string MenuId { get; set; }
+        [Column] public string ButtonName { get; set; }
+    }
+
+    [Table(Name = "Sys_ButtonPower")]
+    public partial class Sys_ButtonPower
+    {
+        [Column(IsPrimaryKey = true)] public string ButtonPowerID { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public string MenuId { get; set; }
+        [Column] public string ButtonToMenuId { get; set; }
+    }
+
+    [Table(Name = "Sys_RolePower")]
+    public partial class Sys_RolePower
+    {
+        [Column(IsPrimaryKey = true)] public string RolePowerId { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public string MenuId { get; set; }
+    }
+
+    [Table(Name = "Project_User")]
+    public partial class Project_User
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectUserId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UserId { get; set; }
+        [Column] public string RoleId { get; set; }
+    }
+
+    [Table(Name = "Project_RolePower")]
+    public partial class Project_RolePower
+    {
+        [Column(IsPrimaryKey = true)] public string RolePowerId { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MenuId { get; set; }
+    }
+
+    [Table(Name = "Project_RoleButtonPower")]
+    public partial class Project_RoleButtonPower
+    {
+        [Column(IsPrimaryKey = true)] public string ButtonPowerId { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MenuId { get; set; }
+        [Column] public string ButtonToMenuId { get; set; }
+    }
+
+    [Table(Name = "Project_UserPower")]
+    public partial class Project_UserPower
+    {
+        [Column(IsPrimaryKey = true)] public string UserPowerId { get; set; }
+        [Column] public string UserId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MenuId { get; set; }
+    }
+
+    [Table(Name = "Project_UserButtonPower")]
+    public partial class Project_UserButtonPower
+    {
+        [Column(IsPrimaryKey = true)] public string ButtonPowerId { get; set; }
+        [Column] public string UserId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MenuId { get; set; }
+        [Column] public string ButtonToMenuId { get; set; }
+    }
+
+    [Table(Name = "Base_Project")]
+    public partial class Base_Project
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectId { get; set; }
+        [Column] public string ProjectCode { get; set; }
+        [Column] public string ProjectName { get; set; }
+        [Column] public string ShortName { get; set; }
+        [Column] public DateTime? StartDate { get; set; }
+        [Column] public DateTime? EndDate { get; set; }
+        [Column] public string ProjectPrincipal { get; set; }
+        [Column] public string TechnicalPrincipal { get; set; }
+        [Column] public string SecurePrincipal { get; set; }
+        [Column] public string ProjectManager { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public bool? IsClosed { get; set; }
+        [Column] public string TestEngineeringCode { get; set; }
+        [Column] public string CreateManId { get; set; }
+        [Column] public string ProjectSoft { get; set; }
+        [Column] public string CheckUnitId { get; set; }
+        [Column] public string WatchUnit { get; set; }
+        [Column] public string TestStandardId { get; set; }
+        [Column] public string EquipmentName { get; set; }
+        [Column] public string TagNum { get; set; }
+        [Column] public string ProductNum { get; set; }
+        [Column] public string BodyMaterial { get; set; }
+    }
+
+    [Table(Name = "Common_ReportServer")]
+    public partial class Common_ReportServer
+    {
+        [Column(IsPrimaryKey = true)] public string ReportServerId { get; set; }
+        [Column] public string ProjectId { get; set; }
+    }
+
+    [Table(Name = "Project_Sys_Set")]
+    public partial class Project_Sys_Set
+    {
+        [Column(IsPrimaryKey = true)] public string SetId { get; set; }
+        [Column] public string ProjectId { get; set; }
+    }
+
+    [Table(Name = "Project_Unit")]
+    public partial class Project_Unit
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectUnitId { get; set; }
+        [Column] public string ProjectId { get; set; }
+    }
+
+    [Table(Name = "Base_Unit")]
+    public partial class Base_Unit
+    {
+        [Column(IsPrimaryKey = true)] public string UnitId { get; set; }
+        [Column] public string UnitName { get; set; }
+    }
+
+    [Table(Name = "Project_WorkArea")]
+    public partial class Project_WorkArea
+    {
+        [Column(IsPrimaryKey = true)] public string WorkAreaId { get; set; }
+        [Column] public string WorkAreaCode { get; set; }
+        [Column] public string UnitId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string Def { get; set; }
+        [Column] public string WorkAreaName { get; set; }
+        [Column] public string SupervisorUnitId { get; set; }
+    }
+
+    [Table(Name = "AudiFlow")]
+    public partial class AudiFlow
+    {
+        [Column(IsPrimaryKey = true)] public string AudiFlowId { get; set; }
+        [Column] public int? AudiFlowStep { get; set; }
+        [Column] public string AuditFlowName { get; set; }
+        [Column] public string FlowModule { get; set; }
+        [Column] public int? NextAuditFlow { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public bool? IsFlowEnd { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_Trust")]
+    public partial class HJGL_CH_Trust
+    {
+        [Column(IsPrimaryKey = true)] public string CH_TrustID { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string CH_NDTMethod { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_TrustItem")]
+    public partial class HJGL_CH_TrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string CH_TrustItemID { get; set; }
+        [Column] public string CH_TrustID { get; set; }
+        [Column] public DateTime? Record_PrintDate { get; set; }
     }
 }

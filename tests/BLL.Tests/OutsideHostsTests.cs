@@ -108,6 +108,21 @@ namespace BLL.Tests
             Assert.False(SendEmailService.SendEmail("qa@nowhere.invalid", "a@sggl.test", subject, "x", null, "pw"));
         }
 
+        [Fact]
+        public void DirectoryIsConnectedAndItsOUsFound()
+        {
+            // slapd of stubs/ldap (scripts/hosts.sh)
+            const string domain = "127.0.0.1:3389/dc=sggl,dc=test", admin = "cn=admin,dc=sggl,dc=test";
+            Assert.Null(ADomainService.IsConnected(domain, admin, CommonService.Base64Code("wrong")));
+            var entry = ADomainService.IsConnected(domain, admin, CommonService.Base64Code("secret"));
+            Assert.NotNull(entry);
+
+            var team = ADomainService.IsExistOU(entry, "sggl", "sggl/Company/Welding/Team1");
+            Assert.Equal("OU=Team1", team.Name);
+            Assert.EndsWith("OU=Team1,OU=Welding,OU=Company,dc=sggl,dc=test", team.Path);
+            Assert.Null(ADomainService.IsExistOU(ADomainService.IsConnected(domain, admin, CommonService.Base64Code("secret")), "sggl", "Company/Nowhere"));
+        }
+
         private static string Draw(string dir, string name, bool circle, int seed)
         {
             var random = new Random(seed);
