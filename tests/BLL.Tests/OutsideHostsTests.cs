@@ -16,6 +16,9 @@ namespace BLL.Tests
     /// <summary>H1-H7: Excel, mail, directory, face pictures, native calls, invoke by name, on the stand-ins that scripts/hosts.sh starts and builds.</summary>
     public class OutsideHostsTests
     {
+        // The failures are logged in Funs.RootPath: give them a folder that exists.
+        public OutsideHostsTests() { Funs.RootPath = NewDir(); }
+
         private static string NewDir()
         {
             string dir = Path.Combine(Path.GetTempPath(), "sggl-" + Guid.NewGuid().ToString("N"));
