@@ -6,6 +6,7 @@ CREATE TABLE sys_user (
     "usercode" varchar(4000),
     "password" varchar(4000),
     "ispost" boolean,
+    "roleid" varchar(4000),
     PRIMARY KEY ("userid")
 );
 CREATE TABLE hjgl_bs_welder (
@@ -316,6 +317,13 @@ CREATE TABLE hjgl_bs_ndttype (
 CREATE TABLE hjgl_bo_weldreportmain (
     "dreportid" varchar(4000) NOT NULL,
     "jot_welddate" timestamp NOT NULL,
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "bsu_id" varchar(4000),
+    "jot_dailyreportno" varchar(4000),
+    "cht_tabler" varchar(4000),
+    "cht_tabledate" timestamp,
+    "jot_remark" varchar(4000),
     PRIMARY KEY ("dreportid")
 );
 CREATE TABLE hjgl_pw_isoinfo (
@@ -453,6 +461,76 @@ CREATE TABLE hjgl_pw_jointinfo (
     "hardresultdate" timestamp,
     PRIMARY KEY ("jot_id")
 );
+CREATE TABLE sys_system (
+    "systemid" varchar(4000) NOT NULL,
+    "systemname" varchar(4000),
+    "ismoreproject" boolean,
+    "isenable" boolean,
+    "sorindex" integer,
+    PRIMARY KEY ("systemid")
+);
+CREATE TABLE sys_menu (
+    "menuid" varchar(4000) NOT NULL,
+    "menumodule" varchar(4000),
+    "sortindex" integer,
+    PRIMARY KEY ("menuid")
+);
+CREATE TABLE buttontomenu (
+    "buttontomenuid" varchar(4000) NOT NULL,
+    "menuid" varchar(4000),
+    "buttonname" varchar(4000),
+    PRIMARY KEY ("buttontomenuid")
+);
+CREATE TABLE sys_buttonpower (
+    "buttonpowerid" varchar(4000) NOT NULL,
+    "roleid" varchar(4000),
+    "menuid" varchar(4000),
+    "buttontomenuid" varchar(4000),
+    PRIMARY KEY ("buttonpowerid")
+);
+CREATE TABLE sys_rolepower (
+    "rolepowerid" varchar(4000) NOT NULL,
+    "roleid" varchar(4000),
+    "menuid" varchar(4000),
+    PRIMARY KEY ("rolepowerid")
+);
+CREATE TABLE project_user (
+    "projectuserid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "userid" varchar(4000),
+    "roleid" varchar(4000),
+    PRIMARY KEY ("projectuserid")
+);
+CREATE TABLE project_rolepower (
+    "rolepowerid" varchar(4000) NOT NULL,
+    "roleid" varchar(4000),
+    "projectid" varchar(4000),
+    "menuid" varchar(4000),
+    PRIMARY KEY ("rolepowerid")
+);
+CREATE TABLE project_rolebuttonpower (
+    "buttonpowerid" varchar(4000) NOT NULL,
+    "roleid" varchar(4000),
+    "projectid" varchar(4000),
+    "menuid" varchar(4000),
+    "buttontomenuid" varchar(4000),
+    PRIMARY KEY ("buttonpowerid")
+);
+CREATE TABLE project_userpower (
+    "userpowerid" varchar(4000) NOT NULL,
+    "userid" varchar(4000),
+    "projectid" varchar(4000),
+    "menuid" varchar(4000),
+    PRIMARY KEY ("userpowerid")
+);
+CREATE TABLE project_userbuttonpower (
+    "buttonpowerid" varchar(4000) NOT NULL,
+    "userid" varchar(4000),
+    "projectid" varchar(4000),
+    "menuid" varchar(4000),
+    "buttontomenuid" varchar(4000),
+    PRIMARY KEY ("buttonpowerid")
+);
 CREATE TABLE base_project (
     "projectid" varchar(4000) NOT NULL,
     "projectcode" varchar(4000),
@@ -461,31 +539,46 @@ CREATE TABLE base_project (
     "startdate" timestamp,
     "enddate" timestamp,
     "projectprincipal" varchar(4000),
-    "projectmanager" varchar(4000),
     "technicalprincipal" varchar(4000),
     "secureprincipal" varchar(4000),
+    "projectmanager" varchar(4000),
     "remark" varchar(4000),
-    "watchunit" varchar(4000),
-    "subunit" varchar(4000),
     "isclosed" boolean,
     "testengineeringcode" varchar(4000),
+    "createmanid" varchar(4000),
     "projectsoft" varchar(4000),
     "checkunitid" varchar(4000),
+    "watchunit" varchar(4000),
     "teststandardid" varchar(4000),
-    "createmanid" varchar(4000),
+    "equipmentname" varchar(4000),
+    "tagnum" varchar(4000),
+    "productnum" varchar(4000),
+    "bodymaterial" varchar(4000),
+    "subunit" varchar(4000),
     "powerisextracted" boolean,
     PRIMARY KEY ("projectid")
 );
-CREATE TABLE project_user (
-    "projectuserid" varchar(4000) NOT NULL,
+CREATE TABLE common_reportserver (
+    "reportserverid" varchar(4000) NOT NULL,
     "projectid" varchar(4000),
-    "userid" varchar(4000),
-    PRIMARY KEY ("projectuserid")
+    PRIMARY KEY ("reportserverid")
+);
+CREATE TABLE project_sys_set (
+    "setid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    PRIMARY KEY ("setid")
+);
+CREATE TABLE project_unit (
+    "projectunitid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "unitid" varchar(4000),
+    "unittype" varchar(4000),
+    PRIMARY KEY ("projectunitid")
 );
 CREATE TABLE base_unit (
     "unitid" varchar(4000) NOT NULL,
-    "unitcode" varchar(4000),
     "unitname" varchar(4000),
+    "unitcode" varchar(4000),
     "projectrange" varchar(4000),
     "corporate" varchar(4000),
     "address" varchar(4000),
@@ -496,12 +589,404 @@ CREATE TABLE base_unit (
     "ismain" boolean,
     PRIMARY KEY ("unitid")
 );
-CREATE TABLE project_unit (
-    "projectunitid" varchar(4000) NOT NULL,
+CREATE TABLE project_workarea (
+    "workareaid" varchar(4000) NOT NULL,
+    "workareacode" varchar(4000),
+    "unitid" varchar(4000),
+    "installationid" varchar(4000),
+    "projectid" varchar(4000),
+    "def" varchar(4000),
+    "workareaname" varchar(4000),
+    "supervisorunitid" varchar(4000),
+    PRIMARY KEY ("workareaid")
+);
+CREATE TABLE audiflow (
+    "audiflowid" varchar(4000) NOT NULL,
+    "audiflowstep" integer,
+    "auditflowname" varchar(4000),
+    "flowmodule" varchar(4000),
+    "nextauditflow" integer,
+    "roleid" varchar(4000),
+    "isflowend" boolean,
+    PRIMARY KEY ("audiflowid")
+);
+CREATE TABLE hjgl_ch_trust (
+    "ch_trustid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "ch_ndtmethod" varchar(4000),
+    "ch_printdate" timestamp,
+    PRIMARY KEY ("ch_trustid")
+);
+CREATE TABLE hjgl_ch_trustitem (
+    "ch_trustitemid" varchar(4000) NOT NULL,
+    "ch_trustid" varchar(4000),
+    "record_printdate" timestamp,
+    "batchdetailid" varchar(4000),
+    "shootman" varchar(4000),
+    "shootdate" timestamp,
+    "equipmentid" varchar(4000),
+    "states" varchar(4000),
+    "feedbackman" varchar(4000),
+    "feedbackdate" timestamp,
+    "reportnoticedate" timestamp,
+    "record_printer" varchar(4000),
+    "unablecheck" boolean,
+    "unablecheckreason" varchar(4000),
+    PRIMARY KEY ("ch_trustitemid")
+);
+CREATE TABLE hjgl_match_material (
+    "materialid" varchar(4000) NOT NULL,
+    "code" varchar(4000),
+    "name" varchar(4000),
+    "standard" varchar(4000),
+    "projectid" varchar(4000),
+    "unit" varchar(4000),
+    "steelname" varchar(4000),
+    PRIMARY KEY ("materialid")
+);
+CREATE TABLE hjgl_match_pipematerial (
+    "pipematerialid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "materialid" varchar(4000),
+    "iso_id" varchar(4000),
+    "needcount" numeric(18,4),
+    "usedcount" numeric(18,4),
+    PRIMARY KEY ("pipematerialid")
+);
+CREATE TABLE hjgl_match_storage (
+    "storageid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "materialid" varchar(4000),
+    "incount" numeric(18,4),
+    "outcount" numeric(18,4),
+    PRIMARY KEY ("storageid")
+);
+CREATE TABLE hjgl_match_instorage (
+    "instorageid" varchar(4000) NOT NULL,
+    "instoragecode" varchar(4000),
     "projectid" varchar(4000),
     "unitid" varchar(4000),
-    "unittype" varchar(4000),
-    PRIMARY KEY ("projectunitid")
+    "intime" timestamp,
+    "compileman" varchar(4000),
+    "state" varchar(4000),
+    PRIMARY KEY ("instorageid")
+);
+CREATE TABLE hjgl_match_instorageitem (
+    "instorageitemid" varchar(4000) NOT NULL,
+    "instorageid" varchar(4000),
+    "materialid" varchar(4000),
+    "incount" numeric(18,4),
+    PRIMARY KEY ("instorageitemid")
+);
+CREATE TABLE weld_stockin (
+    "stockinid" varchar(4000) NOT NULL,
+    "weldid" varchar(4000),
+    "amount" numeric(18,4),
+    "weight" numeric(18,4),
+    "recycleamount" numeric(18,4),
+    "recycleweight" numeric(18,4),
+    "materialman" varchar(4000),
+    "instockdate" timestamp,
+    "isreview" boolean,
+    "reviewman" varchar(4000),
+    "reviewdate" timestamp,
+    "reviewresult" varchar(4000),
+    "attachurl" varchar(4000),
+    "warrantybook" varchar(4000),
+    "heartno" varchar(4000),
+    "supplierid" varchar(4000),
+    "unitstoreid" varchar(4000),
+    "flag" varchar(4000),
+    "usingamount" numeric(18,4),
+    "number" varchar(4000),
+    "issure" boolean,
+    "sureman" varchar(4000),
+    PRIMARY KEY ("stockinid")
+);
+CREATE TABLE weld_usingmat (
+    "usingmatid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "useposition" varchar(4000),
+    "weldid" varchar(4000),
+    "usingplanid" varchar(4000),
+    "amount" numeric(18,4),
+    "twoamount" numeric(18,4),
+    "usingman" varchar(4000),
+    "usingdate" timestamp,
+    "storeman" varchar(4000),
+    "warrantybook" varchar(4000),
+    "number" varchar(4000),
+    "stockinid" varchar(4000),
+    "returnmattop" numeric(18,4),
+    "isclose" boolean,
+    "isontime" boolean,
+    "iswelderconfirm" boolean,
+    "isstoremanconfirm" boolean,
+    PRIMARY KEY ("usingmatid")
+);
+CREATE TABLE weldrecordin (
+    "weldrecordinid" varchar(4000) NOT NULL,
+    "welderid" varchar(4000),
+    "weldmothed" varchar(4000),
+    "qualifiedprojectcode" varchar(4000),
+    "weldingdate" timestamp,
+    "projectcode" varchar(4000),
+    "weldjoint" varchar(4000),
+    PRIMARY KEY ("weldrecordinid")
+);
+CREATE TABLE sp_welderokrate (
+    "rateid" varchar(4000) NOT NULL,
+    "unitid" varchar(4000),
+    "years" varchar(4000),
+    "months" varchar(4000),
+    "totalfilmnum" integer,
+    "onetoatalfilmnum" integer,
+    "onetoataljointnum" integer,
+    "onepassjointnum" integer,
+    "onepassfilmnum" integer,
+    "onerepairfilmnum" integer,
+    "tworepairfilmnum" integer,
+    "threerepairfilmnum" integer,
+    "crepairfilmnum" integer,
+    "norepairfilmnum" integer,
+    "kpassfilmnum" integer,
+    "rmaterialfilmnum" integer,
+    "okrate" numeric(18,4),
+    "okjointrate" numeric(18,4),
+    "remark" varchar(4000),
+    PRIMARY KEY ("rateid")
+);
+CREATE TABLE sp_welderokratestatistics (
+    "rateid" varchar(4000) NOT NULL,
+    "years" varchar(4000),
+    "months" varchar(4000),
+    "totalfilmnum" integer,
+    "onetoatalfilmnum" integer,
+    "onepassfilmnum" integer,
+    "onerepairfilmnum" integer,
+    "tworepairfilmnum" integer,
+    "threerepairfilmnum" integer,
+    "crepairfilmnum" integer,
+    "norepairfilmnum" integer,
+    "kpassfilmnum" integer,
+    "rmaterialfilmnum" integer,
+    "okrate" numeric(18,4),
+    "remark" varchar(4000),
+    PRIMARY KEY ("rateid")
+);
+CREATE TABLE hjgl_bo_preweldreportmain (
+    "jot_id" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    PRIMARY KEY ("jot_id")
+);
+CREATE TABLE hjgl_bs_jointtype (
+    "joty_id" varchar(4000) NOT NULL,
+    "joty_group" varchar(4000),
+    "joty_name" varchar(4000),
+    "projectsoft" varchar(4000),
+    PRIMARY KEY ("joty_id")
+);
+CREATE TABLE hjgl_bs_weldmethod (
+    "wme_id" varchar(4000) NOT NULL,
+    "wme_name" varchar(4000),
+    "wme_code" varchar(4000),
+    PRIMARY KEY ("wme_id")
+);
+CREATE TABLE project_installation (
+    "installationid" varchar(4000) NOT NULL,
+    "installationname" varchar(4000),
+    "projectid" varchar(4000),
+    PRIMARY KEY ("installationid")
+);
+CREATE TABLE hjgl_bo_batch (
+    "batchid" varchar(4000) NOT NULL,
+    "batchcode" varchar(4000),
+    "batchcondition" varchar(4000),
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "ndtr_id" varchar(4000),
+    "joty_id" varchar(4000),
+    "isc_id" varchar(4000),
+    "ste_id" varchar(4000),
+    "execstandardid" varchar(4000),
+    "isspecial" boolean,
+    "wed_id" varchar(4000),
+    "iso_id" varchar(4000),
+    "ser_id" varchar(4000),
+    "testpackage" varchar(4000),
+    "batchstartdate" timestamp,
+    "batchisclosed" boolean,
+    "batchclosedate" timestamp,
+    "askcompletedate" timestamp,
+    "submitaskdate" timestamp,
+    "isprint" boolean,
+    "isprintrttestingresult" boolean,
+    "reportfeedback" varchar(4000),
+    PRIMARY KEY ("batchid")
+);
+CREATE TABLE hjgl_tp_testpackage (
+    "ptp_id" varchar(4000) NOT NULL,
+    "ptp_testpackageno" varchar(4000),
+    "ptp_testpackagename" varchar(4000),
+    "ptp_testservice" varchar(4000),
+    "ptp_testambienttemp" varchar(4000),
+    "ptp_testmediumtemp" varchar(4000),
+    "ptp_operationmedium" varchar(4000),
+    "ptp_purgingmedium" varchar(4000),
+    "ptp_cleaningmedium" varchar(4000),
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "pressuretest" varchar(4000),
+    "isolationremoval" varchar(4000),
+    "openvalve" varchar(4000),
+    "waterspecification" varchar(4000),
+    "installationspecification" varchar(4000),
+    "workrecord" varchar(4000),
+    "ndtconform" varchar(4000),
+    "hotconform" varchar(4000),
+    "installationcorrectness" varchar(4000),
+    "isolationopening" varchar(4000),
+    "cover" varchar(4000),
+    "constructionplanask" varchar(4000),
+    "meetrequirements" varchar(4000),
+    "stainlesstestwater" varchar(4000),
+    "componentreinspection" varchar(4000),
+    "markclearly" varchar(4000),
+    PRIMARY KEY ("ptp_id")
+);
+CREATE TABLE hjgl_ch_hotproesstrust (
+    "hotproesstrustid" varchar(4000) NOT NULL,
+    "projectid" varchar(4000),
+    "hotproesstrustcode" varchar(4000),
+    "projectname" varchar(4000),
+    "constructionno" varchar(4000),
+    "trustunitid" varchar(4000),
+    "trstmanid" varchar(4000),
+    "createdate" timestamp,
+    "trusttype" varchar(4000),
+    "isprint" boolean,
+    PRIMARY KEY ("hotproesstrustid")
+);
+CREATE TABLE hjgl_ch_hotproesstrustitem (
+    "hotproesstrustitemid" varchar(4000) NOT NULL,
+    "hotproesstrustid" varchar(4000),
+    "jot_id" varchar(4000),
+    "proesstypes" varchar(4000),
+    "trustdate" timestamp,
+    "iscomplete" boolean,
+    "remark" varchar(4000),
+    "trustitemid" varchar(4000),
+    "hardtestresultid" varchar(4000),
+    "hardrepairmark" varchar(4000),
+    PRIMARY KEY ("hotproesstrustitemid")
+);
+CREATE TABLE hjgl_ch_hotproessresult (
+    "hotproessresultid" varchar(4000) NOT NULL,
+    "hotproesstrustid" varchar(4000),
+    "proesstypes" varchar(4000),
+    "jot_id" varchar(4000),
+    "hotproesscurveno" varchar(4000),
+    "isok" boolean,
+    "resultdate" timestamp,
+    "isneedhardtest" boolean,
+    "remark" varchar(4000),
+    PRIMARY KEY ("hotproessresultid")
+);
+CREATE TABLE hjgl_hotproess (
+    "hotproessid" varchar(4000) NOT NULL,
+    "hotproessno" varchar(4000),
+    "proessdate" timestamp,
+    "projectid" varchar(4000),
+    "installationid" varchar(4000),
+    "unitid" varchar(4000),
+    "tabler" varchar(4000),
+    "remark" varchar(4000),
+    "proessmethod" varchar(4000),
+    "proessequipment" varchar(4000),
+    "ndtmethod" varchar(4000),
+    "ndtrate" varchar(4000),
+    "standards" varchar(4000),
+    "inspectionnum" varchar(4000),
+    "checknum" varchar(4000),
+    "testweldnum" varchar(4000),
+    "sendee" varchar(4000),
+    "checkunitid" varchar(4000),
+    "hotproesstrustid" varchar(4000),
+    PRIMARY KEY ("hotproessid")
+);
+CREATE TABLE hjgl_hotproessitem (
+    "hotproessitemid" varchar(4000) NOT NULL,
+    "hotproessid" varchar(4000),
+    "jot_id" varchar(4000),
+    "pointcount" varchar(4000),
+    "requiredt" varchar(4000),
+    "actualt" varchar(4000),
+    "proesstypes" varchar(4000),
+    "requesttime" varchar(4000),
+    "actualtime" varchar(4000),
+    "recordchartno" varchar(4000),
+    "hardnessreportno" varchar(4000),
+    "hotproesstrustid" varchar(4000),
+    "hotproessdate" timestamp,
+    "sortindex" integer,
+    "remark" varchar(4000),
+    PRIMARY KEY ("hotproessitemid")
+);
+CREATE TABLE hjgl_ch_hardtestreport (
+    "hardtestreportid" varchar(4000) NOT NULL,
+    "hardtestreportcode" varchar(4000),
+    "projectid" varchar(4000),
+    "iso_id" varchar(4000),
+    "trustunitid" varchar(4000),
+    "testdate" timestamp,
+    "instrumenttype" varchar(4000),
+    "equipmentid" varchar(4000),
+    "teststandard" varchar(4000),
+    "auditman" varchar(4000),
+    "testman" varchar(4000),
+    "hothardcode" varchar(4000),
+    "contractunit" varchar(4000),
+    "hotproessstate" varchar(4000),
+    "surfaceappearance" varchar(4000),
+    "testmethod" varchar(4000),
+    "materialstandard" varchar(4000),
+    "testrate" varchar(4000),
+    "testcount" varchar(4000),
+    "ste_id" varchar(4000),
+    "filetype" varchar(4000),
+    "isprinttrust" boolean,
+    "isprintreport" boolean,
+    "printtrustdate" timestamp,
+    "printreportdate" timestamp,
+    "trustname" varchar(4000),
+    "reportname" varchar(4000),
+    "execstandard" varchar(4000),
+    PRIMARY KEY ("hardtestreportid")
+);
+CREATE TABLE hjgl_ch_hardtestreportitem (
+    "hardtestreportitemid" varchar(4000) NOT NULL,
+    "hardtestreportid" varchar(4000),
+    "jot_id" varchar(4000),
+    "testpart" varchar(4000),
+    "hardnessvalue" varchar(4000),
+    "remark" varchar(4000),
+    "sortindex" integer,
+    "hotproesstrustid" varchar(4000),
+    "flag" varchar(4000),
+    "newflag" varchar(4000),
+    "isshow" boolean,
+    "checkdate" timestamp,
+    PRIMARY KEY ("hardtestreportitemid")
+);
+CREATE TABLE hjgl_ch_hardtestresult (
+    "hardtestresultid" varchar(4000) NOT NULL,
+    "hardtestreportid" varchar(4000),
+    "jot_id" varchar(4000),
+    "isok" boolean,
+    "resultdate" timestamp,
+    "cannotcheck" boolean,
+    "remark" varchar(4000),
+    PRIMARY KEY ("hardtestresultid")
 );
 CREATE TABLE base_teamgroup (
     "teamgroupid" varchar(4000) NOT NULL,
@@ -521,21 +1006,6 @@ CREATE TABLE hjgl_bs_welderqualifiedproject (
     "issteelstru" boolean,
     PRIMARY KEY ("welderqualifiedprojectid")
 );
-CREATE TABLE hjgl_ch_hotproesstrust (
-    "hotproesstrustid" varchar(4000) NOT NULL,
-    "isprint" boolean,
-    PRIMARY KEY ("hotproesstrustid")
-);
-CREATE TABLE hjgl_ch_hardtestreport (
-    "hardtestreportid" varchar(4000) NOT NULL,
-    "printreportdate" timestamp,
-    PRIMARY KEY ("hardtestreportid")
-);
-CREATE TABLE hjgl_ch_trust (
-    "ch_trustid" varchar(4000) NOT NULL,
-    "ch_printdate" timestamp,
-    PRIMARY KEY ("ch_trustid")
-);
 CREATE TABLE weld_weldtype (
     "weldtypeid" varchar(4000) NOT NULL,
     "weldunit" varchar(4000),
@@ -554,45 +1024,16 @@ CREATE TABLE weld_weldinfo (
     "modifyman" varchar(4000),
     PRIMARY KEY ("weldid")
 );
-CREATE TABLE weld_usingmat (
-    "usingmatid" varchar(4000) NOT NULL,
-    "projectid" varchar(4000),
-    "usingplanid" varchar(4000),
-    PRIMARY KEY ("usingmatid")
-);
 CREATE TABLE hjgl_bs_control (
     "controlid" varchar(4000) NOT NULL,
     "dia" numeric(18,4),
     "size" numeric(18,4),
     PRIMARY KEY ("controlid")
 );
-CREATE TABLE project_installation (
-    "installationid" varchar(4000) NOT NULL,
-    "projectid" varchar(4000),
-    "installationname" varchar(4000),
-    PRIMARY KEY ("installationid")
-);
-CREATE TABLE hjgl_bs_jointtype (
-    "joty_id" varchar(4000) NOT NULL,
-    "joty_name" varchar(4000),
-    "joty_group" varchar(4000),
-    "projectsoft" varchar(4000),
-    PRIMARY KEY ("joty_id")
-);
 CREATE TABLE hjgl_bs_slopetype (
     "jst_id" varchar(4000) NOT NULL,
     "jst_code" varchar(4000),
     PRIMARY KEY ("jst_id")
-);
-CREATE TABLE hjgl_bs_weldmethod (
-    "wme_id" varchar(4000) NOT NULL,
-    "wme_code" varchar(4000),
-    PRIMARY KEY ("wme_id")
-);
-CREATE TABLE hjgl_bo_batch (
-    "batchid" varchar(4000) NOT NULL,
-    "batchisclosed" boolean,
-    PRIMARY KEY ("batchid")
 );
 CREATE TABLE hjgl_bo_batchdetail (
     "batchdetailid" varchar(4000) NOT NULL,
@@ -600,11 +1041,31 @@ CREATE TABLE hjgl_bo_batchdetail (
     "jot_id" varchar(4000),
     PRIMARY KEY ("batchdetailid")
 );
-CREATE TABLE hjgl_ch_hotproesstrustitem (
-    "hotproesstrustitemid" varchar(4000) NOT NULL,
-    "hotproesstrustid" varchar(4000),
-    "jot_id" varchar(4000),
-    PRIMARY KEY ("hotproesstrustitemid")
-);
+CREATE VIEW hjgl_view_matchpipematerial AS
+SELECT p.pipematerialid, p.projectid, p.materialid, i.iso_isono, p.needcount, p.usedcount,
+       p.needcount - p.usedcount AS nowneedcount
+FROM hjgl_match_pipematerial p LEFT JOIN hjgl_pw_isoinfo i ON i.iso_id = p.iso_id;
+CREATE VIEW hjgl_view_ch_hotproesstrustitem AS
+SELECT i.hotproesstrustitemid, i.hotproesstrustid, t.projectid, i.jot_id, iso.iso_isono,
+       j.jot_jointno || COALESCE(i.hardrepairmark, '') AS jot_jointno, j.jot_jointdesc, s.ste_code,
+       i.trustdate, i.hardtestresultid, i.hardrepairmark
+FROM hjgl_ch_hotproesstrustitem i
+JOIN hjgl_ch_hotproesstrust t ON t.hotproesstrustid = i.hotproesstrustid
+LEFT JOIN hjgl_pw_jointinfo j ON j.jot_id = i.jot_id
+LEFT JOIN hjgl_pw_isoinfo iso ON iso.iso_id = j.iso_id
+LEFT JOIN hjgl_bs_steel s ON s.ste_id = j.ste_id;
+CREATE VIEW pv_ch_hotproesstrustitem AS
+SELECT i.hotproesstrustitemid, i.proesstypes FROM hjgl_ch_hotproesstrustitem i;
+CREATE VIEW hjgl_view_jointinfo AS
+SELECT j.jot_id, j.jot_jointdesc, s.ste_name AS ste_name1
+FROM hjgl_pw_jointinfo j LEFT JOIN hjgl_bs_steel s ON s.ste_id = j.ste_id;
+CREATE VIEW hjgl_view_jointinfoandisoinfo AS
+SELECT j.jot_id, i.iso_isono, j.jot_jointno
+FROM hjgl_pw_jointinfo j JOIN hjgl_pw_isoinfo i ON i.iso_id = j.iso_id;
+CREATE VIEW view_hotproessitem AS
+SELECT h.hotproessitemid, h.hotproessid, h.jot_id FROM hjgl_hotproessitem h;
+CREATE VIEW hjgl_view_ch_hardtestreportitem AS
+SELECT i.hardtestreportitemid, i.hardtestreportid, r.projectid, i.jot_id
+FROM hjgl_ch_hardtestreportitem i JOIN hjgl_ch_hardtestreport r ON r.hardtestreportid = i.hardtestreportid;
 CREATE VIEW view_useposition AS
 SELECT DISTINCT projectid, useposition FROM weld_usingplan WHERE useposition IS NOT NULL;

@@ -33,27 +33,64 @@ namespace Model
         public Table<HJGL_BO_WeldReportMain> HJGL_BO_WeldReportMain { get { return GetTable<HJGL_BO_WeldReportMain>(); } }
         public Table<HJGL_PW_IsoInfo> HJGL_PW_IsoInfo { get { return GetTable<HJGL_PW_IsoInfo>(); } }
         public Table<HJGL_PW_JointInfo> HJGL_PW_JointInfo { get { return GetTable<HJGL_PW_JointInfo>(); } }
-        public Table<Base_Project> Base_Project { get { return GetTable<Base_Project>(); } }
+        public Table<Sys_System> Sys_System { get { return GetTable<Sys_System>(); } }
+        public Table<Sys_Menu> Sys_Menu { get { return GetTable<Sys_Menu>(); } }
+        public Table<ButtonToMenu> ButtonToMenu { get { return GetTable<ButtonToMenu>(); } }
+        public Table<Sys_ButtonPower> Sys_ButtonPower { get { return GetTable<Sys_ButtonPower>(); } }
+        public Table<Sys_RolePower> Sys_RolePower { get { return GetTable<Sys_RolePower>(); } }
         public Table<Project_User> Project_User { get { return GetTable<Project_User>(); } }
-        public Table<Base_Unit> Base_Unit { get { return GetTable<Base_Unit>(); } }
+        public Table<Project_RolePower> Project_RolePower { get { return GetTable<Project_RolePower>(); } }
+        public Table<Project_RoleButtonPower> Project_RoleButtonPower { get { return GetTable<Project_RoleButtonPower>(); } }
+        public Table<Project_UserPower> Project_UserPower { get { return GetTable<Project_UserPower>(); } }
+        public Table<Project_UserButtonPower> Project_UserButtonPower { get { return GetTable<Project_UserButtonPower>(); } }
+        public Table<Base_Project> Base_Project { get { return GetTable<Base_Project>(); } }
+        public Table<Common_ReportServer> Common_ReportServer { get { return GetTable<Common_ReportServer>(); } }
+        public Table<Project_Sys_Set> Project_Sys_Set { get { return GetTable<Project_Sys_Set>(); } }
         public Table<Project_Unit> Project_Unit { get { return GetTable<Project_Unit>(); } }
+        public Table<Base_Unit> Base_Unit { get { return GetTable<Base_Unit>(); } }
+        public Table<Project_WorkArea> Project_WorkArea { get { return GetTable<Project_WorkArea>(); } }
+        public Table<AudiFlow> AudiFlow { get { return GetTable<AudiFlow>(); } }
+        public Table<HJGL_CH_Trust> HJGL_CH_Trust { get { return GetTable<HJGL_CH_Trust>(); } }
+        public Table<HJGL_CH_TrustItem> HJGL_CH_TrustItem { get { return GetTable<HJGL_CH_TrustItem>(); } }
+        public Table<HJGL_Match_Material> HJGL_Match_Material { get { return GetTable<HJGL_Match_Material>(); } }
+        public Table<HJGL_Match_PipeMaterial> HJGL_Match_PipeMaterial { get { return GetTable<HJGL_Match_PipeMaterial>(); } }
+        public Table<HJGL_View_MatchPipeMaterial> HJGL_View_MatchPipeMaterial { get { return GetTable<HJGL_View_MatchPipeMaterial>(); } }
+        public Table<HJGL_Match_Storage> HJGL_Match_Storage { get { return GetTable<HJGL_Match_Storage>(); } }
+        public Table<HJGL_Match_InStorage> HJGL_Match_InStorage { get { return GetTable<HJGL_Match_InStorage>(); } }
+        public Table<HJGL_Match_InStorageItem> HJGL_Match_InStorageItem { get { return GetTable<HJGL_Match_InStorageItem>(); } }
+        public Table<Weld_StockIn> Weld_StockIn { get { return GetTable<Weld_StockIn>(); } }
+        public Table<Weld_UsingMat> Weld_UsingMat { get { return GetTable<Weld_UsingMat>(); } }
+        public Table<WeldRecordIn> WeldRecordIn { get { return GetTable<WeldRecordIn>(); } }
+        public Table<Sp_WelderOKRate> Sp_WelderOKRate { get { return GetTable<Sp_WelderOKRate>(); } }
+        public Table<Sp_WelderOKRateStatistics> Sp_WelderOKRateStatistics { get { return GetTable<Sp_WelderOKRateStatistics>(); } }
+        public Table<HJGL_BO_PreWeldReportMain> HJGL_BO_PreWeldReportMain { get { return GetTable<HJGL_BO_PreWeldReportMain>(); } }
+        public Table<HJGL_BS_JointType> HJGL_BS_JointType { get { return GetTable<HJGL_BS_JointType>(); } }
+        public Table<HJGL_BS_WeldMethod> HJGL_BS_WeldMethod { get { return GetTable<HJGL_BS_WeldMethod>(); } }
+        public Table<Project_Installation> Project_Installation { get { return GetTable<Project_Installation>(); } }
+        public Table<HJGL_BO_Batch> HJGL_BO_Batch { get { return GetTable<HJGL_BO_Batch>(); } }
+        public Table<HJGL_TP_TestPackage> HJGL_TP_TestPackage { get { return GetTable<HJGL_TP_TestPackage>(); } }
+        public Table<HJGL_CH_HotProessTrust> HJGL_CH_HotProessTrust { get { return GetTable<HJGL_CH_HotProessTrust>(); } }
+        public Table<HJGL_CH_HotProessTrustItem> HJGL_CH_HotProessTrustItem { get { return GetTable<HJGL_CH_HotProessTrustItem>(); } }
+        public Table<HJGL_View_CH_HotProessTrustItem> HJGL_View_CH_HotProessTrustItem { get { return GetTable<HJGL_View_CH_HotProessTrustItem>(); } }
+        public Table<PV_CH_HotProessTrustItem> PV_CH_HotProessTrustItem { get { return GetTable<PV_CH_HotProessTrustItem>(); } }
+        public Table<HJGL_View_JointInfo> HJGL_View_JointInfo { get { return GetTable<HJGL_View_JointInfo>(); } }
+        public Table<HJGL_View_JointInfoAndIsoInfo> HJGL_View_JointInfoAndIsoInfo { get { return GetTable<HJGL_View_JointInfoAndIsoInfo>(); } }
+        public Table<HJGL_CH_HotProessResult> HJGL_CH_HotProessResult { get { return GetTable<HJGL_CH_HotProessResult>(); } }
+        public Table<HJGL_HotProess> HJGL_HotProess { get { return GetTable<HJGL_HotProess>(); } }
+        public Table<HJGL_HotProessItem> HJGL_HotProessItem { get { return GetTable<HJGL_HotProessItem>(); } }
+        public Table<View_HotProessItem> View_HotProessItem { get { return GetTable<View_HotProessItem>(); } }
+        public Table<HJGL_CH_HardTestReport> HJGL_CH_HardTestReport { get { return GetTable<HJGL_CH_HardTestReport>(); } }
+        public Table<HJGL_CH_HardTestReportItem> HJGL_CH_HardTestReportItem { get { return GetTable<HJGL_CH_HardTestReportItem>(); } }
+        public Table<HJGL_View_CH_HardTestReportItem> HJGL_View_CH_HardTestReportItem { get { return GetTable<HJGL_View_CH_HardTestReportItem>(); } }
+        public Table<HJGL_CH_HardTestResult> HJGL_CH_HardTestResult { get { return GetTable<HJGL_CH_HardTestResult>(); } }
         public Table<Base_TeamGroup> Base_TeamGroup { get { return GetTable<Base_TeamGroup>(); } }
         public Table<HJGL_BS_WelderQualifiedProject> HJGL_BS_WelderQualifiedProject { get { return GetTable<HJGL_BS_WelderQualifiedProject>(); } }
-        public Table<HJGL_CH_HotProessTrust> HJGL_CH_HotProessTrust { get { return GetTable<HJGL_CH_HotProessTrust>(); } }
-        public Table<HJGL_CH_HardTestReport> HJGL_CH_HardTestReport { get { return GetTable<HJGL_CH_HardTestReport>(); } }
-        public Table<HJGL_CH_Trust> HJGL_CH_Trust { get { return GetTable<HJGL_CH_Trust>(); } }
         public Table<Weld_WeldType> Weld_WeldType { get { return GetTable<Weld_WeldType>(); } }
         public Table<Weld_WeldInfo> Weld_WeldInfo { get { return GetTable<Weld_WeldInfo>(); } }
-        public Table<Weld_UsingMat> Weld_UsingMat { get { return GetTable<Weld_UsingMat>(); } }
         public Table<View_UsePosition> View_UsePosition { get { return GetTable<View_UsePosition>(); } }
         public Table<HJGL_BS_Control> HJGL_BS_Control { get { return GetTable<HJGL_BS_Control>(); } }
-        public Table<Project_Installation> Project_Installation { get { return GetTable<Project_Installation>(); } }
-        public Table<HJGL_BS_JointType> HJGL_BS_JointType { get { return GetTable<HJGL_BS_JointType>(); } }
         public Table<HJGL_BS_SlopeType> HJGL_BS_SlopeType { get { return GetTable<HJGL_BS_SlopeType>(); } }
-        public Table<HJGL_BS_WeldMethod> HJGL_BS_WeldMethod { get { return GetTable<HJGL_BS_WeldMethod>(); } }
-        public Table<HJGL_BO_Batch> HJGL_BO_Batch { get { return GetTable<HJGL_BO_Batch>(); } }
         public Table<HJGL_BO_BatchDetail> HJGL_BO_BatchDetail { get { return GetTable<HJGL_BO_BatchDetail>(); } }
-        public Table<HJGL_CH_HotProessTrustItem> HJGL_CH_HotProessTrustItem { get { return GetTable<HJGL_CH_HotProessTrustItem>(); } }
     }
 
     [Table(Name = "Sys_User")]
@@ -65,6 +102,7 @@ namespace Model
         [Column] public string UserCode { get; set; }
         [Column] public string Password { get; set; }
         [Column] public bool? IsPost { get; set; }
+        [Column] public string RoleId { get; set; }
     }
 
     [Table(Name = "HJGL_BS_Welder")]
@@ -421,6 +459,13 @@ namespace Model
     {
         [Column(IsPrimaryKey = true)] public string DReportID { get; set; }
         [Column] public DateTime JOT_WeldDate { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string BSU_ID { get; set; }
+        [Column] public string JOT_DailyReportNo { get; set; }
+        [Column] public string CHT_Tabler { get; set; }
+        [Column] public DateTime? CHT_TableDate { get; set; }
+        [Column] public string JOT_Remark { get; set; }
     }
 
     [Table(Name = "HJGL_PW_IsoInfo")]
@@ -562,6 +607,96 @@ namespace Model
         [Column] public DateTime? HardResultDate { get; set; }
     }
 
+    [Table(Name = "Sys_System")]
+    public partial class Sys_System
+    {
+        [Column(IsPrimaryKey = true)] public string SystemId { get; set; }
+        [Column] public string SystemName { get; set; }
+        [Column] public bool? IsMoreProject { get; set; }
+        [Column] public bool? IsEnable { get; set; }
+        [Column] public int? SorIndex { get; set; }
+    }
+
+    [Table(Name = "Sys_Menu")]
+    public partial class Sys_Menu
+    {
+        [Column(IsPrimaryKey = true)] public string MenuId { get; set; }
+        [Column] public string MenuModule { get; set; }
+        [Column] public int? SortIndex { get; set; }
+    }
+
+    [Table(Name = "ButtonToMenu")]
+    public partial class ButtonToMenu
+    {
+        [Column(IsPrimaryKey = true)] public string ButtonToMenuId { get; set; }
+        [Column] public string MenuId { get; set; }
+        [Column] public string ButtonName { get; set; }
+    }
+
+    [Table(Name = "Sys_ButtonPower")]
+    public partial class Sys_ButtonPower
+    {
+        [Column(IsPrimaryKey = true)] public string ButtonPowerID { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public string MenuId { get; set; }
+        [Column] public string ButtonToMenuId { get; set; }
+    }
+
+    [Table(Name = "Sys_RolePower")]
+    public partial class Sys_RolePower
+    {
+        [Column(IsPrimaryKey = true)] public string RolePowerId { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public string MenuId { get; set; }
+    }
+
+    [Table(Name = "Project_User")]
+    public partial class Project_User
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectUserId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UserId { get; set; }
+        [Column] public string RoleId { get; set; }
+    }
+
+    [Table(Name = "Project_RolePower")]
+    public partial class Project_RolePower
+    {
+        [Column(IsPrimaryKey = true)] public string RolePowerId { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MenuId { get; set; }
+    }
+
+    [Table(Name = "Project_RoleButtonPower")]
+    public partial class Project_RoleButtonPower
+    {
+        [Column(IsPrimaryKey = true)] public string ButtonPowerId { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MenuId { get; set; }
+        [Column] public string ButtonToMenuId { get; set; }
+    }
+
+    [Table(Name = "Project_UserPower")]
+    public partial class Project_UserPower
+    {
+        [Column(IsPrimaryKey = true)] public string UserPowerId { get; set; }
+        [Column] public string UserId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MenuId { get; set; }
+    }
+
+    [Table(Name = "Project_UserButtonPower")]
+    public partial class Project_UserButtonPower
+    {
+        [Column(IsPrimaryKey = true)] public string ButtonPowerId { get; set; }
+        [Column] public string UserId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MenuId { get; set; }
+        [Column] public string ButtonToMenuId { get; set; }
+    }
+
     [Table(Name = "Base_Project")]
     public partial class Base_Project
     {
@@ -572,35 +707,54 @@ namespace Model
         [Column] public DateTime? StartDate { get; set; }
         [Column] public DateTime? EndDate { get; set; }
         [Column] public string ProjectPrincipal { get; set; }
-        [Column] public string ProjectManager { get; set; }
         [Column] public string TechnicalPrincipal { get; set; }
         [Column] public string SecurePrincipal { get; set; }
+        [Column] public string ProjectManager { get; set; }
         [Column] public string Remark { get; set; }
-        [Column] public string WatchUnit { get; set; }
-        [Column] public string SubUnit { get; set; }
         [Column] public bool? IsClosed { get; set; }
         [Column] public string TestEngineeringCode { get; set; }
+        [Column] public string CreateManId { get; set; }
         [Column] public string ProjectSoft { get; set; }
         [Column] public string CheckUnitId { get; set; }
+        [Column] public string WatchUnit { get; set; }
         [Column] public string TestStandardId { get; set; }
-        [Column] public string CreateManId { get; set; }
+        [Column] public string EquipmentName { get; set; }
+        [Column] public string TagNum { get; set; }
+        [Column] public string ProductNum { get; set; }
+        [Column] public string BodyMaterial { get; set; }
+        [Column] public string SubUnit { get; set; }
         [Column] public bool? PowerIsExtracted { get; set; }
     }
 
-    [Table(Name = "Project_User")]
-    public partial class Project_User
+    [Table(Name = "Common_ReportServer")]
+    public partial class Common_ReportServer
     {
-        [Column(IsPrimaryKey = true)] public string ProjectUserId { get; set; }
+        [Column(IsPrimaryKey = true)] public string ReportServerId { get; set; }
         [Column] public string ProjectId { get; set; }
-        [Column] public string UserId { get; set; }
+    }
+
+    [Table(Name = "Project_Sys_Set")]
+    public partial class Project_Sys_Set
+    {
+        [Column(IsPrimaryKey = true)] public string SetId { get; set; }
+        [Column] public string ProjectId { get; set; }
+    }
+
+    [Table(Name = "Project_Unit")]
+    public partial class Project_Unit
+    {
+        [Column(IsPrimaryKey = true)] public string ProjectUnitId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UnitId { get; set; }
+        [Column] public string UnitType { get; set; }
     }
 
     [Table(Name = "Base_Unit")]
     public partial class Base_Unit
     {
         [Column(IsPrimaryKey = true)] public string UnitId { get; set; }
-        [Column] public string UnitCode { get; set; }
         [Column] public string UnitName { get; set; }
+        [Column] public string UnitCode { get; set; }
         [Column] public string ProjectRange { get; set; }
         [Column] public string Corporate { get; set; }
         [Column] public string Address { get; set; }
@@ -611,13 +765,527 @@ namespace Model
         [Column] public bool? IsMain { get; set; }
     }
 
-    [Table(Name = "Project_Unit")]
-    public partial class Project_Unit
+    [Table(Name = "Project_WorkArea")]
+    public partial class Project_WorkArea
     {
-        [Column(IsPrimaryKey = true)] public string ProjectUnitId { get; set; }
+        [Column(IsPrimaryKey = true)] public string WorkAreaId { get; set; }
+        [Column] public string WorkAreaCode { get; set; }
+        [Column] public string UnitId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string Def { get; set; }
+        [Column] public string WorkAreaName { get; set; }
+        [Column] public string SupervisorUnitId { get; set; }
+    }
+
+    [Table(Name = "AudiFlow")]
+    public partial class AudiFlow
+    {
+        [Column(IsPrimaryKey = true)] public string AudiFlowId { get; set; }
+        [Column] public int? AudiFlowStep { get; set; }
+        [Column] public string AuditFlowName { get; set; }
+        [Column] public string FlowModule { get; set; }
+        [Column] public int? NextAuditFlow { get; set; }
+        [Column] public string RoleId { get; set; }
+        [Column] public bool? IsFlowEnd { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_Trust")]
+    public partial class HJGL_CH_Trust
+    {
+        [Column(IsPrimaryKey = true)] public string CH_TrustID { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string CH_NDTMethod { get; set; }
+        [Column] public DateTime? CH_PrintDate { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_TrustItem")]
+    public partial class HJGL_CH_TrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string CH_TrustItemID { get; set; }
+        [Column] public string CH_TrustID { get; set; }
+        [Column] public DateTime? Record_PrintDate { get; set; }
+        [Column] public string BatchDetailId { get; set; }
+        [Column] public string ShootMan { get; set; }
+        [Column] public DateTime? ShootDate { get; set; }
+        [Column] public string EquipmentId { get; set; }
+        [Column] public string States { get; set; }
+        [Column] public string FeedbackMan { get; set; }
+        [Column] public DateTime? FeedbackDate { get; set; }
+        [Column] public DateTime? ReportNoticeDate { get; set; }
+        [Column] public string Record_Printer { get; set; }
+        [Column] public bool? UnableCheck { get; set; }
+        [Column] public string UnableCheckReason { get; set; }
+    }
+
+    [Table(Name = "HJGL_Match_Material")]
+    public partial class HJGL_Match_Material
+    {
+        [Column(IsPrimaryKey = true)] public string MaterialId { get; set; }
+        [Column] public string Code { get; set; }
+        [Column] public string Name { get; set; }
+        [Column] public string Standard { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UNIT { get; set; }
+        [Column] public string SteelName { get; set; }
+    }
+
+    [Table(Name = "HJGL_Match_PipeMaterial")]
+    public partial class HJGL_Match_PipeMaterial
+    {
+        [Column(IsPrimaryKey = true)] public string PipeMaterialId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MaterialId { get; set; }
+        [Column] public string ISO_ID { get; set; }
+        [Column] public decimal? NeedCount { get; set; }
+        [Column] public decimal? UsedCount { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_MatchPipeMaterial")]
+    public partial class HJGL_View_MatchPipeMaterial
+    {
+        [Column(IsPrimaryKey = true)] public string PipeMaterialId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MaterialId { get; set; }
+        [Column] public string ISO_IsoNo { get; set; }
+        [Column] public decimal? NeedCount { get; set; }
+        [Column] public decimal? UsedCount { get; set; }
+        [Column] public decimal? NowNeedCount { get; set; }
+    }
+
+    [Table(Name = "HJGL_Match_Storage")]
+    public partial class HJGL_Match_Storage
+    {
+        [Column(IsPrimaryKey = true)] public string StorageId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string MaterialId { get; set; }
+        [Column] public decimal? InCount { get; set; }
+        [Column] public decimal? OutCount { get; set; }
+    }
+
+    [Table(Name = "HJGL_Match_InStorage")]
+    public partial class HJGL_Match_InStorage
+    {
+        [Column(IsPrimaryKey = true)] public string InStorageId { get; set; }
+        [Column] public string InStorageCode { get; set; }
         [Column] public string ProjectId { get; set; }
         [Column] public string UnitId { get; set; }
-        [Column] public string UnitType { get; set; }
+        [Column] public DateTime? InTime { get; set; }
+        [Column] public string CompileMan { get; set; }
+        [Column] public string State { get; set; }
+    }
+
+    [Table(Name = "HJGL_Match_InStorageItem")]
+    public partial class HJGL_Match_InStorageItem
+    {
+        [Column(IsPrimaryKey = true)] public string InStorageItemId { get; set; }
+        [Column] public string InStorageId { get; set; }
+        [Column] public string MaterialId { get; set; }
+        [Column] public decimal? InCount { get; set; }
+    }
+
+    [Table(Name = "Weld_StockIn")]
+    public partial class Weld_StockIn
+    {
+        [Column(IsPrimaryKey = true)] public string StockInId { get; set; }
+        [Column] public string WeldId { get; set; }
+        [Column] public decimal? Amount { get; set; }
+        [Column] public decimal? Weight { get; set; }
+        [Column] public decimal? RecycleAmount { get; set; }
+        [Column] public decimal? RecycleWeight { get; set; }
+        [Column] public string Materialman { get; set; }
+        [Column] public DateTime? InStockDate { get; set; }
+        [Column] public bool? IsReview { get; set; }
+        [Column] public string ReviewMan { get; set; }
+        [Column] public DateTime? ReviewDate { get; set; }
+        [Column] public string ReviewResult { get; set; }
+        [Column] public string AttachUrl { get; set; }
+        [Column] public string Warrantybook { get; set; }
+        [Column] public string HeartNo { get; set; }
+        [Column] public string SupplierId { get; set; }
+        [Column] public string UnitStoreId { get; set; }
+        [Column] public string Flag { get; set; }
+        [Column] public decimal? UsingAmount { get; set; }
+        [Column] public string Number { get; set; }
+        [Column] public bool? IsSure { get; set; }
+        [Column] public string SureMan { get; set; }
+    }
+
+    [Table(Name = "Weld_UsingMat")]
+    public partial class Weld_UsingMat
+    {
+        [Column(IsPrimaryKey = true)] public string UsingMatId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string UsePosition { get; set; }
+        [Column] public string WeldId { get; set; }
+        [Column] public string UsingPlanId { get; set; }
+        [Column] public decimal? Amount { get; set; }
+        [Column] public decimal? TwoAmount { get; set; }
+        [Column] public string UsingMan { get; set; }
+        [Column] public DateTime? UsingDate { get; set; }
+        [Column] public string StoreMan { get; set; }
+        [Column] public string Warrantybook { get; set; }
+        [Column] public string Number { get; set; }
+        [Column] public string StockInId { get; set; }
+        [Column] public decimal? ReturnMatTop { get; set; }
+        [Column] public bool? IsClose { get; set; }
+        [Column] public bool? IsOnTime { get; set; }
+        [Column] public bool? IsWelderConfirm { get; set; }
+        [Column] public bool? IsStoreManConfirm { get; set; }
+    }
+
+    [Table(Name = "WeldRecordIn")]
+    public partial class WeldRecordIn
+    {
+        [Column(IsPrimaryKey = true)] public string WeldRecordInId { get; set; }
+        [Column] public string WelderId { get; set; }
+        [Column] public string WeldMothed { get; set; }
+        [Column] public string QualifiedProjectCode { get; set; }
+        [Column] public DateTime? WeldingDate { get; set; }
+        [Column] public string ProjectCode { get; set; }
+        [Column] public string WeldJoint { get; set; }
+    }
+
+    [Table(Name = "Sp_WelderOKRate")]
+    public partial class Sp_WelderOKRate
+    {
+        [Column(IsPrimaryKey = true)] public string RateId { get; set; }
+        [Column] public string UnitId { get; set; }
+        [Column] public string Years { get; set; }
+        [Column] public string Months { get; set; }
+        [Column] public int? TotalFilmNum { get; set; }
+        [Column] public int? OneToatalFilmNum { get; set; }
+        [Column] public int? OneToatalJointNum { get; set; }
+        [Column] public int? OnePassJointNum { get; set; }
+        [Column] public int? OnePassFilmNum { get; set; }
+        [Column] public int? OneRepairFilmNum { get; set; }
+        [Column] public int? TwoRepairFilmNum { get; set; }
+        [Column] public int? ThreeRepairFilmNum { get; set; }
+        [Column] public int? CRepairFilmNum { get; set; }
+        [Column] public int? NoRepairFilmNum { get; set; }
+        [Column] public int? KPassFilmNum { get; set; }
+        [Column] public int? RMaterialFilmNum { get; set; }
+        [Column] public decimal? OKRate { get; set; }
+        [Column] public decimal? OKJointRate { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "Sp_WelderOKRateStatistics")]
+    public partial class Sp_WelderOKRateStatistics
+    {
+        [Column(IsPrimaryKey = true)] public string RateId { get; set; }
+        [Column] public string Years { get; set; }
+        [Column] public string Months { get; set; }
+        [Column] public int? TotalFilmNum { get; set; }
+        [Column] public int? OneToatalFilmNum { get; set; }
+        [Column] public int? OnePassFilmNum { get; set; }
+        [Column] public int? OneRepairFilmNum { get; set; }
+        [Column] public int? TwoRepairFilmNum { get; set; }
+        [Column] public int? ThreeRepairFilmNum { get; set; }
+        [Column] public int? CRepairFilmNum { get; set; }
+        [Column] public int? NoRepairFilmNum { get; set; }
+        [Column] public int? KPassFilmNum { get; set; }
+        [Column] public int? RMaterialFilmNum { get; set; }
+        [Column] public decimal? OKRate { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_PreWeldReportMain")]
+    public partial class HJGL_BO_PreWeldReportMain
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string ProjectId { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_JointType")]
+    public partial class HJGL_BS_JointType
+    {
+        [Column(IsPrimaryKey = true)] public string JOTY_ID { get; set; }
+        [Column] public string JOTY_Group { get; set; }
+        [Column] public string JOTY_Name { get; set; }
+        [Column] public string ProjectSoft { get; set; }
+    }
+
+    [Table(Name = "HJGL_BS_WeldMethod")]
+    public partial class HJGL_BS_WeldMethod
+    {
+        [Column(IsPrimaryKey = true)] public string WME_ID { get; set; }
+        [Column] public string WME_Name { get; set; }
+        [Column] public string WME_Code { get; set; }
+    }
+
+    [Table(Name = "Project_Installation")]
+    public partial class Project_Installation
+    {
+        [Column(IsPrimaryKey = true)] public string InstallationId { get; set; }
+        [Column] public string InstallationName { get; set; }
+        [Column] public string ProjectId { get; set; }
+    }
+
+    [Table(Name = "HJGL_BO_Batch")]
+    public partial class HJGL_BO_Batch
+    {
+        [Column(IsPrimaryKey = true)] public string BatchId { get; set; }
+        [Column] public string BatchCode { get; set; }
+        [Column] public string BatchCondition { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string NDTR_ID { get; set; }
+        [Column] public string JOTY_ID { get; set; }
+        [Column] public string ISC_ID { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string ExecStandardId { get; set; }
+        [Column] public bool? IsSpecial { get; set; }
+        [Column] public string WED_ID { get; set; }
+        [Column] public string ISO_ID { get; set; }
+        [Column] public string SER_ID { get; set; }
+        [Column] public string TestPackage { get; set; }
+        [Column] public DateTime? BatchStartDate { get; set; }
+        [Column] public bool? BatchIsClosed { get; set; }
+        [Column] public DateTime? BatchCloseDate { get; set; }
+        [Column] public DateTime? AskCompleteDate { get; set; }
+        [Column] public DateTime? SubmitAskDate { get; set; }
+        [Column] public bool? IsPrint { get; set; }
+        [Column] public bool? IsPrintRTTestingResult { get; set; }
+        [Column] public string ReportFeedback { get; set; }
+    }
+
+    [Table(Name = "HJGL_TP_TestPackage")]
+    public partial class HJGL_TP_TestPackage
+    {
+        [Column(IsPrimaryKey = true)] public string PTP_ID { get; set; }
+        [Column] public string PTP_TestPackageNo { get; set; }
+        [Column] public string PTP_TestPackageName { get; set; }
+        [Column] public string PTP_TestService { get; set; }
+        [Column] public string PTP_TestAmbientTemp { get; set; }
+        [Column] public string PTP_TestMediumTemp { get; set; }
+        [Column] public string PTP_OperationMedium { get; set; }
+        [Column] public string PTP_PurgingMedium { get; set; }
+        [Column] public string PTP_CleaningMedium { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string PressureTest { get; set; }
+        [Column] public string IsolationRemoval { get; set; }
+        [Column] public string OpenValve { get; set; }
+        [Column] public string WaterSpecification { get; set; }
+        [Column] public string InstallationSpecification { get; set; }
+        [Column] public string WorkRecord { get; set; }
+        [Column] public string NDTConform { get; set; }
+        [Column] public string HotConform { get; set; }
+        [Column] public string InstallationCorrectness { get; set; }
+        [Column] public string IsolationOpening { get; set; }
+        [Column] public string Cover { get; set; }
+        [Column] public string ConstructionPlanAsk { get; set; }
+        [Column] public string MeetRequirements { get; set; }
+        [Column] public string StainlessTestWater { get; set; }
+        [Column] public string ComponentReinspection { get; set; }
+        [Column] public string MarkClearly { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HotProessTrust")]
+    public partial class HJGL_CH_HotProessTrust
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string HotProessTrustCode { get; set; }
+        [Column] public string ProjectName { get; set; }
+        [Column] public string ConstructionNo { get; set; }
+        [Column] public string TrustUnitId { get; set; }
+        [Column] public string TrstManId { get; set; }
+        [Column] public DateTime? CreateDate { get; set; }
+        [Column] public string TrustType { get; set; }
+        [Column] public bool? IsPrint { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HotProessTrustItem")]
+    public partial class HJGL_CH_HotProessTrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustItemId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string ProessTypes { get; set; }
+        [Column] public DateTime? TrustDate { get; set; }
+        [Column] public bool? IsComplete { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public string TrustItemID { get; set; }
+        [Column] public string HardTestResultId { get; set; }
+        [Column] public string HardRepairMark { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_CH_HotProessTrustItem")]
+    public partial class HJGL_View_CH_HotProessTrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustItemId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string ISO_IsoNo { get; set; }
+        [Column] public string JOT_JointNo { get; set; }
+        [Column] public string JOT_JointDesc { get; set; }
+        [Column] public string STE_Code { get; set; }
+        [Column] public DateTime? TrustDate { get; set; }
+        [Column] public string HardTestResultId { get; set; }
+        [Column] public string HardRepairMark { get; set; }
+    }
+
+    [Table(Name = "PV_CH_HotProessTrustItem")]
+    public partial class PV_CH_HotProessTrustItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessTrustItemId { get; set; }
+        [Column] public string ProessTypes { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_JointInfo")]
+    public partial class HJGL_View_JointInfo
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string JOT_JointDesc { get; set; }
+        [Column] public string STE_Name1 { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_JointInfoAndIsoInfo")]
+    public partial class HJGL_View_JointInfoAndIsoInfo
+    {
+        [Column(IsPrimaryKey = true)] public string JOT_ID { get; set; }
+        [Column] public string ISO_IsoNo { get; set; }
+        [Column] public string JOT_JointNo { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HotProessResult")]
+    public partial class HJGL_CH_HotProessResult
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessResultId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string ProessTypes { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string HotProessCurveNo { get; set; }
+        [Column] public bool? IsOK { get; set; }
+        [Column] public DateTime? ResultDate { get; set; }
+        [Column] public bool? IsNeedHardTest { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "HJGL_HotProess")]
+    public partial class HJGL_HotProess
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessId { get; set; }
+        [Column] public string HotProessNo { get; set; }
+        [Column] public DateTime? ProessDate { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string InstallationId { get; set; }
+        [Column] public string UnitId { get; set; }
+        [Column] public string Tabler { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public string ProessMethod { get; set; }
+        [Column] public string ProessEquipment { get; set; }
+        [Column] public string NDTMethod { get; set; }
+        [Column] public string NDTRate { get; set; }
+        [Column] public string Standards { get; set; }
+        [Column] public string InspectionNum { get; set; }
+        [Column] public string CheckNum { get; set; }
+        [Column] public string TestWeldNum { get; set; }
+        [Column] public string Sendee { get; set; }
+        [Column] public string CheckUnitId { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+    }
+
+    [Table(Name = "HJGL_HotProessItem")]
+    public partial class HJGL_HotProessItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessItemId { get; set; }
+        [Column] public string HotProessId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string PointCount { get; set; }
+        [Column] public string RequiredT { get; set; }
+        [Column] public string ActualT { get; set; }
+        [Column] public string ProessTypes { get; set; }
+        [Column] public string RequestTime { get; set; }
+        [Column] public string ActualTime { get; set; }
+        [Column] public string RecordChartNo { get; set; }
+        [Column] public string HardnessReportNo { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public DateTime? HotProessDate { get; set; }
+        [Column] public int? SortIndex { get; set; }
+        [Column] public string Remark { get; set; }
+    }
+
+    [Table(Name = "View_HotProessItem")]
+    public partial class View_HotProessItem
+    {
+        [Column(IsPrimaryKey = true)] public string HotProessItemId { get; set; }
+        [Column] public string HotProessId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HardTestReport")]
+    public partial class HJGL_CH_HardTestReport
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestReportId { get; set; }
+        [Column] public string HardTestReportCode { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string ISO_ID { get; set; }
+        [Column] public string TrustUnitId { get; set; }
+        [Column] public DateTime? TestDate { get; set; }
+        [Column] public string InstrumentType { get; set; }
+        [Column] public string EquipmentId { get; set; }
+        [Column] public string TestStandard { get; set; }
+        [Column] public string AuditMan { get; set; }
+        [Column] public string TestMan { get; set; }
+        [Column] public string HotHardCode { get; set; }
+        [Column] public string ContractUnit { get; set; }
+        [Column] public string HotProessState { get; set; }
+        [Column] public string SurfaceAppearance { get; set; }
+        [Column] public string TestMethod { get; set; }
+        [Column] public string MaterialStandard { get; set; }
+        [Column] public string TestRate { get; set; }
+        [Column] public string TestCount { get; set; }
+        [Column] public string STE_ID { get; set; }
+        [Column] public string FileType { get; set; }
+        [Column] public bool? IsPrintTrust { get; set; }
+        [Column] public bool? IsPrintReport { get; set; }
+        [Column] public DateTime? PrintTrustDate { get; set; }
+        [Column] public DateTime? PrintReportDate { get; set; }
+        [Column] public string TrustName { get; set; }
+        [Column] public string ReportName { get; set; }
+        [Column] public string ExecStandard { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HardTestReportItem")]
+    public partial class HJGL_CH_HardTestReportItem
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestReportItemId { get; set; }
+        [Column] public string HardTestReportId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public string TestPart { get; set; }
+        [Column] public string HardNessValue { get; set; }
+        [Column] public string Remark { get; set; }
+        [Column] public int? SortIndex { get; set; }
+        [Column] public string HotProessTrustId { get; set; }
+        [Column] public string Flag { get; set; }
+        [Column] public string NewFlag { get; set; }
+        [Column] public bool? IsShow { get; set; }
+        [Column] public DateTime? CheckDate { get; set; }
+    }
+
+    [Table(Name = "HJGL_View_CH_HardTestReportItem")]
+    public partial class HJGL_View_CH_HardTestReportItem
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestReportItemId { get; set; }
+        [Column] public string HardTestReportId { get; set; }
+        [Column] public string ProjectId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+    }
+
+    [Table(Name = "HJGL_CH_HardTestResult")]
+    public partial class HJGL_CH_HardTestResult
+    {
+        [Column(IsPrimaryKey = true)] public string HardTestResultId { get; set; }
+        [Column] public string HardTestReportId { get; set; }
+        [Column] public string JOT_ID { get; set; }
+        [Column] public bool? IsOK { get; set; }
+        [Column] public DateTime? ResultDate { get; set; }
+        [Column] public bool? CannotCheck { get; set; }
+        [Column] public string Remark { get; set; }
     }
 
     [Table(Name = "Base_TeamGroup")]
@@ -642,27 +1310,6 @@ namespace Model
         [Column] public bool? IsSteelStru { get; set; }
     }
 
-    [Table(Name = "HJGL_CH_HotProessTrust")]
-    public partial class HJGL_CH_HotProessTrust
-    {
-        [Column(IsPrimaryKey = true)] public string HotProessTrustId { get; set; }
-        [Column] public bool? IsPrint { get; set; }
-    }
-
-    [Table(Name = "HJGL_CH_HardTestReport")]
-    public partial class HJGL_CH_HardTestReport
-    {
-        [Column(IsPrimaryKey = true)] public string HardTestReportId { get; set; }
-        [Column] public DateTime? PrintReportDate { get; set; }
-    }
-
-    [Table(Name = "HJGL_CH_Trust")]
-    public partial class HJGL_CH_Trust
-    {
-        [Column(IsPrimaryKey = true)] public string CH_TrustID { get; set; }
-        [Column] public DateTime? CH_PrintDate { get; set; }
-    }
-
     [Table(Name = "Weld_WeldType")]
     public partial class Weld_WeldType
     {
@@ -685,14 +1332,6 @@ namespace Model
         [Column] public string ModifyMan { get; set; }
     }
 
-    [Table(Name = "Weld_UsingMat")]
-    public partial class Weld_UsingMat
-    {
-        [Column(IsPrimaryKey = true)] public string UsingMatId { get; set; }
-        [Column] public string ProjectId { get; set; }
-        [Column] public string UsingPlanId { get; set; }
-    }
-
     [Table(Name = "View_UsePosition")]
     public partial class View_UsePosition
     {
@@ -708,23 +1347,6 @@ namespace Model
         [Column] public decimal? Size { get; set; }
     }
 
-    [Table(Name = "Project_Installation")]
-    public partial class Project_Installation
-    {
-        [Column(IsPrimaryKey = true)] public string InstallationId { get; set; }
-        [Column] public string ProjectId { get; set; }
-        [Column] public string InstallationName { get; set; }
-    }
-
-    [Table(Name = "HJGL_BS_JointType")]
-    public partial class HJGL_BS_JointType
-    {
-        [Column(IsPrimaryKey = true)] public string JOTY_ID { get; set; }
-        [Column] public string JOTY_Name { get; set; }
-        [Column] public string JOTY_Group { get; set; }
-        [Column] public string ProjectSoft { get; set; }
-    }
-
     [Table(Name = "HJGL_BS_SlopeType")]
     public partial class HJGL_BS_SlopeType
     {
@@ -732,33 +1354,11 @@ namespace Model
         [Column] public string JST_Code { get; set; }
     }
 
-    [Table(Name = "HJGL_BS_WeldMethod")]
-    public partial class HJGL_BS_WeldMethod
-    {
-        [Column(IsPrimaryKey = true)] public string WME_ID { get; set; }
-        [Column] public string WME_Code { get; set; }
-    }
-
-    [Table(Name = "HJGL_BO_Batch")]
-    public partial class HJGL_BO_Batch
-    {
-        [Column(IsPrimaryKey = true)] public string BatchId { get; set; }
-        [Column] public bool? BatchIsClosed { get; set; }
-    }
-
     [Table(Name = "HJGL_BO_BatchDetail")]
     public partial class HJGL_BO_BatchDetail
     {
         [Column(IsPrimaryKey = true)] public string BatchDetailId { get; set; }
         [Column] public string BatchId { get; set; }
-        [Column] public string JOT_ID { get; set; }
-    }
-
-    [Table(Name = "HJGL_CH_HotProessTrustItem")]
-    public partial class HJGL_CH_HotProessTrustItem
-    {
-        [Column(IsPrimaryKey = true)] public string HotProessTrustItemId { get; set; }
-        [Column] public string HotProessTrustId { get; set; }
         [Column] public string JOT_ID { get; set; }
     }
 }
