@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
+using System.Web;
 using Model;
 
 namespace BLL
@@ -28,12 +29,22 @@ namespace BLL
         }
 
         /// <summary>
-        /// 数据库上下文（每个线程一个）
+        /// 数据库上下文（有请求时每个请求一个，否则每个线程一个）
         /// </summary>
         public static SGGLDB DB
         {
             get
             {
+                if (HttpContext.Current != null)
+                {
+                    SGGLDB requestDb = HttpContext.Current.Items["SGGLDB"] as SGGLDB;
+                    if (requestDb == null)
+                    {
+                        requestDb = new SGGLDB(ConnString);
+                        HttpContext.Current.Items["SGGLDB"] = requestDb;
+                    }
+                    return requestDb;
+                }
                 if (db == null)
                 {
                     db = new SGGLDB(ConnString);
