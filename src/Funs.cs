@@ -35,13 +35,14 @@ namespace BLL
         {
             get
             {
-                if (HttpContext.Current != null)
+                HttpContext context = HttpContext.Current;
+                if (context != null)
                 {
-                    SGGLDB requestDb = HttpContext.Current.Items["SGGLDB"] as SGGLDB;
+                    SGGLDB requestDb = context.Items["SGGLDB"] as SGGLDB;
                     if (requestDb == null)
                     {
                         requestDb = new SGGLDB(ConnString);
-                        HttpContext.Current.Items["SGGLDB"] = requestDb;
+                        context.Items["SGGLDB"] = requestDb;
                     }
                     return requestDb;
                 }
