@@ -177,11 +177,14 @@ namespace BLL.Tests
         [Fact]
         public void NativeFunctionIsCalledByName()
         {
-            var lib = new DllInvoke(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "libMatchdll.so"));
+            // Like Windows' LoadLibrary, a bare name is found beside the program.
+            var lib = new DllInvoke("Matchdll.dll");
             var process = (Process)lib.Invoke("process", typeof(Process));
             Assert.Equal(1, process("A1", "A1"));
             Assert.Equal(0, process("A1", "A2"));
             GC.KeepAlive(lib);
+            // After a failed load the kept error code is no handle: no function is found for it.
+            Assert.Throws<ArgumentNullException>(() => new DllInvoke("/no/such/lib.so").Invoke("process", typeof(Process)));
         }
 
         [Fact]
