@@ -55,19 +55,19 @@ namespace BLL.API
                         switch (trustType)
                         {
                             case "1":
-                                if (db.HJGL_CH_HotProessTrust.Where(x => x.IsPrint == null || x.IsPrint == false).Select(x=>x.HotProessTrustId).Count() > 0)
+                                if (db.HJGL_CH_HotProessTrust.Where(x => x.ProjectId == item.ProjectId && (x.IsPrint == null || x.IsPrint == false)).Select(x=>x.HotProessTrustId).Count() > 0)
                                 {
                                     newItem.IsRed = true;
                                 }
                                 break;
                             case "2":
-                                if(db.HJGL_CH_HardTestReport.Where(x=>x.PrintReportDate == null).Select(x=>x.HardTestReportId).Count() > 0)
+                                if(db.HJGL_CH_HardTestReport.Where(x=>x.ProjectId == item.ProjectId && x.PrintReportDate == null).Select(x=>x.HardTestReportId).Count() > 0)
                                 {
                                     newItem.IsRed = true;
                                 }
                                 break;
                             case "3":
-                                if (db.HJGL_CH_Trust.Where(x => x.CH_PrintDate == null).Select(x => x.CH_TrustID).Count() > 0)
+                                if (db.HJGL_CH_Trust.Where(x => x.ProjectId == item.ProjectId && x.CH_PrintDate == null).Select(x => x.CH_TrustID).Count() > 0)
                                 {
                                     newItem.IsRed = true;
                                 }

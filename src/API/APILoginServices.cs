@@ -37,7 +37,7 @@ namespace BLL.API
                 }
                 else
                 {
-                    Model.HJGL_BS_Welder welder = db.HJGL_BS_Welder.FirstOrDefault(x => x.WED_Code == account && (x.LimitDate == null || x.LimitDate < DateTime.Now));
+                    Model.HJGL_BS_Welder welder = db.HJGL_BS_Welder.FirstOrDefault(x => x.WED_Code == account && (x.LimitDate == null || x.LimitDate > DateTime.Now));
                     if (welder != null)
                     {
                         if (!string.IsNullOrEmpty(welder.IdentityCard) && welder.IdentityCard.EndsWith(password) && password.Length==6)

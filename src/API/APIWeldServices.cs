@@ -208,6 +208,12 @@ namespace BLL.API
             using (var db = new Model.SGGLDB(Funs.ConnString))
             {
                 Weld_UsingPlan plan = db.Weld_UsingPlan.Where(x => x.UsingPlanId == usingPlanId).FirstOrDefault(); 
+                if (plan == null)
+                {
+                    result.code = 0;
+                    result.message = "使用计划不存在";
+                    return result;
+                }
                 UsingPlanItem planItem = new UsingPlanItem();
                 planItem.UsingPlanId = plan.UsingPlanId;
                 planItem.WeldId = plan.WeldId;
@@ -296,23 +302,19 @@ namespace BLL.API
                 var welderQues = new List<HJGL_BS_WelderQualifiedProject>();
                 if (isSteelStru)
                 {
-                    welderQues = db.HJGL_BS_WelderQualifiedProject.Where(x => x.WED_ID == welderId && x.LimitDate < DateTime.Now).ToList();
+                    welderQues = db.HJGL_BS_WelderQualifiedProject.Where(x => x.WED_ID == welderId && x.LimitDate > DateTime.Now).ToList();
                 }
                 else
                 {
-                    welderQues = db.HJGL_BS_WelderQualifiedProject.Where(x => x.WED_ID == welderId && x.LimitDate < DateTime.Now && (x.IsSteelStru == false || x.IsSteelStru == null)).ToList();
+                    welderQues = db.HJGL_BS_WelderQualifiedProject.Where(x => x.WED_ID == welderId && x.LimitDate > DateTime.Now && (x.IsSteelStru == false || x.IsSteelStru == null)).ToList();
                 }
                
                 string[] types = steelType.Split(',');
                 foreach(string type in types)
                 {
-                    foreach (HJGL_BS_WelderQualifiedProject item in welderQues)
+                    if (!welderQues.Any(item => item.MaterialType.Contains(type)))
                     {
-                        if (!item.MaterialType.Contains(type))
-                        {
-                            result.data = false;
-                        }
-
+                        result.data = false;
                     }
                 }
                
@@ -335,6 +337,12 @@ namespace BLL.API
                 else
                 {
                     plan = db.Weld_UsingPlan.Where(x => x.UsingPlanId == usingPlan.UsingPlanId).FirstOrDefault();
+                    if (plan == null)
+                    {
+                        result.code = 0;
+                        result.message = "使用计划不存在";
+                        return result;
+                    }
                 }
                 plan.WeldId = usingPlan.WeldId;
                 plan.ProjectId = usingPlan.ProjectId;
@@ -347,7 +355,7 @@ namespace BLL.API
                 plan.IsCancel = usingPlan.IsCancel;
                 plan.FinishMan = usingPlan.FinishMan;
                 plan.OrderTime = usingPlan.OrderTime;
-                plan.OrderDate = usingPlan.OrderDate;
+                plan.OrderDate = usingPlan.OrderDate ?? plan.OrderDate;
                 plan.CancelResult = usingPlan.CancelResult;
                 plan.IsSubmit = usingPlan.IsSubmit;
                 plan.UsingUnit = usingPlan.UsingUnit;
@@ -362,7 +370,7 @@ namespace BLL.API
 
                 //判断当前日期下，该焊工是否超出下单次数，如果超出则下达确认通知单
 
-                var weldPlanList = db.Weld_UsingPlan.Where(x => x.UsingManOne == usingPlan.UsingManOne && x.OrderTime == usingPlan.OrderTime && x.OrderDate==usingPlan.OrderDate).ToList();
+                var weldPlanList = db.Weld_UsingPlan.Where(x => x.UsingManOne == usingPlan.UsingManOne && x.OrderTime == usingPlan.OrderTime && x.OrderDate==plan.OrderDate).ToList();
                 if(weldPlanList.Count > 2)
                 {
                     foreach(Weld_UsingPlan item in weldPlanList)

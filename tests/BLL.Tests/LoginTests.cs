@@ -43,6 +43,14 @@ namespace BLL.Tests
             Assert.Equal("身份证后6未错误", APILoginServices.login(code, "999999").message);
             Assert.Equal("身份证后6未错误", APILoginServices.login(code, "1234").message);
             Assert.Equal("账号或焊工号不存在", APILoginServices.login(NewCode(), "011234").message);
+
+            // A welder whose certificate is still valid logs in; one whose certificate ran out does not.
+            string valid = NewCode(), expired = NewCode();
+            Funs.DB.HJGL_BS_Welder.InsertOnSubmit(new HJGL_BS_Welder { WED_ID = Guid.NewGuid().ToString(), WED_Code = valid, IdentityCard = "110101199001011234", LimitDate = DateTime.Now.AddYears(1) });
+            Funs.DB.HJGL_BS_Welder.InsertOnSubmit(new HJGL_BS_Welder { WED_ID = Guid.NewGuid().ToString(), WED_Code = expired, IdentityCard = "110101199001011234", LimitDate = DateTime.Now.AddDays(-1) });
+            Funs.DB.SubmitChanges();
+            Assert.Equal("welder", Assert.IsType<UserItem>(APILoginServices.login(valid, "011234").data).Type);
+            Assert.Equal("账号或焊工号不存在", APILoginServices.login(expired, "011234").message);
         }
     }
 }

@@ -39,9 +39,11 @@ namespace BLL.Tests
             Assert.Null(plain.IsRed);
             Assert.Equal(p2, Assert.Single(list(welder, "")).ProjectId);
 
-            Insert(new HJGL_CH_HotProessTrust { HotProessTrustId = NewId(), IsPrint = false }, new HJGL_CH_HardTestReport { HardTestReportId = NewId() }, new HJGL_CH_Trust { CH_TrustID = NewId() });
-            Assert.All(new[] { "1", "2", "3" }, t => Assert.True(list(user, t)[0].IsRed));
-            Assert.Null(list(user, "9")[0].IsRed);
+            // Only the project's own unprinted trusts and reports mark it red.
+            Insert(new HJGL_CH_HotProessTrust { HotProessTrustId = NewId(), ProjectId = p2, IsPrint = false }, new HJGL_CH_HardTestReport { HardTestReportId = NewId(), ProjectId = p2 }, new HJGL_CH_Trust { CH_TrustID = NewId(), ProjectId = p2 });
+            Assert.All(new[] { "1", "2", "3" }, t => Assert.True(list(welder, t)[0].IsRed));
+            Assert.All(new[] { "1", "2", "3" }, t => Assert.Null(list(user, t)[0].IsRed));
+            Assert.Null(list(welder, "9")[0].IsRed);
         }
 
         [Fact]
@@ -99,12 +101,14 @@ namespace BLL.Tests
             var byId = (UsingPlanItem)APIWeldServices.getUsingPlanById(cancelled).data;
             Assert.Equal(new[] { "项目" + p, "其他", "焊工甲", "施工单位", "录入人", "一班" }, new[] { byId.ProjectName, byId.WeldName, byId.UsingManOneName, byId.UsingUnitName, byId.InPutManName, byId.TeamGroupName });
 
-            // Qualifications checked for each steel type; steel structure ones only when asked.
-            DateTime past = DateTime.Now.AddDays(-1);
-            Insert(new HJGL_BS_WelderQualifiedProject { WelderQualifiedProjectId = NewId(), WED_ID = welderA, MaterialType = "FeI,FeII", LimitDate = past },
-                new HJGL_BS_WelderQualifiedProject { WelderQualifiedProjectId = NewId(), WED_ID = welderA, MaterialType = "Q235", LimitDate = past, IsSteelStru = true });
+            // Each steel type must be covered by one of the welder's valid qualifications; steel
+            // structure ones count only when asked, expired ones never.
+            DateTime past = DateTime.Now.AddDays(-1), future = DateTime.Now.AddDays(1);
+            Insert(new HJGL_BS_WelderQualifiedProject { WelderQualifiedProjectId = NewId(), WED_ID = welderA, MaterialType = "FeI,FeII", LimitDate = future },
+                new HJGL_BS_WelderQualifiedProject { WelderQualifiedProjectId = NewId(), WED_ID = welderA, MaterialType = "Q235", LimitDate = future, IsSteelStru = true },
+                new HJGL_BS_WelderQualifiedProject { WelderQualifiedProjectId = NewId(), WED_ID = welderA, MaterialType = "FeIII", LimitDate = past });
             Func<string, string, bool, bool> pass = (id, types, stru) => (bool)APIWeldServices.welderQueIsPass(id, types, stru).data;
-            Assert.Equal(new[] { true, false, false, true }, new[] { pass(welderA, "FeI,FeII", false), pass(welderA, "FeI,FeIII", false), pass(welderA, "FeI", true), pass(NewId(), "FeI", true) });
+            Assert.Equal(new[] { true, false, true, false, false }, new[] { pass(welderA, "FeI,FeII", false), pass(welderA, "FeI,FeIII", false), pass(welderA, "FeI,Q235", true), pass(welderA, "Q235", false), pass(NewId(), "FeI", true) });
         }
 
         [Fact]
