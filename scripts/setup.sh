@@ -23,6 +23,7 @@ if [ "${SGGL_KEEP:-}" != 1 ] || ! su postgres -c "psql -tAc \"SELECT 1 FROM pg_d
   su postgres -c "psql -q -tc \"SELECT 1 FROM pg_roles WHERE rolname='sggl'\"" | grep -q 1 \
     || su postgres -c "psql -q -c \"CREATE USER sggl PASSWORD 'sggl'\""
   su postgres -c "psql -q -c \"CREATE DATABASE $DB OWNER sggl\""
-  PGPASSWORD=sggl psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sggl -d "$DB" -f stubs/SqlServer/operators.sql -f Model/SGGLDB.sql >/dev/null
+  su postgres -c "psql -q -v ON_ERROR_STOP=1 -d $DB" < stubs/SqlServer/operators.sql >/dev/null
+  PGPASSWORD=sggl psql -q -v ON_ERROR_STOP=1 -h 127.0.0.1 -U sggl -d "$DB" -f Model/SGGLDB.sql >/dev/null
 fi
 bash scripts/hosts.sh

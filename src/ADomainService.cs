@@ -26,6 +26,7 @@ namespace BLL
             catch (Exception ex)
             {
                 ErrLogInfo.WriteLog(ex.ToString());
+                entry.Dispose();
                 return null;
             }
         }
@@ -39,7 +40,7 @@ namespace BLL
         /// <returns>返回指定的OU</returns>
         public static DirectoryEntry IsExistOU(DirectoryEntry entry, string domainName, string domainOU)
         {
-            DirectoryEntry rootEntry = new DirectoryEntry();
+            DirectoryEntry rootEntry = entry;
             try
             {
                 //按照“/”来拆分OU名称，并遍历向下查找
@@ -53,8 +54,7 @@ namespace BLL
                         rootEntry = entry;
                     }
                 }
-                // If every segment was skipped or the path was empty, this is the fresh
-                // DirectoryEntry created above, not the passed-in entry.
+                // If every segment was skipped or the path was empty, this is the passed-in entry.
                 return rootEntry;
             }
             catch (Exception ex)

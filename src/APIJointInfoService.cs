@@ -23,7 +23,7 @@ namespace BLL
                         Model.HJGL_PW_JointInfo joint = db.HJGL_PW_JointInfo.FirstOrDefault(z => z.ProjectId == project.ProjectId && z.ISO_ID == iso.ISO_ID && z.JOT_JointNo == addItem.JOT_JointNo.Trim());
                         Model.Project_Installation installation = db.Project_Installation.FirstOrDefault(x => x.InstallationName == addItem.InstallationName.Trim() && x.ProjectId == project.ProjectId);
                         Model.HJGL_BS_Steel steel1 = db.HJGL_BS_Steel.FirstOrDefault(z => z.STE_Code == addItem.STE_Name1.Trim());
-                        Model.HJGL_BS_Steel steel2 = db.HJGL_BS_Steel.FirstOrDefault(z => z.STE_Code == addItem.STE_Name2);
+                        Model.HJGL_BS_Steel steel2 = db.HJGL_BS_Steel.FirstOrDefault(z => z.STE_Code == (addItem.STE_Name2 != null ? addItem.STE_Name2.Trim() : null));
                         // Only joint types with ProjectSoft "2" are considered.
                         Model.HJGL_BS_JointType jointType = db.HJGL_BS_JointType.FirstOrDefault(x => x.JOTY_Name == addItem.JOTY_Name.Trim() && x.ProjectSoft == "2");
                         Model.HJGL_BS_SlopeType slopeType = db.HJGL_BS_SlopeType.FirstOrDefault(x => x.JST_Code == addItem.JST_Name.Trim());

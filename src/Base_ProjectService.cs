@@ -11,7 +11,7 @@ namespace BLL
     /// </summary>
     public static class Base_ProjectService
     {
-        public static SGGLDB db = Funs.DB;
+        public static SGGLDB db { get { return Funs.DB; } }
 
         #region 获取项目信息
         /// <summary>
@@ -216,11 +216,22 @@ namespace BLL
                     context.Project_User.DeleteAllOnSubmit(projectUser);
                 }
                 // Rows keyed by this project id are removed in a first SubmitChanges, and the
-                // project row only in a second. If the second submit fails, the permissions,
-                // settings, units and users stay deleted while the project row remains.
-                context.SubmitChanges();
-                context.Base_Project.DeleteOnSubmit(project);
-                context.SubmitChanges();
+                // project row only in a second, both in one transaction: if the second submit
+                // fails, the permissions, settings, units and users are kept with the project row.
+                context.Connection.Open();
+                context.Transaction = context.Connection.BeginTransaction();
+                try
+                {
+                    context.SubmitChanges();
+                    context.Base_Project.DeleteOnSubmit(project);
+                    context.SubmitChanges();
+                    context.Transaction.Commit();
+                }
+                finally
+                {
+                    context.Transaction = null;
+                    context.Connection.Close();
+                }
             }
         }
 

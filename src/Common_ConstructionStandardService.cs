@@ -150,8 +150,8 @@ namespace BLL
         public static List<string> GetStandardGradeList()
         {
             // Distinct runs in SQL before Trim, so grades that differ only in surrounding blanks
-            // come back more than once. A null grade makes Trim throw NullReferenceException.
-            List<string> list = (from x in Funs.DB.Common_ConstructionStandardList select x.StandardGrade).Distinct().ToList();
+            // come back more than once. Clauses with no grade are left out.
+            List<string> list = (from x in Funs.DB.Common_ConstructionStandardList where x.StandardGrade != null select x.StandardGrade).Distinct().ToList();
             List<string> listNew = new List<string>();
 
             for (int i = 0; i < list.Count(); i++)

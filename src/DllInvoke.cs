@@ -28,10 +28,10 @@ namespace BLL
         public  DllInvoke(String DLLPath)         //构造器　加载库　获取指向库的指针　并将作为类的参数字段
         {
             hLib = LoadLibrary(DLLPath);                
-            // A zero handle means LoadLibrary failed.
+            // A zero handle means LoadLibrary failed: the error code is reported, not kept as a handle.
             if (hLib == IntPtr.Zero)       
             {                             
-               hLib= GetLastError();              
+               throw new DllNotFoundException(DLLPath + " (" + GetLastError() + ")");
             }
         }
         //析构器 释放库　库指针

@@ -695,7 +695,7 @@ namespace BLL
         public static ListItem[] OrderTimeList()
         {
             // The loop fills positions 0 to 13 with one-hour slots.
-            ListItem[] items = new ListItem[15];
+            ListItem[] items = new ListItem[14];
             DateTime? gettime = null;
             // Fourteen slots run from 7:00 - 8:00 up to 20:00 - 21:00.
             for (int i = 0; i < 14; i++)

@@ -86,7 +86,7 @@ namespace BLL
                 else
                 {
                     // Continuation sheets are left out so only main codes of that date feed the
-                    // sequence; the most recent TestDate wins, not the highest number.
+                    // sequence; the highest number wins.
                     var hardTestReportlist = Funs.DB.HJGL_CH_HardTestReport.Where(x => x.HardTestReportCode.Contains(string.Format("{0:yyyyMMdd}",date)) &&!x.HardTestReportCode.Contains("续表")).OrderByDescending(x=>x.TestDate).ToList();
                     // Reports exist on the date but none carries a main code containing it, so
                     // numbering restarts at 1.
@@ -96,7 +96,7 @@ namespace BLL
                     }
                     else
                     {
-                        string str = hardTestReportlist.First().HardTestReportCode;
+                        string str = hardTestReportlist.OrderByDescending(x => Funs.GetNewIntOrZero(x.HardTestReportCode.Substring(x.HardTestReportCode.IndexOf("-") + 1))).First().HardTestReportCode;
                         // Continuation sheets are already filtered out in the query, so this trim
                         // only acts as a guard.
                         if (str.Contains("续表"))

@@ -103,17 +103,15 @@ namespace BLL
                 foreach (var item in hardTestReports)
                 {
                     string jotID = item.JOT_ID;
-                    #region 热处理办理回写情况
-                    // Every result of the report clears the joint's hardness result and date, even
-                    // those kept below.
-                    BLL.HJGL_PW_JointInfoService.WriteBackHardTestResultOKAndDate(jotID, null);
-                    #endregion
 
-                    // Only results with no IsOK, CannotCheck, Remark or ResultDate are removed;
-                    // filled-in results stay in the table, though their joint write-back was still
-                    // cleared.
+                    // Only results with no IsOK, CannotCheck, Remark or ResultDate are removed, and
+                    // only their joints' hardness result and date are cleared; filled-in results
+                    // stay in the table with their joints' write-back.
                     if (item.IsOK == null  && item.CannotCheck == null && string.IsNullOrEmpty(item.Remark) && item.ResultDate==null)
                     {
+                        #region 热处理办理回写情况
+                        BLL.HJGL_PW_JointInfoService.WriteBackHardTestResultOKAndDate(jotID, null);
+                        #endregion
                         db.HJGL_CH_HardTestResult.DeleteOnSubmit(item);
                         // Submitting inside the loop writes each delete while the query is still
                         // being read.

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web;
 using Model;
 
 namespace BLL
@@ -74,10 +75,32 @@ namespace BLL
         }
 
 
+        [ThreadStatic]
+        private static List<Model.HJGL_View_MatchPipeMaterial> viewMatchPipeMaterialList;
+
         /// <summary>
-        /// 匹配记录查询
+        /// 匹配记录查询（有会话时每个会话一个，否则每个线程一个）
         /// </summary>
-        private static List<Model.HJGL_View_MatchPipeMaterial> ViewMatchPipeMaterialList { get; set; }
+        private static List<Model.HJGL_View_MatchPipeMaterial> ViewMatchPipeMaterialList
+        {
+            get
+            {
+                HttpContext context = HttpContext.Current;
+                return context != null && context.Session != null ? context.Session["ViewMatchPipeMaterialList"] as List<Model.HJGL_View_MatchPipeMaterial> : viewMatchPipeMaterialList;
+            }
+            set
+            {
+                HttpContext context = HttpContext.Current;
+                if (context != null && context.Session != null)
+                {
+                    context.Session["ViewMatchPipeMaterialList"] = value;
+                }
+                else
+                {
+                    viewMatchPipeMaterialList = value;
+                }
+            }
+        }
 
 
         /// <summary> 
@@ -86,8 +109,8 @@ namespace BLL
         /// <returns></returns>
         public static List<Model.HJGL_View_MatchPipeMaterial> GetViewMatchPipeMaterialList()
         {
-            // Returns the result of the last GetViewMatchPipeMaterial call from any caller, since
-            // the field is static; null before the first call.
+            // Returns the result of the last GetViewMatchPipeMaterial call of the same session (of
+            // the same thread outside a web request); null before the first call.
             return ViewMatchPipeMaterialList;
         }
 
@@ -140,9 +163,9 @@ namespace BLL
                 {
                     foreach (var viewItem in query)
                     {
-                        // Takes the first row of this material whatever its balance; a row that
+                        // Takes the first row of this material that still has stock; a row that
                         // cannot cover the need is used partially below.
-                        Model.HJGL_Match_Storage matchLS = stors.FirstOrDefault(x => x.MaterialId == viewItem.MaterialId);
+                        Model.HJGL_Match_Storage matchLS = stors.FirstOrDefault(x => x.MaterialId == viewItem.MaterialId && (x.InCount ?? 0) - (x.OutCount ?? 0) > 0);
                         if (matchLS != null)
                         {
                             decimal kcshuli = (matchLS.InCount ?? 0) - (matchLS.OutCount ?? 0);

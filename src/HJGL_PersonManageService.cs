@@ -229,18 +229,17 @@ namespace BLL
             if (usingPlan.Count() > 0)
             {
                 // Only the first matching plan is used. If UsingManOne or UsingManTwo names a
-                // welder id with no row, GetWelderByWenId returns null and reading WED_Name
-                // throws.
+                // welder id with no row, its item is left blank.
                 var welder = GetWelderByWenId(usingPlan.First().UsingManOne);
                 // The second welder is added only when UsingManTwo is non-empty; otherwise the
                 // list holds one item. No plan at all returns null, not an empty array.
                 if (!string.IsNullOrEmpty(usingPlan.First().UsingManTwo))
                 {
                     var welder1 = GetWelderByWenId(usingPlan.First().UsingManTwo);
-                    return new ListItem[] { new ListItem(welder.WED_Name ?? "", welder.WED_ID.ToString()), new ListItem(welder1.WED_Name ?? "", welder1.WED_ID.ToString()) };
+                    return new ListItem[] { new ListItem(welder?.WED_Name ?? "", welder?.WED_ID.ToString()), new ListItem(welder1?.WED_Name ?? "", welder1?.WED_ID.ToString()) };
                 }
 
-                return new ListItem[] { new ListItem(welder.WED_Name ?? "", welder.WED_ID.ToString()) };
+                return new ListItem[] { new ListItem(welder?.WED_Name ?? "", welder?.WED_ID.ToString()) };
             }
 
             return null;
@@ -404,10 +403,12 @@ namespace BLL
                 // This submit saves only the row found by WED_ID; the raw command that follows
                 // runs separately and is not tracked by this context.
                 db.SubmitChanges();//带入焊工身份证进行更新操作
-                // After saving the passed flag, every welder row with the same ID card is set to
-                // IsFaceTrain 'true', whatever value was passed. A null ID card is sent as an
-                // empty string, so rows whose ID card is empty are matched too.
-                db.ExecuteCommand("update HJGL_BS_Welder  set IsFaceTrain='true' where IdentityCard={0}", newDetail.IdentityCard ?? "");
+                // After saving the passed flag, every welder row with the same ID card gets the
+                // same flag. A welder with no ID card shares it with no other row.
+                if (!string.IsNullOrEmpty(newDetail.IdentityCard))
+                {
+                    db.ExecuteCommand("update HJGL_BS_Welder  set IsFaceTrain={0} where IdentityCard={1}", welder.IsFaceTrain, newDetail.IdentityCard);
+                }
             }
         }
         #endregion

@@ -10,10 +10,9 @@ namespace BLL
     public static class Project_WorkAreaService
     {
         /// <summary>
-        /// Add, update and delete submit through this shared field, which is set once when the
-        /// class is first used; the lookup methods instead read Funs.DB on each call.
+        /// Add, update and delete submit through Funs.DB, read on each call like the lookups.
         /// </summary>
-        public static Model.SGGLDB db = Funs.DB;
+        public static Model.SGGLDB db { get { return Funs.DB; } }
 
         /// <summary>
         /// 根据施工区域ID获取一个施工区域档案

@@ -72,6 +72,7 @@ namespace BLL
                 result = false;
                 ErrLogInfo.WriteLog(ex);
             }
+            message.Dispose();
             return result;
 
         }

@@ -26,13 +26,28 @@ namespace BLL
         public static void AddWelderOKRate(Model.Sp_WelderOKRate welderOKRate)
         {
             Model.SGGLDB db = Funs.DB;
-            // Only the key, UnitId, Years and Months are copied, so all counts are left at their
-            // defaults on insert. The counts and rates are filled in later by UpdateWelderOKRate.
+            // The key, UnitId, Years, Months, the counts, the rates and Remark are copied, as
+            // UpdateWelderOKRate copies them.
             Model.Sp_WelderOKRate newWelderOKRate = new Model.Sp_WelderOKRate();
             newWelderOKRate.RateId = welderOKRate.RateId;
             newWelderOKRate.UnitId = welderOKRate.UnitId;
             newWelderOKRate.Years = welderOKRate.Years;
             newWelderOKRate.Months = welderOKRate.Months;
+            newWelderOKRate.TotalFilmNum = welderOKRate.TotalFilmNum;
+            newWelderOKRate.OneToatalFilmNum = welderOKRate.OneToatalFilmNum;
+            newWelderOKRate.OneToatalJointNum = welderOKRate.OneToatalJointNum;
+            newWelderOKRate.OnePassJointNum = welderOKRate.OnePassJointNum;
+            newWelderOKRate.OnePassFilmNum = welderOKRate.OnePassFilmNum;
+            newWelderOKRate.OneRepairFilmNum = welderOKRate.OneRepairFilmNum;
+            newWelderOKRate.TwoRepairFilmNum = welderOKRate.TwoRepairFilmNum;
+            newWelderOKRate.ThreeRepairFilmNum = welderOKRate.ThreeRepairFilmNum;
+            newWelderOKRate.CRepairFilmNum = welderOKRate.CRepairFilmNum;
+            newWelderOKRate.NoRepairFilmNum = welderOKRate.NoRepairFilmNum;
+            newWelderOKRate.KPassFilmNum = welderOKRate.KPassFilmNum;
+            newWelderOKRate.RMaterialFilmNum = welderOKRate.RMaterialFilmNum;
+            newWelderOKRate.OKRate = welderOKRate.OKRate;
+            newWelderOKRate.OKJointRate = welderOKRate.OKJointRate;
+            newWelderOKRate.Remark = welderOKRate.Remark;
             db.Sp_WelderOKRate.InsertOnSubmit(newWelderOKRate);
             db.SubmitChanges();
         }

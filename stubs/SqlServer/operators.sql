@@ -6,3 +6,7 @@ DROP OPERATOR IF EXISTS = (boolean, integer);
 DROP OPERATOR IF EXISTS <> (boolean, integer);
 CREATE OPERATOR = (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_eq_int, NEGATOR = <>);
 CREATE OPERATOR <> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = bool_ne_int, NEGATOR = =);
+-- SQL Server also takes an int into a bit column: ExecuteCommand sends a bool argument as an int
+-- (update HJGL_BS_Welder set IsFaceTrain=@p0, @p0 = 0). PostgreSQL's integer to boolean cast is
+-- made one that assignments use; changing pg_cast needs a superuser, so setup.sh runs this file as postgres.
+UPDATE pg_cast SET castcontext = 'a' WHERE castsource = 'integer'::regtype AND casttarget = 'boolean'::regtype;

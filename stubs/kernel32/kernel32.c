@@ -7,8 +7,8 @@
  * that dlopen can't load is also tried as lib<name without .dll>.so in this library's own folder
  * (it is copied beside BLL.dll), so "Matchdll.dll" loads libMatchdll.so there.
  * GetProcAddress and FreeLibrary, like Windows', refuse a handle that LoadLibrary did not give
- * (DllInvoke keeps the error code in place of the handle when loading failed), so it keeps a list
- * of them, locked because DllInvoke frees from its finalizer thread. */
+ * (DllInvoke's finalizer frees a zero handle when loading failed), so it keeps a list of them,
+ * locked because DllInvoke frees from its finalizer thread. */
 #define _GNU_SOURCE /* dladdr */
 #include <dlfcn.h>
 #include <pthread.h>

@@ -166,6 +166,9 @@ namespace BLL.Tests
             Report.AddCH_HardTestReport(new HJGL_CH_HardTestReport { HardTestReportId = NewId(), HardTestReportCode = day + "-1续表1", ISO_ID = isoId, TestDate = date, HotHardCode = "2" });
             Assert.Equal(day + "-1续表2", Report.GetHardTestReportCodeByISO_ID(isoId, date));
             Assert.Equal(day + "-2", Report.GetHardTestReportCodeByISO_ID(NewId(), date));
+            // Of main reports on the same test date, the highest number is the base.
+            Report.AddCH_HardTestReport(new HJGL_CH_HardTestReport { HardTestReportId = NewId(), HardTestReportCode = day + "-2", ISO_ID = NewId(), TestDate = date, HotHardCode = "3" });
+            Assert.Equal(day + "-3", Report.GetHardTestReportCodeByISO_ID(NewId(), date));
 
             foreach (var joint in j.Take(2))
             {
@@ -191,12 +194,15 @@ namespace BLL.Tests
             HardResult.AddHardTestResult(new HJGL_CH_HardTestResult { HardTestReportId = reportId, JOT_ID = j[1].JOT_ID, IsOK = true });
             var blank = HardResult.GetHardTestResultByHardTestReportIdAndJotID(reportId, j[0].JOT_ID);
             var filled = HardResult.GetHardTestResultByHardTestReportIdAndJotID(reportId, j[1].JOT_ID);
+            Joints.WriteBackHardTestResultOKAndDate(j[0].JOT_ID, true);
             Joints.WriteBackHardTestResultOKAndDate(j[1].JOT_ID, true);
 
+            // A removed result clears its joint; a kept one leaves its joint's result as it is.
             HardResult.DeleteHardTestResultsyHardTestReportId(reportId);
             Assert.Null(HardResult.GetHardTestResultByID(blank.HardTestResultId));
             Assert.True(HardResult.GetHardTestResultByID(filled.HardTestResultId).IsOK);
-            Assert.Null(Joints.GetJointInfoByJotID(j[1].JOT_ID).HardTestResultOK);
+            Assert.Null(Joints.GetJointInfoByJotID(j[0].JOT_ID).HardTestResultOK);
+            Assert.True(Joints.GetJointInfoByJotID(j[1].JOT_ID).HardTestResultOK);
         }
     }
 }

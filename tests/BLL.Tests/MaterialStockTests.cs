@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading;
 using BLL;
 using Model;
 using Xunit;
@@ -63,10 +64,27 @@ namespace BLL.Tests
             var list = Pipes.GetViewMatchPipeMaterial(whole, "1");
             Assert.Equal(new[] { "A:4" }, list.Select(x => x.ISO_IsoNo + ":" + x.MatchCount.ToString("0")));
             Assert.Same(list, Pipes.GetViewMatchPipeMaterialList());
+            // Another thread's match, like another user's, does not replace it.
+            var other = new Thread(() => Pipes.GetViewMatchPipeMaterial(NewId(), "1"));
+            other.Start();
+            other.Join();
+            Assert.Same(list, Pipes.GetViewMatchPipeMaterialList());
             // Partial amounts: B gets the 6 left, C the 3 in stock.
             list = Pipes.GetViewMatchPipeMaterial(MakePipesAndStock(), "2");
             Assert.Equal(new[] { "A:4", "B:6", "C:3" }, list.Select(x => x.ISO_IsoNo + ":" + x.MatchCount.ToString("0")));
             Assert.Empty(Pipes.GetViewMatchPipeMaterial(NewId(), "2"));
+
+            // A row used up by an earlier pipeline is passed over: C gets 2 of the 3 left after B.
+            string project = NewId(), m = NewId();
+            foreach (decimal count in new[] { 4m, 10m })
+                Storage.AddHJGL_Match_Storage(new HJGL_Match_Storage { StorageId = NewId(), ProjectId = project, MaterialId = m, InCount = count });
+            foreach (var p in new[] { Tuple.Create("A", 4m), Tuple.Create("B", 7m), Tuple.Create("C", 2m) })
+            {
+                string iso = NewId();
+                Funs.DB.HJGL_PW_IsoInfo.InsertOnSubmit(new HJGL_PW_IsoInfo { ISO_ID = iso, ISO_IsoNo = p.Item1 });
+                Pipes.AddHJGL_Match_PipeMaterial(new HJGL_Match_PipeMaterial { ProjectId = project, MaterialId = m, ISO_ID = iso, NeedCount = p.Item2, UsedCount = 0 });
+            }
+            Assert.Equal(new[] { "A:4", "B:7", "C:2" }, Pipes.GetViewMatchPipeMaterial(project, "2").Select(x => x.ISO_IsoNo + ":" + x.MatchCount.ToString("0")));
         }
 
         [Fact]
@@ -179,10 +197,11 @@ namespace BLL.Tests
         public void PassRateAndItsStatisticsAreKeptByYearAndMonth()
         {
             string id = NewId(), year = NewId();
-            WelderOKRateService.AddWelderOKRate(new Sp_WelderOKRate { RateId = id, UnitId = "U1", Years = year, Months = "3", TotalFilmNum = 99 });
+            WelderOKRateService.AddWelderOKRate(new Sp_WelderOKRate { RateId = id, UnitId = "U1", Years = year, Months = "3", TotalFilmNum = 99, OKRate = 90m });
             Assert.True(WelderOKRateService.IsExistYearMonth(year, "3"));
             Assert.False(WelderOKRateService.IsExistYearMonth(year, "4"));
-            Assert.Null(Fresh().Sp_WelderOKRate.Single(x => x.RateId == id).TotalFilmNum);
+            var added = Fresh().Sp_WelderOKRate.Single(x => x.RateId == id);
+            Assert.True(added.TotalFilmNum == 99 && added.OKRate == 90m);
             WelderOKRateService.UpdateWelderOKRate(new Sp_WelderOKRate { RateId = id, TotalFilmNum = 20, OKRate = 95m });
             var rate = Fresh().Sp_WelderOKRate.Single(x => x.RateId == id);
             Assert.True(rate.TotalFilmNum == 20 && rate.OKRate == 95m && rate.Years == year);

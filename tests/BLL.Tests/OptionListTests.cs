@@ -17,6 +17,8 @@ namespace BLL.Tests
             var reports = Common_ReportPrintService.PrintReport();
             Assert.Equal("1", reports["焊接系统_管道焊接工作记录"]);
             Assert.Equal("500", reports["焊接系统_热处理委托单（新）"]);
+            var slots = DropListService.OrderTimeList();
+            Assert.Equal(new[] { "7:00 - 8:00", "20:00 - 21:00" }, new[] { slots.First().Value, slots.Last().Value });
         }
     }
 }

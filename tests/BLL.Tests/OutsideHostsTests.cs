@@ -183,8 +183,8 @@ namespace BLL.Tests
             Assert.Equal(1, process("A1", "A1"));
             Assert.Equal(0, process("A1", "A2"));
             GC.KeepAlive(lib);
-            // After a failed load the kept error code is no handle: no function is found for it.
-            Assert.Throws<ArgumentNullException>(() => new DllInvoke("/no/such/lib.so").Invoke("process", typeof(Process)));
+            // A failed load is reported with its error code, not kept as a handle.
+            Assert.Contains("(126)", Assert.Throws<DllNotFoundException>(() => new DllInvoke("/no/such/lib.so")).Message);
         }
 
         [Fact]

@@ -67,6 +67,8 @@ namespace BLL.Tests
             Common_ConstructionStandardService.AddConstructionStandardList(new Common_ConstructionStandardList { StandardId = id, StandardCode = 7, StandardGrade = " " + grade + " ", StandardName = "条款", Type = type, IsSelected3 = true });
             Assert.True(Common_ConstructionStandardService.IsExistStandardCode(NewId(), 7, type));
             Assert.False(Common_ConstructionStandardService.IsExistStandardCode(id, 7, type));
+            // A clause with no grade adds nothing to the grade list.
+            Common_ConstructionStandardService.AddConstructionStandardList(new Common_ConstructionStandardList { StandardId = NewId(), StandardCode = 9, Type = type });
             Assert.Contains(grade, Common_ConstructionStandardService.GetStandardGradeList());
 
             Common_ConstructionStandardService.UpdateConstructionStandardList(new Common_ConstructionStandardList { StandardId = id, StandardCode = 8, StandardGrade = grade, Type = type, IsSelected90 = true });

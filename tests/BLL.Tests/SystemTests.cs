@@ -1,5 +1,7 @@
 using System;
+using System.Data.Linq;
 using System.Linq;
+using System.Threading;
 using BLL;
 using Model;
 using Xunit;
@@ -32,6 +34,16 @@ namespace BLL.Tests
             string id = Id();
             Base_ProjectService.AddProject(new Base_Project { ProjectId = id, ProjectCode = code, ProjectName = "项目" + code, ShortName = "S" + code, ProjectSoft = soft, IsClosed = closed, EquipmentName = "罐", ProductNum = "7" });
             return id;
+        }
+
+        /// <summary>Runs the action on a thread of its own, with a context of its own, and gives back what it threw.</summary>
+        private static Exception OnOtherThread(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            thread.Start();
+            thread.Join();
+            return error;
         }
 
         private static string Menu(string module, int sort) { return Save(new Sys_Menu { MenuId = Id(), MenuModule = module, SortIndex = sort }).MenuId; }
@@ -202,6 +214,16 @@ namespace BLL.Tests
             Base_ProjectService.DeleteProject(p1);
             Assert.Null(Base_ProjectService.GetProjectByProjectId(p1));
             Assert.False(Funs.DB.Project_User.Any(x => x.ProjectId == p1) || Funs.DB.Project_RolePower.Any(x => x.ProjectId == p1));
+
+            // A project that another user changed after it was read is not deleted, and neither are its links.
+            Save(new Project_User { ProjectUserId = Id(), ProjectId = p3, UserId = user });
+            Assert.IsType<ChangeConflictException>(OnOtherThread(() =>
+            {
+                Base_ProjectService.GetProjectByProjectId(p3);
+                using (var other = new SGGLDB(Funs.ConnString)) { other.Base_Project.Single(x => x.ProjectId == p3).ProjectName = "改名"; other.SubmitChanges(); }
+                Base_ProjectService.DeleteProject(p3);
+            }));
+            Assert.True(new SGGLDB(Funs.ConnString).Project_User.Any(x => x.ProjectId == p3));
         }
 
         [Fact]
@@ -223,6 +245,13 @@ namespace BLL.Tests
             Assert.Equal(id, Project_WorkAreaService.GetWorkAreaByWorkAreaCode("1", project).WorkAreaId);
             Project_WorkAreaService.DeleteWorkArea(id);
             Assert.Equal(0, Project_WorkAreaService.GeWorkAreaCountByWorkAreaId(id));
+
+            // Another thread, like another web request, writes through a context of its own, not
+            // through this thread's, which holds the row as it was before another user changed it.
+            string other = list[0].WorkAreaId;
+            using (var db = new SGGLDB(Funs.ConnString)) { db.Project_WorkArea.Single(x => x.WorkAreaId == other).WorkAreaName = "改名"; db.SubmitChanges(); }
+            Assert.Null(OnOtherThread(() => Project_WorkAreaService.updateWorkArea(new Project_WorkArea { WorkAreaId = other, ProjectId = project, UnitId = unit, WorkAreaCode = "11" })));
+            Assert.Equal("11", new SGGLDB(Funs.ConnString).Project_WorkArea.Single(x => x.WorkAreaId == other).WorkAreaCode);
         }
 
         [Fact]

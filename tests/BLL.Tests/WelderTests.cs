@@ -39,11 +39,16 @@ namespace BLL.Tests
             DeleteBSWelder(AddWelder(unit, goneCard).WED_ID);
             Assert.False(IsExistIdentityCard(goneCard, null));
 
-            // The given SQL marks every welder holding the card as face-trained, whatever was passed.
+            // The passed flag goes to every welder holding the card; a welder with no card shares it with none.
+            var noCard = AddWelder(unit, "");
+            var otherNoCard = AddWelder(unit, "");
+            UpdateBSWelderIsFaceTrain(new HJGL_BS_Welder { WED_ID = w.WED_ID, IsFaceTrain = true });
             UpdateBSWelderIsFaceTrain(new HJGL_BS_Welder { WED_ID = w.WED_ID, IsFaceTrain = false });
+            UpdateBSWelderIsFaceTrain(new HJGL_BS_Welder { WED_ID = noCard.WED_ID, IsFaceTrain = true });
             using (var db = new SGGLDB(Funs.ConnString))
             {
-                Assert.Equal(new bool?[] { true, true }, db.HJGL_BS_Welder.Where(x => x.IdentityCard == card).Select(x => x.IsFaceTrain).ToArray());
+                Assert.Equal(new bool?[] { false, false }, db.HJGL_BS_Welder.Where(x => x.IdentityCard == card).Select(x => x.IsFaceTrain).ToArray());
+                Assert.Equal(new bool?[] { true, null }, new[] { noCard, otherNoCard }.Select(n => db.HJGL_BS_Welder.First(x => x.WED_ID == n.WED_ID).IsFaceTrain).ToArray());
                 Assert.Equal(60m, db.HJGL_BS_Welder.First(x => x.WED_ID == w.WED_ID).SizesMax);
             }
         }
@@ -61,9 +66,10 @@ namespace BLL.Tests
                 new Project_Welder { ProjectId = project2, WED_ID = a.WED_ID, IsSelected = true, IsApprove = true },
                 new Project_Welder { ProjectId = project, WED_ID = b.WED_ID, IsSelected = true, IsApprove = false },
                 new Project_Welder { ProjectId = project, WED_ID = c.WED_ID, IsSelected = true, IsApprove = true } });
-            string plan1 = NewId(), plan2 = NewId();
+            string plan1 = NewId(), plan2 = NewId(), plan3 = NewId();
             db.Weld_UsingPlan.InsertOnSubmit(new Weld_UsingPlan { UsingPlanId = plan1, UsingManOne = a.WED_ID });
             db.Weld_UsingPlan.InsertOnSubmit(new Weld_UsingPlan { UsingPlanId = plan2, UsingManOne = a.WED_ID, UsingManTwo = c.WED_ID });
+            db.Weld_UsingPlan.InsertOnSubmit(new Weld_UsingPlan { UsingPlanId = plan3, UsingManOne = NewId(), UsingManTwo = c.WED_ID });
             db.SubmitChanges();
 
             // By unit: a welder in two projects is listed once; b is in a project but not approved.
@@ -76,9 +82,10 @@ namespace BLL.Tests
             Assert.Equal(expected.Select(x => x.WED_Code), GetProjectWelderCodeList(project).Select(x => x.Value));
             Assert.Equal(expected.Select(x => x.WED_ID), GetProjectWelderList(project).Select(x => x.Value));
 
-            // By usage plan: one or two welders, null without a plan.
+            // By usage plan: one or two welders, a blank item for a welder that is gone, null without a plan.
             Assert.Equal(new[] { a.WED_ID }, GetWelderByUsingPlan(plan1).Select(x => x.Value));
             Assert.Equal(new[] { a.WED_ID, c.WED_ID }, GetWelderByUsingPlan(plan2).Select(x => x.Value));
+            Assert.Equal(new[] { "", c.WED_ID }, GetWelderByUsingPlan(plan3).Select(x => x.Value));
             Assert.Null(GetWelderByUsingPlan(NewId()));
         }
     }
