@@ -26,8 +26,8 @@ namespace BLL.Common
                 // This always opens the file as HSSF, so only .xls works here; an .xlsx file
                 // throws.
                 ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);//默认读取第一个sheet  
-                // The table has exactly five columns, A to E. A row with more than five cells
-                // throws on dr[5].
+                // The table starts with five columns, A to E; a row with more cells adds the
+                // columns it needs.
                 for (int i = 0; i < 5; i++)
                 {
                     data.Columns.Add(Convert.ToChar(65 + i).ToString());
@@ -37,6 +37,10 @@ namespace BLL.Common
                 {
                     // This cast holds only because the workbook above is always HSSF.
                     var row = (HSSFRow)rows.Current;
+                    while (data.Columns.Count < row.LastCellNum)
+                    {
+                        data.Columns.Add(Convert.ToChar(65 + data.Columns.Count).ToString());
+                    }
                     var dr = data.NewRow();
                     for (var c = 0; c < row.LastCellNum; c++)
                     {
@@ -318,10 +322,9 @@ namespace BLL.Common
                                     }
                                     break;
                                 default:
-                                    // Other types, such as Boolean or Error, read StringCellValue,
-                                    // which can throw. Nothing catches that here, so it ends up in
-                                    // ExcelToDataSet's catch.
-                                    dr[j] = cell.StringCellValue;
+                                    // Other types, such as Boolean or Error, are kept as NPOI's
+                                    // display text, e.g. "TRUE" or "#DIV/0!".
+                                    dr[j] = cell.ToString();
                                     break;
                             }
                         }
@@ -366,10 +369,15 @@ namespace BLL.Common
 
                 for (int i = (sheet.FirstRowNum + 1); i <= sheet.LastRowNum; i++)
                 {
-                    // A missing row gives a null here, which throws on the next line and fails the
-                    // whole sheet.
+                    // A missing row gives a null here and, like a row with no cells, an empty
+                    // DataRow.
                     IRow row = sheet.GetRow(i);
                     DataRow dataRow = dataTable.NewRow();
+                    if (row == null)
+                    {
+                        dataTable.Rows.Add(dataRow);
+                        continue;
+                    }
 
                     for (int j = row.FirstCellNum; j < cellCount; j++)
                     {
@@ -426,11 +434,11 @@ namespace BLL.Common
             {
                 using (fs = System.IO.File.OpenRead(strFileName))
                 {
-                    // The extension is chosen by substring. ".xlsx" is tested first because it
-                    // also contains ".xls".
-                    if (strFileName.IndexOf(".xlsx") > 0)
+                    // The extension is chosen by substring, in any case. ".xlsx" is tested first
+                    // because it also contains ".xls".
+                    if (strFileName.IndexOf(".xlsx", StringComparison.OrdinalIgnoreCase) > 0)
                         workbook = new XSSFWorkbook(fs);//xlsx  
-                    else if (strFileName.IndexOf(".xls") > 0)
+                    else if (strFileName.IndexOf(".xls", StringComparison.OrdinalIgnoreCase) > 0)
                         workbook = new HSSFWorkbook(fs);//.xls
 
                     // Other extensions leave workbook null and return an empty table, not null.
@@ -455,6 +463,12 @@ namespace BLL.Common
                         {
                             IRow row = sheet.GetRow(i);
                             DataRow dataRow = dataTable.NewRow();
+                            // A missing row gives an empty DataRow.
+                            if (row == null)
+                            {
+                                dataTable.Rows.Add(dataRow);
+                                continue;
+                            }
 
                             // Cells past the header width are dropped.
                             for (int j = row.FirstCellNum; j < cellCount; j++)
@@ -546,7 +560,7 @@ namespace BLL.Common
 
 
             //写入到excel  
-            using (fs = System.IO.File.OpenWrite(Path))
+            using (fs = System.IO.File.Create(Path))
             {
                 //向打开的这个xls文件中写入mySheet表并保存。  
                 xssfworkbook.Write(fs);
@@ -567,6 +581,7 @@ namespace BLL.Common
             switch (type)
             {
                 case "System.String": //字符串类型   
+                case "System.Decimal":
                     objValue = cellValue;
                     break;
                 case "System.DateTime":
@@ -585,15 +600,14 @@ namespace BLL.Common
                 case "System.Int32":
                 case "System.Int64":
                 case "System.Byte":
-                    int intV = 0;
-                    // Int64 values outside the int range fail to parse and become "0".
-                    int.TryParse(cellValue, out intV);
+                    long intV = 0;
+                    long.TryParse(cellValue, out intV);
                     objValue = intV;
                     break;
                 case "System.Double":
-                case "System.Decimal":
                     double doubV = 0;
-                    // Decimal is parsed as a double, and any failure gives "0".
+                    // A failed parse gives "0". Decimal is written as its own text above, so it
+                    // keeps all its digits.
                     double.TryParse(cellValue, out doubV);
                     objValue = doubV;
                     break;
@@ -601,7 +615,9 @@ namespace BLL.Common
                     objValue = "";
                     break;
                 default:
-                    objValue = "";
+                    // Any other type, such as Single, an unsigned integer, Guid or Char, is written
+                    // as its own text.
+                    objValue = cellValue;
                     break;
             }
             return objValue.ToString();

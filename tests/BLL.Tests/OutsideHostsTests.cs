@@ -33,18 +33,28 @@ namespace BLL.Tests
             table.Columns.Add("Name", typeof(string));
             table.Columns.Add("Qty", typeof(int));
             table.Columns.Add("Day", typeof(DateTime));
-            table.Rows.Add("张三", 12, new DateTime(2024, 5, 6));
+            table.Columns.Add("Big", typeof(long));
+            table.Columns.Add("Ratio", typeof(float));
+            table.Columns.Add("Key", typeof(Guid));
+            Guid key = Guid.NewGuid();
+            table.Rows.Add("张三", 12, new DateTime(2024, 5, 6), 5000000000L, 1.5f, key);
             var ds = new DataSet();
             ds.Tables.Add(table);
             string xlsx = Path.Combine(NewDir(), "out.xlsx");
+            // An older, larger export is at the path already: the new workbook takes its place whole.
+            var older = new DataSet();
+            older.Tables.Add("旧").Columns.Add("Name");
+            for (int i = 0; i < 500; i++) older.Tables[0].Rows.Add("旧焊口" + i);
+            NPOIHelper.DataSetToExcel(older, xlsx);
 
             Assert.Equal(xlsx, NPOIHelper.DataSetToExcel(ds, xlsx));
+            using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(xlsx)) Assert.True(zip.TestArchive(true));
 
             string msg;
             DataTable titled = NPOIHelper.ExcelToDataSet(xlsx, out msg, true).Tables["焊口"];
             Assert.Equal("", msg);
-            Assert.Equal(new[] { "Name", "Qty", "Day" }, titled.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
-            Assert.Equal(new object[] { "张三", "12", new DateTime(2024, 5, 6).ToString() }, titled.Rows[0].ItemArray);
+            Assert.Equal(new[] { "Name", "Qty", "Day", "Big", "Ratio", "Key" }, titled.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray());
+            Assert.Equal(new object[] { "张三", "12", new DateTime(2024, 5, 6).ToString(), "5000000000", "1.5", key.ToString() }, titled.Rows[0].ItemArray);
 
             DataTable byLetter = NPOIHelper.ExcelToDataSet(xlsx, out msg).Tables[0];
             Assert.Equal(2, byLetter.Rows.Count);
@@ -74,20 +84,31 @@ namespace BLL.Tests
             var style = book.CreateCellStyle();
             style.DataFormat = 14;
             date.CellStyle = style;
+            // A yes/no cell and a sixth cell past the title; row 2 is left out, row 3 follows it.
+            row.CreateCell(3).SetCellValue(true);
+            row.CreateCell(5).SetCellValue("备注");
+            sheet.CreateRow(3).CreateCell(0).SetCellValue("王五");
             using (var fs = File.Create(xls)) book.Write(fs);
 
             DataTable plain = NPOIHelper.ExcelToDataTable(xls);
-            Assert.Equal(5, plain.Columns.Count);
-            Assert.Equal(new object[] { "李四", "3.5" }, plain.Rows[1].ItemArray.Take(2).ToArray());
+            Assert.Equal(6, plain.Columns.Count);
+            Assert.Equal(new object[] { "李四", "3.5", "备注" }, new[] { plain.Rows[1]["A"], plain.Rows[1]["B"], plain.Rows[1]["F"] });
 
             string msg;
             DataTable byLetter = NPOIHelper.ExcelToDataSet(xls, out msg).Tables["Sheet1"];
             Assert.Equal("3.5", byLetter.Rows[1]["B"]);
             Assert.Equal(new DateTime(2024, 5, 6).ToString(), byLetter.Rows[1]["C"]);
-            Assert.Equal(new DateTime(2024, 5, 6).ToString(), NPOIHelper.ExcelToDataSet(xls, out msg, true).Tables[0].Rows[0]["Day"]);
+            Assert.Equal("TRUE", byLetter.Rows[1]["D"]);
+            DataTable titled = NPOIHelper.ExcelToDataSet(xls, out msg, true).Tables[0];
+            Assert.Equal(new DateTime(2024, 5, 6).ToString(), titled.Rows[0]["Day"]);
+            Assert.Equal(new object[] { DBNull.Value, "王五" }, new[] { titled.Rows[1]["Name"], titled.Rows[2]["Name"] });
 
             DataTable first = NPOIHelper.FirstTitleExcelToDataTable(xls);
             Assert.Equal("3.5", first.Rows[0]["Qty"]);
+            Assert.Equal("王五", first.Rows[2]["Name"]);
+            string upper = Path.Combine(Path.GetDirectoryName(xls), "IN.XLS");
+            File.Copy(xls, upper);
+            Assert.Equal("3.5", NPOIHelper.FirstTitleExcelToDataTable(upper).Rows[0]["Qty"]);
             Assert.Null(NPOIHelper.FirstTitleExcelToDataTable(Path.Combine(Path.GetDirectoryName(xls), "missing.xls")));
         }
 
