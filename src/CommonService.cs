@@ -388,14 +388,14 @@ namespace BLL
                     var tempProButton = Funs.DB.Project_RoleButtonPower.FirstOrDefault(x => x.ProjectId == projectId && x.RoleId == buttonItem.RoleId && x.MenuId == buttonItem.MenuId && x.ButtonToMenuId == buttonItem.ButtonToMenuId);
                     if (tempProButton == null)
                     {
-                        Model.Project_RoleButtonPower projec = new Model.Project_RoleButtonPower
+                        Model.Project_RoleButtonPower buttonPower = new Model.Project_RoleButtonPower
                         {
                             RoleId = buttonItem.RoleId,
                             ProjectId = projectId,
                             MenuId = buttonItem.MenuId,
                             ButtonToMenuId = buttonItem.ButtonToMenuId
                         };
-                        Project_RoleButtonPowerService.SaveProject_RoleButtonPower(projec);
+                        Project_RoleButtonPowerService.SaveProject_RoleButtonPower(buttonPower);
                     }
                 }
             }

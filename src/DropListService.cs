@@ -698,10 +698,10 @@ namespace BLL
             ListItem[] items = new ListItem[14];
             DateTime? gettime = null;
             // Fourteen slots run from 7:00 - 8:00 up to 20:00 - 21:00.
-            for (int i = 0; i < 14; i++)
+            for (int i = 0; i < items.Length; i++)
             {
 
-                string abc = "";
+                string timeSlot = "";
                 if (i == 0)
                 {
                     // Parsing "7:00" gives today's date at 07:00. Only the hour and minute are
@@ -716,11 +716,11 @@ namespace BLL
 
                 // The hour has no leading zero and the minutes always have two digits. For i = 2
                 // this gives "9:00 - 10:00".
-                abc = gettime.Value.Hour.ToString() + ":" + gettime.Value.Minute.ToString("00") + " - " + gettime.Value.AddHours(1).Hour.ToString() + ":" + gettime.Value.AddHours(1).Minute.ToString("00");
+                timeSlot = gettime.Value.Hour.ToString() + ":" + gettime.Value.Minute.ToString("00") + " - " + gettime.Value.AddHours(1).Hour.ToString() + ":" + gettime.Value.AddHours(1).Minute.ToString("00");
 
                 // Text and value are the same slot string, so a stored value matches its label
                 // exactly.
-                items[i] = new ListItem(abc, abc);
+                items[i] = new ListItem(timeSlot, timeSlot);
             }
             return items;
         }

@@ -20,8 +20,8 @@ namespace BLL.API
                 List<string> projectuser = db.Project_User.Where(x => x.UserId == userId).Select(x => x.ProjectId).ToList();
                 projectids.AddRange(projectuser);
 
-                List<string> projectwer = db.Project_Welder.Where(x => x.WED_ID == userId).Select(x => x.ProjectId).ToList();
-                projectids.AddRange(projectwer);
+                List<string> projectwelder = db.Project_Welder.Where(x => x.WED_ID == userId).Select(x => x.ProjectId).ToList();
+                projectids.AddRange(projectwelder);
 
                 List<Model.Base_Project> list = db.Base_Project.Where(x => projectids.Contains(x.ProjectId)).ToList();
                 List<BaseProjectItem> listItem = new List<BaseProjectItem>();
