@@ -1,5 +1,5 @@
 // Stands in for SQL Server: rewrites the T-SQL that LINQ to SQL and the code's own ExecuteCommand
-// send into PostgreSQL. Only what the jobs' queries are seen to need:
+// send into PostgreSQL. Only what the project's queries are seen to need:
 // [Name] -> "name" (the schema is created unquoted, so lower case), SELECT TOP (n) -> LIMIT n,
 // CONVERT(Type, expr) -> CAST(expr AS pgtype), LEN( -> LENGTH(, GETDATE() -> LOCALTIMESTAMP.
 using System;

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BLL.Tests
 {
-    /// <summary>C1-C7, C10: welding base data.</summary>
+    /// <summary>Welding base data.</summary>
     public class BaseDataTests
     {
         private static string NewId() { return Guid.NewGuid().ToString(); }

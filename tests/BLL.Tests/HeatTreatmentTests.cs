@@ -13,7 +13,7 @@ using Joints = BLL.HJGL_PW_JointInfoService;
 
 namespace BLL.Tests
 {
-    /// <summary>E1-E5: heat-treatment trusts, results and records; hardness reports and results.</summary>
+    /// <summary>Heat-treatment trusts, results and records; hardness reports and results.</summary>
     public class HeatTreatmentTests
     {
         private static string NewId() { return Guid.NewGuid().ToString(); }

@@ -8,7 +8,7 @@ using static BLL.HJGL_PW_JointInfoService;
 
 namespace BLL.Tests
 {
-    /// <summary>D2-D5: pipelines and joints, their write-backs and usage counts.</summary>
+    /// <summary>Pipelines and joints, their write-backs and usage counts.</summary>
     public class JointTests
     {
         private static string NewId() { return Guid.NewGuid().ToString(); }

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace BLL.Tests
 {
-    /// <summary>G1: log in as a user or as a welder, through the database.</summary>
+    /// <summary>Log in as a user or as a welder, through the database.</summary>
     public class LoginTests
     {
         private static string NewCode() { return "T" + Guid.NewGuid().ToString("N").Substring(0, 12); }

@@ -13,7 +13,7 @@ using Storage = BLL.HJGL_Match_StorageService;
 
 namespace BLL.Tests
 {
-    /// <summary>F1-F8: matching materials, stock, weld material stock-in, usage plans and usage, weld records, pass rates.</summary>
+    /// <summary>Matching materials, stock, weld material stock-in, usage plans and usage, weld records, pass rates.</summary>
     public class MaterialStockTests
     {
         private static string NewId() { return Guid.NewGuid().ToString(); }

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace BLL.Tests
 {
-    /// <summary>G2-G5: the mobile API's base lists, usage plans, joint upload and units by type.</summary>
+    /// <summary>The mobile API's base lists, usage plans, joint upload and units by type.</summary>
     public class MobileApiTests
     {
         private static string NewId() { return Guid.NewGuid().ToString(); }

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace BLL.Tests
 {
-    /// <summary>A11: fixed option lists.</summary>
+    /// <summary>Fixed option lists.</summary>
     public class OptionListTests
     {
         [Fact]

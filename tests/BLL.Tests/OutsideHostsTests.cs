@@ -13,7 +13,7 @@ using Xunit;
 
 namespace BLL.Tests
 {
-    /// <summary>H1-H7: Excel, mail, directory, face pictures, native calls, invoke by name, on the stand-ins that scripts/hosts.sh starts and builds.</summary>
+    /// <summary>Excel, mail, directory, face pictures, native calls, invoke by name, on the stand-ins that scripts/hosts.sh starts and builds.</summary>
     public class OutsideHostsTests
     {
         // The failures are logged in Funs.RootPath: give them a folder that exists.

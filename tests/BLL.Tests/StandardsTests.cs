@@ -11,7 +11,7 @@ using Procedures = BLL.HJGL_WeldingManage_WeldingProcedureService;
 
 namespace BLL.Tests
 {
-    /// <summary>B1-B3, C8, C9, C11: laws, standards, controlled documents and welding procedures.</summary>
+    /// <summary>Laws, standards, controlled documents and welding procedures.</summary>
     public class StandardsTests
     {
         private static string NewId() { return Guid.NewGuid().ToString(); }

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace BLL.Tests
 {
-    /// <summary>A1-A10: systems, menu and button powers, audit flows, projects, work areas, units.</summary>
+    /// <summary>Systems, menu and button powers, audit flows, projects, work areas, units.</summary>
     public class SystemTests
     {
         private const string Admin = "AF17168B-87BD-466E-1111-F0A0A1158F9B";

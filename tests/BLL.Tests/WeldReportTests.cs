@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BLL.Tests
 {
-    /// <summary>D6-D8: daily weld reports, inspection batches, trust items and test packages.</summary>
+    /// <summary>Daily weld reports, inspection batches, trust items and test packages.</summary>
     public class WeldReportTests
     {
         private static string NewId() { return Guid.NewGuid().ToString(); }

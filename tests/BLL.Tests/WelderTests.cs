@@ -7,7 +7,7 @@ using static BLL.HJGL_PersonManageService;
 
 namespace BLL.Tests
 {
-    /// <summary>D1: welders, and the rules and lists the welders' job rests on.</summary>
+    /// <summary>Welders, and the rules and lists that rest on them.</summary>
     public class WelderTests
     {
         private static string NewId() { return Guid.NewGuid().ToString(); }
