@@ -236,10 +236,10 @@ namespace BLL
                 if (!string.IsNullOrEmpty(usingPlan.First().UsingManTwo))
                 {
                     var welder1 = GetWelderByWenId(usingPlan.First().UsingManTwo);
-                    return new ListItem[] { new ListItem(welder?.WED_Name ?? "", welder?.WED_ID.ToString()), new ListItem(welder1?.WED_Name ?? "", welder1?.WED_ID.ToString()) };
+                    return new ListItem[] { new ListItem(welder?.WED_Name ?? "", welder?.WED_ID), new ListItem(welder1?.WED_Name ?? "", welder1?.WED_ID) };
                 }
 
-                return new ListItem[] { new ListItem(welder?.WED_Name ?? "", welder?.WED_ID.ToString()) };
+                return new ListItem[] { new ListItem(welder?.WED_Name ?? "", welder?.WED_ID) };
             }
 
             return null;
@@ -266,7 +266,7 @@ namespace BLL
                 ListItem[] getWelder = new ListItem[wed.Count()];
                 for (int i = 0; i < wed.Count(); i++)
                 {
-                    getWelder[i] = new ListItem(wed[i].WED_Name + "(" + wed[i].WED_Code + ")", wed[i].WED_ID.ToString());
+                    getWelder[i] = new ListItem(wed[i].WED_Name + "(" + wed[i].WED_Code + ")", wed[i].WED_ID);
                 }
                 return getWelder;
             }

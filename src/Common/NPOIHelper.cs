@@ -548,7 +548,7 @@ namespace BLL.Common
                     {
                         XSSFCell cell = (XSSFCell)datarow.CreateCell(colum.Ordinal);
                         //字段设定类型处理
-                        string strType = row[colum].GetType().FullName.ToString();
+                        string strType = row[colum].GetType().FullName;
                         // Every value is written as a string, so numbers and dates are stored as
                         // text cells.
                         cell.SetCellValue(GetValue(row[colum].ToString(), strType));
